@@ -1,0 +1,281 @@
+#pragma warning disable 1591, 0612, 3021, 8981
+#region Designer generated code
+
+using pb = global::Google.Protobuf;
+using pbc = global::Google.Protobuf.Collections;
+using pbr = global::Google.Protobuf.Reflection;
+using scg = global::System.Collections.Generic;
+namespace Otc1 {
+
+/// <summary>Holder for reflection information generated from WebAPI/otc_1.proto</summary>
+public static class Otc1Reflection {
+
+  #region Descriptor
+  /// <summary>File descriptor for WebAPI/otc_1.proto</summary>
+  public static pbr::FileDescriptor Descriptor {
+    // Never null once the class is initialized, because the static constructor always assigns it
+    // or throws. Every message in this namespace reaches its own descriptor through this property.
+    get { return descriptor; }
+  }
+  /// <summary>
+  /// Assigned exactly once, in the static constructor, and never written again.
+  /// </summary>
+  private static pbr::FileDescriptor descriptor;
+
+  /// <summary>
+  /// Runs once, before the first read of Descriptor. Any exception thrown here (a malformed string,
+  /// a dependency that fails to load, a type list that does not match the descriptor) surfaces as a
+  /// TypeInitializationException. Every later access to this class throws that same exception
+  /// again, so one bad edit makes every message type in the namespace unusable for the life of the
+  /// process.
+  /// </summary>
+  static Otc1Reflection() {
+    // The pieces are joined before decoding, so each piece only has to be a valid part of the
+    // whole Base64 text, not valid on its own. Editing any piece by hand shifts every later byte.
+    // The only supported way to change this data is to regenerate it from the schema.
+    byte[] descriptorData = global::System.Convert.FromBase64String(
+        string.Concat(
+          "ChJXZWJBUEkvb3RjXzEucHJvdG8SBW90Y18xGhVjb21tb24vc2hhcmVkXzEu",
+          "cHJvdG8aFGNvbW1vbi9kZWNpbWFsLnByb3RvGh9nb29nbGUvcHJvdG9idWYv",
+          "dGltZXN0YW1wLnByb3RvIo0ICgpPdGNSZXF1ZXN0EhIKCnJlcXVlc3RfaWQY",
+          "ASABKAkSQwoab3RjX2luc3RhbmNlc19zdWJzY3JpcHRpb24YAiABKAsyHy5v",
+          "dGNfMS5PdGNJbnN0YW5jZXNTdWJzY3JpcHRpb24SPwoYaGVkZ2VfYm9va3Nf",
+          "c3Vic2NyaXB0aW9uGAMgASgLMh0ub3RjXzEuSGVkZ2VCb29rc1N1YnNjcmlw",
+          "dGlvbhJMCh9oZWRnZV9ib29rX2RldGFpbHNfc3Vic2NyaXB0aW9uGAQgASgL",
+          "MiMub3RjXzEuSGVkZ2VCb29rRGV0YWlsc1N1YnNjcmlwdGlvbhJGChxvZmZz",
+          "ZXRfaGVkZ2VfYmFsYW5jZV9yZXF1ZXN0GAUgASgLMiAub3RjXzEuT2Zmc2V0",
+          "SGVkZ2VCYWxhbmNlUmVxdWVzdBI+ChhjaGFuZ2Vfb3RjX3N0YXRlX3JlcXVl",
+          "c3QYBiABKAsyHC5vdGNfMS5DaGFuZ2VPdGNTdGF0ZVJlcXVlc3QSPAoXZmls",
+          "bF9jYXNoX29yZGVyX3JlcXVlc3QYByABKAsyGy5vdGNfMS5GaWxsQ2FzaE9y",
+          "ZGVyUmVxdWVzdBJXCiVhcmNoaXZlX2hlZGdlX2JhbGFuY2VfZGV0YWlsc19y",
+          "ZXF1ZXN0GAggASgLMigub3RjXzEuQXJjaGl2ZUhlZGdlQmFsYW5jZURldGFp",
+          "bHNSZXF1ZXN0EkQKG2JhbGFuY2VfaXRlbXNfbGlua3NfcmVxdWVzdBgJIAEo",
+          "CzIfLm90Y18xLkJhbGFuY2VJdGVtc0xpbmtzUmVxdWVzdBJmCip0YWlsX21h",
+          "bmFnZW1lbnRfY29uZmlndXJhdGlvbl9zdWJzY3JpcHRpb24YCiABKAsyLi5v",
+          "dGNfMS5UYWlsTWFuYWdlbWVudENvbmZpZ3VyYXRpb25TdWJzY3JpcHRpb25C",
+          "AhgBEmUKLHRhaWxfbWFuYWdlbWVudF9jb25maWd1cmF0aW9uX3N1YnNjcmlw",
+          "dGlvbl8yGA4gASgLMi8ub3RjXzEuVGFpbE1hbmFnZW1lbnRDb25maWd1cmF0",
+          "aW9uU3Vic2NyaXB0aW9uMhJWCiR1cGRhdGVfdGFpbF9tYW5hZ2VtZW50X2Nv",
+          "bmZpZ3VyYXRpb24YCyABKAsyKC5vdGNfMS5VcGRhdGVUYWlsTWFuYWdlbWVu",
+          "dENvbmZpZ3VyYXRpb24SaQoucmVxdWVzdF90YWlsX21hbmFnZW1lbnRfY29u",
+          "ZmlndXJhdGlvbl9tZXRhZGF0YRgMIAEoCzIxLm90Y18xLlJlcXVlc3RUYWls",
+          "TWFuYWdlbWVudENvbmZpZ3VyYXRpb25NZXRhZGF0YUoECA0QDlIacmVzZXRf",
+          "Y3VzdG9tX2Jhc2lzX3JlcXVlc3QilAsKCU90Y1JlcG9ydBISCgpyZXF1ZXN0",
+          "X2lkGAEgASgJEhMKC3N0YXR1c19jb2RlGAIgASgNEh8KB2RldGFpbHMYAyAB",
+          "KAsyDi5zaGFyZWRfMS5UZXh0EjcKFG90Y19pbnN0YW5jZXNfcmVwb3J0GAQg",
+          "ASgLMhkub3RjXzEuT3RjSW5zdGFuY2VzUmVwb3J0EjMKEmhlZGdlX2Jvb2tz",
+          "X3JlcG9ydBgFIAEoCzIXLm90Y18xLkhlZGdlQm9va3NSZXBvcnQSQAoZaGVk",
+          "Z2VfYm9va19kZXRhaWxzX3JlcG9ydBgGIAEoCzIdLm90Y18xLkhlZGdlQm9v",
+          "a0RldGFpbHNSZXBvcnQSRAobb2Zmc2V0X2hlZGdlX2JhbGFuY2VfcmVzdWx0",
+          "GAcgASgLMh8ub3RjXzEuT2Zmc2V0SGVkZ2VCYWxhbmNlUmVzdWx0EjwKF2No",
+          "YW5nZV9vdGNfc3RhdGVfcmVzdWx0GAggASgLMhsub3RjXzEuQ2hhbmdlT3Rj",
+          "U3RhdGVSZXN1bHQSOgoWZmlsbF9jYXNoX29yZGVyX3Jlc3VsdBgJIAEoCzIa",
+          "Lm90Y18xLkZpbGxDYXNoT3JkZXJSZXN1bHQSVQokYXJjaGl2ZV9oZWRnZV9i",
+          "YWxhbmNlX2RldGFpbHNfcmVzdWx0GAogASgLMicub3RjXzEuQXJjaGl2ZUhl",
+          "ZGdlQmFsYW5jZURldGFpbHNSZXN1bHQSQgoaYmFsYW5jZV9pdGVtc19saW5r",
+          "c19yZXN1bHQYCyABKAsyHi5vdGNfMS5CYWxhbmNlSXRlbXNMaW5rc1Jlc3Vs",
+          "dBJaCiR0YWlsX21hbmFnZW1lbnRfY29uZmlndXJhdGlvbl9yZXBvcnQYDCAB",
+          "KAsyKC5vdGNfMS5UYWlsTWFuYWdlbWVudENvbmZpZ3VyYXRpb25SZXBvcnRC",
+          "AhgBElkKJnRhaWxfbWFuYWdlbWVudF9jb25maWd1cmF0aW9uX3JlcG9ydF8y",
+          "GBAgASgLMikub3RjXzEuVGFpbE1hbmFnZW1lbnRDb25maWd1cmF0aW9uUmVw",
+          "b3J0MhJaCiZ0YWlsX21hbmFnZW1lbnRfY29uZmlndXJhdGlvbl9tZXRhZGF0",
+          "YRgNIAEoCzIqLm90Y18xLlRhaWxNYW5hZ2VtZW50Q29uZmlndXJhdGlvbk1l",
+          "dGFkYXRhEmMKK3VwZGF0ZV90YWlsX21hbmFnZW1lbnRfY29uZmlndXJhdGlv",
+          "bl9yZXN1bHQYDiABKAsyLi5vdGNfMS5VcGRhdGVUYWlsTWFuYWdlbWVudENv",
+          "bmZpZ3VyYXRpb25SZXN1bHQimAMKClN0YXR1c0NvZGUSFwoTU1RBVFVTX0NP",
+          "REVfU1VDQ0VTUxAAEhoKFlNUQVRVU19DT0RFX1NVQlNDUklCRUQQARIXChNT",
+          "VEFUVVNfQ09ERV9EUk9QUEVEEAISFgoSU1RBVFVTX0NPREVfVVBEQVRFEAMS",
+          "HAoYU1RBVFVTX0NPREVfRElTQ09OTkVDVEVEEAQSFwoTU1RBVFVTX0NPREVf",
+          "RkFJTFVSRRBlEh4KGlNUQVRVU19DT0RFX0lOVkFMSURfUEFSQU1TEGYSHQoZ",
+          "U1RBVFVTX0NPREVfQUNDRVNTX0RFTklFRBBnEiwKKFNUQVRVU19DT0RFX1NV",
+          "QlNDUklQVElPTl9MSU1JVF9WSU9MQVRJT04QaBIxCi1TVEFUVVNfQ09ERV9T",
+          "VUJTQ1JJUFRJT05fUkFURV9MSU1JVF9WSU9MQVRJT04QaRIZChVTVEFUVVNf",
+          "Q09ERV9OT1RfRk9VTkQQahIXChNTVEFUVVNfQ09ERV9USU1FT1VUEGsSGQoV",
+          "U1RBVFVTX0NPREVfRFVQTElDQVRFEGxKBAgPEBBSGXJlc2V0X2N1c3RvbV9i",
+          "YXNpc19yZXN1bHQiQQoPSGVkZ2VCYWxhbmNlS2V5EhIKCmFjY291bnRfaWQY",
+          "ASABKBESEwoLY29udHJhY3RfaWQYAiABKA0qBQhkEMgBIjQKCEdyb3VwS2V5",
+          "EhIKCmFjY291bnRfaWQYASABKBESFAoMZ3JvdXBfc3ltYm9sGAIgASgJIjMK",
+          "GE90Y0luc3RhbmNlc1N1YnNjcmlwdGlvbhIXCglzdWJzY3JpYmUYASABKAg6",
+          "BHRydWUiSgoST3RjSW5zdGFuY2VzUmVwb3J0EjQKE290Y19pbnN0YW5jZV9z",
+          "dGF0ZXMYASADKAsyFy5vdGNfMS5PdGNJbnN0YW5jZVN0YXRlIkQKEE90Y0lu",
+          "c3RhbmNlU3RhdGUSEwoLaW5zdGFuY2VfaWQYASABKA0SDAoEbmFtZRgCIAEo",
+          "CRINCgVzdGF0ZRgDIAEoDSJKChZIZWRnZUJvb2tzU3Vic2NyaXB0aW9uEhcK",
+          "CXN1YnNjcmliZRgBIAEoCDoEdHJ1ZRIXCg9vdGNfaW5zdGFuY2VfaWQYAiAB",
+          "KA0i/wEKEEhlZGdlQm9va3NSZXBvcnQSEwoLaXNfc25hcHNob3QYASABKAgS",
+          "FAoMaXNfbGFzdF9wYXJ0GAIgASgIEjkKFWhlZGdlX2JhbGFuY2VfZGV0YWls",
+          "cxgDIAMoCzIaLm90Y18xLkhlZGdlQmFsYW5jZURldGFpbHMSSgoeYXJjaGl2",
+          "ZWRfaGVkZ2VfYmFsYW5jZV9kZXRhaWxzGAQgAygLMiIub3RjXzEuQXJjaGl2",
+          "ZWRIZWRnZUJhbGFuY2VEZXRhaWxzEjkKFWdyb3VwX2JhbGFuY2VfZGV0YWls",
+          "cxgFIAMoCzIaLm90Y18xLkdyb3VwQmFsYW5jZURldGFpbHMi3wMKE0hlZGdl",
+          "QmFsYW5jZURldGFpbHMSMQoRaGVkZ2VfYmFsYW5jZV9rZXkYASABKAsyFi5v",
+          "dGNfMS5IZWRnZUJhbGFuY2VLZXkSDwoHZGVsZXRlZBgCIAEoCBIjCg1oZWRn",
+          "ZV9iYWxhbmNlGAMgASgLMgwuY3FnLkRlY2ltYWwSJQoPcGVuZGluZ19iYWxh",
+          "bmNlGAQgASgLMgwuY3FnLkRlY2ltYWwSFwoPY29udHJhY3Rfc3ltYm9sGAUg",
+          "ASgJEiIKCnVuaXRzX25hbWUYBiABKAsyDi5zaGFyZWRfMS5UZXh0EhsKE2Nv",
+          "bnRyYWN0X2dyb3VwX25hbWUYByABKAkSHwoXZGlhbGVjdF9jb250cmFjdF9z",
+          "eW1ib2wYCCABKAkSRQoVdG1fY29uZmlndXJhdGlvbl90eXBlGAkgASgOMiYu",
+          "b3RjXzEuVGFpbE1hbmFnZW1lbnRDb25maWd1cmF0aW9uVHlwZRJJChd0bV9j",
+          "b25maWd1cmF0aW9uX3NvdXJjZRgKIAEoDjIoLm90Y18xLlRhaWxNYW5hZ2Vt",
+          "ZW50Q29uZmlndXJhdGlvblNvdXJjZRIRCglzdXNwZW5kZWQYCyABKAgSGAoQ",
+          "c3VzcGVuZGVkX3JlYXNvbhgMIAEoCSKTAQoTR3JvdXBCYWxhbmNlRGV0YWls",
+          "cxIiCglncm91cF9rZXkYASABKAsyDy5vdGNfMS5Hcm91cEtleRIPCgdkZWxl",
+          "dGVkGAIgASgIEiMKDWhlZGdlX2JhbGFuY2UYAyABKAsyDC5jcWcuRGVjaW1h",
+          "bBIiCgp1bml0c19uYW1lGAQgASgLMg4uc2hhcmVkXzEuVGV4dCLPAQocSGVk",
+          "Z2VCb29rRGV0YWlsc1N1YnNjcmlwdGlvbhIXCglzdWJzY3JpYmUYASABKAg6",
+          "BHRydWUSFwoPb3RjX2luc3RhbmNlX2lkGAIgASgNEjEKEWhlZGdlX2JhbGFu",
+          "Y2Vfa2V5GAMgASgLMhYub3RjXzEuSGVkZ2VCYWxhbmNlS2V5EjYKEmZyb21f",
+          "dXRjX3RpbWVzdGFtcBgEIAEoCzIaLmdvb2dsZS5wcm90b2J1Zi5UaW1lc3Rh",
+          "bXASEgoKYXJjaGl2ZV9pZBgFIAEoCSLnAQoWSGVkZ2VCb29rRGV0YWlsc1Jl",
+          "cG9ydBITCgtpc19zbmFwc2hvdBgBIAEoCBIUCgxpc19sYXN0X3BhcnQYAiAB",
+          "KAgSKQoNYmFsYW5jZV9pdGVtcxgGIAMoCzISLm90Y18xLkJhbGFuY2VJdGVt",
+          "EiwKC2l0ZW1zX2xpbmtzGAcgAygLMhcub3RjXzEuQmFsYW5jZUl0ZW1zTGlu",
+          "a0oECAMQBlISY2FzaF9vcmRlcl9kZXRhaWxzUhNoZWRnZV9vcmRlcl9kZXRh",
+          "aWxzUhpjYXNoX3RvX2hlZGdlX29yZGVyc19saW5rcyJ1Cg5CYWxhbmNlSXRl",
+          "bUtleRIPCgdpdGVtX2lkGAEgASgJEhEKCWl0ZW1fdHlwZRgCIAEoDSI/CghJ",
+          "dGVtVHlwZRIOCgpDQVNIX09SREVSEAESDwoLSEVER0VfT1JERVIQAhISCg5C",
+          "QUxBTkNFX09GRlNFVBADIpwCCgtCYWxhbmNlSXRlbRInCghpdGVtX2tleRgB",
+          "IAEoCzIVLm90Y18xLkJhbGFuY2VJdGVtS2V5Eg8KB2RlbGV0ZWQYAiABKAgS",
+          "MQoNdXRjX3RpbWVzdGFtcBgDIAEoCzIaLmdvb2dsZS5wcm90b2J1Zi5UaW1l",
+          "c3RhbXASGwoFdW5pdHMYBCABKAsyDC5jcWcuRGVjaW1hbBIgCgpvcGVuX3Vu",
+          "aXRzGAUgASgLMgwuY3FnLkRlY2ltYWwSIgoKdW5pdHNfbmFtZRgGIAEoCzIO",
+          "LnNoYXJlZF8xLlRleHQSEAoIdXNlcm5hbWUYByABKAkSDwoHY29tbWVudBgI",
+          "IAEoCRITCgtjb250cmFjdF9pZBgJIAEoDSoFCGQQyAEi8AIKEEJhbGFuY2VJ",
+          "dGVtc0xpbmsSDwoHZGVsZXRlZBgBIAEoCBI2ChJsaW5rX3V0Y190aW1lc3Rh",
+          "bXAYAiABKAsyGi5nb29nbGUucHJvdG9idWYuVGltZXN0YW1wEi0KDmZpcnN0",
+          "X2l0ZW1fa2V5GAMgASgLMhUub3RjXzEuQmFsYW5jZUl0ZW1LZXkSLgoPc2Vj",
+          "b25kX2l0ZW1fa2V5GAQgASgLMhUub3RjXzEuQmFsYW5jZUl0ZW1LZXkSLgoY",
+          "c2l6ZV9pbl9maXJzdF9pdGVtX3VuaXRzGAUgASgLMgwuY3FnLkRlY2ltYWwS",
+          "KAoQZmlyc3RfaXRlbV91bml0cxgGIAEoCzIOLnNoYXJlZF8xLlRleHQSLwoZ",
+          "c2l6ZV9pbl9zZWNvbmRfaXRlbV91bml0cxgHIAEoCzIMLmNxZy5EZWNpbWFs",
+          "EikKEXNlY29uZF9pdGVtX3VuaXRzGAggASgLMg4uc2hhcmVkXzEuVGV4dCLM",
+          "AQoZT2Zmc2V0SGVkZ2VCYWxhbmNlUmVxdWVzdBIXCg9vdGNfaW5zdGFuY2Vf",
+          "aWQYASABKA0SMQoRaGVkZ2VfYmFsYW5jZV9rZXkYAiABKAsyFi5vdGNfMS5I",
+          "ZWRnZUJhbGFuY2VLZXkSKgoUaGVkZ2VfYmFsYW5jZV9vZmZzZXQYAyABKAsy",
+          "DC5jcWcuRGVjaW1hbBIQCgh1c2VybmFtZRgEIAEoCRIPCgdjb21tZW50GAUg",
+          "ASgJEhQKDHplcm9fYmFsYW5jZRgGIAEoCCIaChhPZmZzZXRIZWRnZUJhbGFu",
+          "Y2VSZXN1bHQicwoVQ2hhbmdlT3RjU3RhdGVSZXF1ZXN0EhcKD290Y19pbnN0",
+          "YW5jZV9pZBgBIAEoDRIOCgZhY3Rpb24YAiABKA0iMQoGQWN0aW9uEhMKD0FD",
+          "VElPTl9BQ1RJVkFURRAAEhIKDkFDVElPTl9TVVNQRU5EEAEiFgoUQ2hhbmdl",
+          "T3RjU3RhdGVSZXN1bHQixQEKFEZpbGxDYXNoT3JkZXJSZXF1ZXN0EhcKD290",
+          "Y19pbnN0YW5jZV9pZBgBIAEoDRIWCg5jaGFpbl9vcmRlcl9pZBgCIAEoCRIS",
+          "CgphY2NvdW50X2lkGAMgASgREhMKC2NvbnRyYWN0X2lkGAQgASgNEhkKA3F0",
+          "eRgFIAEoCzIMLmNxZy5EZWNpbWFsEhkKEXNjYWxlZF9maWxsX3ByaWNlGAYg",
+          "ASgSEhYKDmNvbnRyaWJ1dG9yX2lkGAcgASgJKgUIZBDIASIVChNGaWxsQ2Fz",
+          "aE9yZGVyUmVzdWx0Im8KIUFyY2hpdmVIZWRnZUJhbGFuY2VEZXRhaWxzUmVx",
+          "dWVzdBIxChFoZWRnZV9iYWxhbmNlX2tleRgBIAEoCzIWLm90Y18xLkhlZGdl",
+          "QmFsYW5jZUtleRIXCg9vdGNfaW5zdGFuY2VfaWQYAiABKA0iIgogQXJjaGl2",
+          "ZUhlZGdlQmFsYW5jZURldGFpbHNSZXN1bHQiuAEKG0FyY2hpdmVkSGVkZ2VC",
+          "YWxhbmNlRGV0YWlscxIPCgdkZWxldGVkGAEgASgIEhIKCmFyY2hpdmVfaWQY",
+          "AiABKAkSOQoVaGVkZ2VfYmFsYW5jZV9kZXRhaWxzGAMgASgLMhoub3RjXzEu",
+          "SGVkZ2VCYWxhbmNlRGV0YWlscxI5ChVhcmNoaXZlX3V0Y190aW1lc3RhbXAY",
+          "BCABKAsyGi5nb29nbGUucHJvdG9idWYuVGltZXN0YW1wInQKGEJhbGFuY2VJ",
+          "dGVtc0xpbmtzUmVxdWVzdBIXCg9vdGNfaW5zdGFuY2VfaWQYASABKA0SDwoH",
+          "aXRlbV9pZBgCIAEoCRISCgphY2NvdW50X2lkGAMgASgREhMKC2NvbnRyYWN0",
+          "X2lkGAQgASgNKgUIZBDIASJyChdCYWxhbmNlSXRlbXNMaW5rc1Jlc3VsdBIp",
+          "Cg1iYWxhbmNlX2l0ZW1zGAEgAygLMhIub3RjXzEuQmFsYW5jZUl0ZW0SLAoL",
+          "aXRlbXNfbGlua3MYAiADKAsyFy5vdGNfMS5CYWxhbmNlSXRlbXNMaW5rIt8B",
+          "CiFVcGRhdGVUYWlsTWFuYWdlbWVudENvbmZpZ3VyYXRpb24SFwoPb3RjX2lu",
+          "c3RhbmNlX2lkGAEgASgNEkoKHnRhaWxfbWFuYWdlbWVudF9jb25maWd1cmF0",
+          "aW9ucxgCIAMoCzIiLm90Y18xLlRhaWxNYW5hZ2VtZW50Q29uZmlndXJhdGlv",
+          "bhJVCiRncm91cF90YWlsX21hbmFnZW1lbnRfY29uZmlndXJhdGlvbnMYAyAD",
+          "KAsyJy5vdGNfMS5Hcm91cFRhaWxNYW5hZ2VtZW50Q29uZmlndXJhdGlvbiIp",
+          "CidVcGRhdGVUYWlsTWFuYWdlbWVudENvbmZpZ3VyYXRpb25SZXN1bHQiWwon",
+          "VGFpbE1hbmFnZW1lbnRDb25maWd1cmF0aW9uU3Vic2NyaXB0aW9uEhcKCXN1",
+          "YnNjcmliZRgBIAEoCDoEdHJ1ZRIXCg9vdGNfaW5zdGFuY2VfaWQYAiABKA0i",
+          "mgEKIVRhaWxNYW5hZ2VtZW50Q29uZmlndXJhdGlvblJlcG9ydBITCgtpc19z",
+          "bmFwc2hvdBgBIAEoCBIUCgxpc19sYXN0X3BhcnQYAiABKAgSSgoedGFpbF9t",
+          "YW5hZ2VtZW50X2NvbmZpZ3VyYXRpb25zGAMgAygLMiIub3RjXzEuVGFpbE1h",
+          "bmFnZW1lbnRDb25maWd1cmF0aW9uIlwKKFRhaWxNYW5hZ2VtZW50Q29uZmln",
+          "dXJhdGlvblN1YnNjcmlwdGlvbjISFwoJc3Vic2NyaWJlGAEgASgIOgR0cnVl",
+          "EhcKD290Y19pbnN0YW5jZV9pZBgCIAEoDSKjAwoiVGFpbE1hbmFnZW1lbnRD",
+          "b25maWd1cmF0aW9uUmVwb3J0MhITCgtpc19zbmFwc2hvdBgBIAEoCBIUCgxp",
+          "c19sYXN0X3BhcnQYAiABKAgSSgoedGFpbF9tYW5hZ2VtZW50X2NvbmZpZ3Vy",
+          "YXRpb25zGAMgAygLMiIub3RjXzEuVGFpbE1hbmFnZW1lbnRDb25maWd1cmF0",
+          "aW9uElEKJWRlZmF1bHRfdGFpbF9tYW5hZ2VtZW50X2NvbmZpZ3VyYXRpb24Y",
+          "BCABKAsyIi5vdGNfMS5UYWlsTWFuYWdlbWVudENvbmZpZ3VyYXRpb24SVQok",
+          "Z3JvdXBfdGFpbF9tYW5hZ2VtZW50X2NvbmZpZ3VyYXRpb25zGAUgAygLMicu",
+          "b3RjXzEuR3JvdXBUYWlsTWFuYWdlbWVudENvbmZpZ3VyYXRpb24SXAorZGVm",
+          "YXVsdF9ncm91cF90YWlsX21hbmFnZW1lbnRfY29uZmlndXJhdGlvbhgGIAEo",
+          "CzInLm90Y18xLkdyb3VwVGFpbE1hbmFnZW1lbnRDb25maWd1cmF0aW9uIpwB",
+          "ChtUYWlsTWFuYWdlbWVudENvbmZpZ3VyYXRpb24SMgoSaGVkZ2VfYmFsYW5j",
+          "ZV9rZXlzGAEgAygLMhYub3RjXzEuSGVkZ2VCYWxhbmNlS2V5Eg8KB3JlbW92",
+          "ZWQYAiABKAgSOAoVY29uZmlndXJhdGlvbl9lbnRyaWVzGAMgAygLMhkub3Rj",
+          "XzEuQ29uZmlndXJhdGlvbkVudHJ5IpIBCiBHcm91cFRhaWxNYW5hZ2VtZW50",
+          "Q29uZmlndXJhdGlvbhIjCgpncm91cF9rZXlzGAEgAygLMg8ub3RjXzEuR3Jv",
+          "dXBLZXkSDwoHcmVtb3ZlZBgCIAEoCBI4ChVjb25maWd1cmF0aW9uX2VudHJp",
+          "ZXMYAyADKAsyGS5vdGNfMS5Db25maWd1cmF0aW9uRW50cnkiQgoSQ29uZmln",
+          "dXJhdGlvbkVudHJ5Eg8KB3JlbW92ZWQYASABKAgSDAoEbmFtZRgCIAEoCRIN",
+          "CgV2YWx1ZRgDIAEoCSJFCipSZXF1ZXN0VGFpbE1hbmFnZW1lbnRDb25maWd1",
+          "cmF0aW9uTWV0YWRhdGESFwoPb3RjX2luc3RhbmNlX2lkGAEgASgNIk8KI1Rh",
+          "aWxNYW5hZ2VtZW50Q29uZmlndXJhdGlvbk1ldGFkYXRhEhAKCG1ldGFkYXRh",
+          "GAEgASgJEhYKDmdyb3VwX21ldGFkYXRhGAIgASgJKmQKDUluc3RhbmNlU3Rh",
+          "dGUSGQoVSU5TVEFOQ0VfU1RBVEVfT05MSU5FEAASGgoWSU5TVEFOQ0VfU1RB",
+          "VEVfT0ZGTElORRABEhwKGElOU1RBTkNFX1NUQVRFX1NVU1BFTkRFRBACKrgB",
+          "Ch9UYWlsTWFuYWdlbWVudENvbmZpZ3VyYXRpb25UeXBlEjIKLlRBSUxfTUFO",
+          "QUdFTUVOVF9DT05GSUdVUkFUSU9OX1RZUEVfVU5TUEVDSUZJRUQQABIvCitU",
+          "QUlMX01BTkFHRU1FTlRfQ09ORklHVVJBVElPTl9UWVBFX0NPTlRSQUNUEAES",
+          "MAosVEFJTF9NQU5BR0VNRU5UX0NPTkZJR1VSQVRJT05fVFlQRV9DT01NT0RJ",
+          "VFkQAiqmAgohVGFpbE1hbmFnZW1lbnRDb25maWd1cmF0aW9uU291cmNlEjQK",
+          "MFRBSUxfTUFOQUdFTUVOVF9DT05GSUdVUkFUSU9OX1NPVVJDRV9VTlNQRUNJ",
+          "RklFRBAAEiwKKFRBSUxfTUFOQUdFTUVOVF9DT05GSUdVUkFUSU9OX1NPVVJD",
+          "RV9LRVkQARIwCixUQUlMX01BTkFHRU1FTlRfQ09ORklHVVJBVElPTl9TT1VS",
+          "Q0VfQUNDT1VOVBACEjkKNVRBSUxfTUFOQUdFTUVOVF9DT05GSUdVUkFUSU9O",
+          "X1NPVVJDRV9DVVNUT01FUl9ERUZBVUxUEAMSMAosVEFJTF9NQU5BR0VNRU5U",
+          "X0NPTkZJR1VSQVRJT05fU09VUkNFX0RFRkFVTFQQBA=="));
+    // The dependency array must hold the descriptors of every file the encoded schema imports, and
+    // in the order of its imports. Each of those descriptors is resolved first, which runs their
+    // own static constructors. The enum type list and the message list must follow the declaration
+    // order of top-level enums and messages in the encoded schema. Each entry's property name
+    // array must follow field declaration order, and its nested enum array must follow the nesting
+    // order. Messages declared with no fields pass null instead of an empty name array. A mismatch
+    // in any of these lists makes the reflection binding fail when it is built here, not when a
+    // message is later parsed.
+    descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
+        new pbr::FileDescriptor[] { global::Shared1.Shared1Reflection.Descriptor, global::Quarevia.DecimalReflection.Descriptor, global::Google.Protobuf.WellKnownTypes.TimestampReflection.Descriptor, },
+        new pbr::GeneratedClrTypeInfo(new[] {typeof(global::Otc1.InstanceState), typeof(global::Otc1.TailManagementConfigurationType), typeof(global::Otc1.TailManagementConfigurationSource), }, null, new pbr::GeneratedClrTypeInfo[] {
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.OtcRequest), global::Otc1.OtcRequest.Parser, new[]{ "RequestId", "OtcInstancesSubscription", "HedgeBooksSubscription", "HedgeBookDetailsSubscription", "OffsetHedgeBalanceRequest", "ChangeOtcStateRequest", "FillCashOrderRequest", "ArchiveHedgeBalanceDetailsRequest", "BalanceItemsLinksRequest", "TailManagementConfigurationSubscription", "TailManagementConfigurationSubscription2", "UpdateTailManagementConfiguration", "RequestTailManagementConfigurationMetadata" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.OtcReport), global::Otc1.OtcReport.Parser, new[]{ "RequestId", "StatusCode", "Details", "OtcInstancesReport", "HedgeBooksReport", "HedgeBookDetailsReport", "OffsetHedgeBalanceResult", "ChangeOtcStateResult", "FillCashOrderResult", "ArchiveHedgeBalanceDetailsResult", "BalanceItemsLinksResult", "TailManagementConfigurationReport", "TailManagementConfigurationReport2", "TailManagementConfigurationMetadata", "UpdateTailManagementConfigurationResult" }, null, new[]{ typeof(global::Otc1.OtcReport.Types.StatusCode) }, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.HedgeBalanceKey), global::Otc1.HedgeBalanceKey.Parser, new[]{ "AccountId", "ContractId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.GroupKey), global::Otc1.GroupKey.Parser, new[]{ "AccountId", "GroupSymbol" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.OtcInstancesSubscription), global::Otc1.OtcInstancesSubscription.Parser, new[]{ "Subscribe" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.OtcInstancesReport), global::Otc1.OtcInstancesReport.Parser, new[]{ "OtcInstanceStates" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.OtcInstanceState), global::Otc1.OtcInstanceState.Parser, new[]{ "InstanceId", "Name", "State" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.HedgeBooksSubscription), global::Otc1.HedgeBooksSubscription.Parser, new[]{ "Subscribe", "OtcInstanceId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.HedgeBooksReport), global::Otc1.HedgeBooksReport.Parser, new[]{ "IsSnapshot", "IsLastPart", "HedgeBalanceDetails", "ArchivedHedgeBalanceDetails", "GroupBalanceDetails" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.HedgeBalanceDetails), global::Otc1.HedgeBalanceDetails.Parser, new[]{ "HedgeBalanceKey", "Deleted", "HedgeBalance", "PendingBalance", "ContractSymbol", "UnitsName", "ContractGroupName", "DialectContractSymbol", "TmConfigurationType", "TmConfigurationSource", "Suspended", "SuspendedReason" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.GroupBalanceDetails), global::Otc1.GroupBalanceDetails.Parser, new[]{ "GroupKey", "Deleted", "HedgeBalance", "UnitsName" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.HedgeBookDetailsSubscription), global::Otc1.HedgeBookDetailsSubscription.Parser, new[]{ "Subscribe", "OtcInstanceId", "HedgeBalanceKey", "FromUtcTimestamp", "ArchiveId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.HedgeBookDetailsReport), global::Otc1.HedgeBookDetailsReport.Parser, new[]{ "IsSnapshot", "IsLastPart", "BalanceItems", "ItemsLinks" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.BalanceItemKey), global::Otc1.BalanceItemKey.Parser, new[]{ "ItemId", "ItemType" }, null, new[]{ typeof(global::Otc1.BalanceItemKey.Types.ItemType) }, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.BalanceItem), global::Otc1.BalanceItem.Parser, new[]{ "ItemKey", "Deleted", "UtcTimestamp", "Units", "OpenUnits", "UnitsName", "Username", "Comment", "ContractId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.BalanceItemsLink), global::Otc1.BalanceItemsLink.Parser, new[]{ "Deleted", "LinkUtcTimestamp", "FirstItemKey", "SecondItemKey", "SizeInFirstItemUnits", "FirstItemUnits", "SizeInSecondItemUnits", "SecondItemUnits" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.OffsetHedgeBalanceRequest), global::Otc1.OffsetHedgeBalanceRequest.Parser, new[]{ "OtcInstanceId", "HedgeBalanceKey", "HedgeBalanceOffset", "Username", "Comment", "ZeroBalance" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.OffsetHedgeBalanceResult), global::Otc1.OffsetHedgeBalanceResult.Parser, null, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.ChangeOtcStateRequest), global::Otc1.ChangeOtcStateRequest.Parser, new[]{ "OtcInstanceId", "Action" }, null, new[]{ typeof(global::Otc1.ChangeOtcStateRequest.Types.Action) }, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.ChangeOtcStateResult), global::Otc1.ChangeOtcStateResult.Parser, null, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.FillCashOrderRequest), global::Otc1.FillCashOrderRequest.Parser, new[]{ "OtcInstanceId", "ChainOrderId", "AccountId", "ContractId", "Qty", "ScaledFillPrice", "ContributorId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.FillCashOrderResult), global::Otc1.FillCashOrderResult.Parser, null, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.ArchiveHedgeBalanceDetailsRequest), global::Otc1.ArchiveHedgeBalanceDetailsRequest.Parser, new[]{ "HedgeBalanceKey", "OtcInstanceId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.ArchiveHedgeBalanceDetailsResult), global::Otc1.ArchiveHedgeBalanceDetailsResult.Parser, null, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.ArchivedHedgeBalanceDetails), global::Otc1.ArchivedHedgeBalanceDetails.Parser, new[]{ "Deleted", "ArchiveId", "HedgeBalanceDetails", "ArchiveUtcTimestamp" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.BalanceItemsLinksRequest), global::Otc1.BalanceItemsLinksRequest.Parser, new[]{ "OtcInstanceId", "ItemId", "AccountId", "ContractId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.BalanceItemsLinksResult), global::Otc1.BalanceItemsLinksResult.Parser, new[]{ "BalanceItems", "ItemsLinks" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.UpdateTailManagementConfiguration), global::Otc1.UpdateTailManagementConfiguration.Parser, new[]{ "OtcInstanceId", "TailManagementConfigurations", "GroupTailManagementConfigurations" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.UpdateTailManagementConfigurationResult), global::Otc1.UpdateTailManagementConfigurationResult.Parser, null, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.TailManagementConfigurationSubscription), global::Otc1.TailManagementConfigurationSubscription.Parser, new[]{ "Subscribe", "OtcInstanceId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.TailManagementConfigurationReport), global::Otc1.TailManagementConfigurationReport.Parser, new[]{ "IsSnapshot", "IsLastPart", "TailManagementConfigurations" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.TailManagementConfigurationSubscription2), global::Otc1.TailManagementConfigurationSubscription2.Parser, new[]{ "Subscribe", "OtcInstanceId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.TailManagementConfigurationReport2), global::Otc1.TailManagementConfigurationReport2.Parser, new[]{ "IsSnapshot", "IsLastPart", "TailManagementConfigurations", "DefaultTailManagementConfiguration", "GroupTailManagementConfigurations", "DefaultGroupTailManagementConfiguration" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.TailManagementConfiguration), global::Otc1.TailManagementConfiguration.Parser, new[]{ "HedgeBalanceKeys", "Removed", "ConfigurationEntries" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.GroupTailManagementConfiguration), global::Otc1.GroupTailManagementConfiguration.Parser, new[]{ "GroupKeys", "Removed", "ConfigurationEntries" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.ConfigurationEntry), global::Otc1.ConfigurationEntry.Parser, new[]{ "Removed", "Name", "Value" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.RequestTailManagementConfigurationMetadata), global::Otc1.RequestTailManagementConfigurationMetadata.Parser, new[]{ "OtcInstanceId" }, null, null, null, null),
+            new pbr::GeneratedClrTypeInfo(typeof(global::Otc1.TailManagementConfigurationMetadata), global::Otc1.TailManagementConfigurationMetadata.Parser, new[]{ "Metadata", "GroupMetadata" }, null, null, null, null)
+          }));
+  }
+  #endregion
+
+}
+}
+
+#endregion Designer generated code
