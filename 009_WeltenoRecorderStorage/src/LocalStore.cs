@@ -26,3 +26,15 @@ public sealed record TradeNoteRow(
     string Note,
     string TagsJson,
     int Rating);
+
+/// <summary>Un événement du calendrier économique tel que la base le garde (date au format yyyy-MM-dd).</summary>
+public sealed record EconEventRow(
+    string Id,
+    string Date,
+    long? At,
+    string Title,
+    string Country,
+    int Rank,
+    string? Forecast,
+    string? Previous,
+    string? Actual);
