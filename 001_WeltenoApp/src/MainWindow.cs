@@ -5,6 +5,7 @@ using Avalonia.Threading;
 using Avalonia.VisualTree;
 using Welteno.App.Views;
 using Welteno.Host;
+using Panel = Avalonia.Controls.Panel;
 using Welteno.Protocol;
 
 namespace Welteno.App;

@@ -51,7 +51,7 @@ public sealed class PanelWindow : Window
 
         var root = new DockPanel();
         var top = new Grid { ColumnDefinitions = new ColumnDefinitions("*,Auto") };
-        top.Children.Add(new StatusBarView(host, panelWindowMode: true));
+        top.Children.Add(new StatusBarView(host, compact: true));
         var window = new ScreenButton(host, Lang.T("Filme uniquement cette fenêtre en vidéo (sans son)"),
                                       () => string.Join("-", host.Workspace.PanelsIn(windowId)
                                           .Select(p => $"{Panel.KindLabel(p.Kind)}-{p.Product}")));

@@ -115,6 +115,32 @@ public static partial class Program
         return wanted;
     }
 
+    /// <summary>Software rendering asked for by the command line, the environment (any value but empty, "0" or "false") or the flag file.
+    /// The flag file is left in place: it holds for every opening until the user deletes it (#120).</summary>
+    public static bool WantsSoftwareRendering(IEnumerable<string> args, string? environment, string dataDirectory) =>
+        Wants(args, SoftwareArgument, environment, dataDirectory, SoftwareFlagFile);
+
+    /// <summary>The compatible display asked for, read the same way as <see cref="WantsSoftwareRendering"/> (#52).</summary>
+    public static bool WantsCompatibleRendering(IEnumerable<string> args, string? environment, string dataDirectory) =>
+        Wants(args, CompatibleArgument, environment, dataDirectory, CompatibleFlagFile);
+
+    private static bool Wants(IEnumerable<string> args, string argument, string? environment, string dataDirectory, string flagFile)
+    {
+        if (args.Contains(argument, StringComparer.OrdinalIgnoreCase))
+            return true;
+        if (!string.IsNullOrWhiteSpace(environment) && environment.Trim() != "0"
+            && !environment.Trim().Equals("false", StringComparison.OrdinalIgnoreCase))
+            return true;
+        try
+        {
+            return File.Exists(Path.Combine(dataDirectory, flagFile));
+        }
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException or ArgumentException)
+        {
+            return false;
+        }
+    }
+
     // Avalonia wires to ClassicDesktopStyleApplicationLifetime on desktop.
     // For tests, use BuildAvaloniaApp() without StartWithClassicDesktopLifetime.
     public static AppBuilder BuildAvaloniaApp() => BuildAvaloniaApp(false, false);

@@ -322,7 +322,8 @@ public sealed class SxcApp : Application
         UiTrace.BindUiThread();
         // The freeze watch, active while a window is visible and not
         // minimized.
-        var watchdog = new UiWatchdog(log, () => desktop.Windows.Any(
+        var watchdog = new UiWatchdog(log, a => Dispatcher.UIThread.Post(a), TimeSpan.FromSeconds(1), TimeSpan.FromMilliseconds(250),
+            postInput: a => Dispatcher.UIThread.Post(a, DispatcherPriority.Input), expectsDrawing: () => desktop.Windows.Any(
             w => w.IsVisible && w.WindowState != WindowState.Minimized));
         // Every state change of the main window goes into the log, with its
         // size and scaling.

@@ -168,16 +168,16 @@ public sealed class ReplayEngine
 
             Metrics.OnReceived();
             long s = Stopwatch.GetTimestamp();
-            InboundMessage message = default;
-            string? error = null;
-            if (!MessageRouter.TryDecode(frame.Frame, frame.ReceivedAt, ref message, ref error))
+            InboundMessage? message;
+            string? error;
+            if (!MessageRouter.TryDecode(frame.Frame, frame.ReceivedAt, out message, out error))
             {
                 Metrics.OnRejected();
                 // Frames the router rejects are counted and skipped. They do not count toward the
                 // returned total.
                 continue;
             }
-            onMessage(message);
+            onMessage(message!);
             Metrics.OnProcessed(Stopwatch.GetTimestamp() - s);
             received++;
         }

@@ -20,14 +20,14 @@ public sealed class CandleSeries
     /// Baseline handed over from a history preload; kept apart from the running session fields so
     /// it can be applied once.
     /// </summary>
-    private (DateOnly Session, double Open, long OpenCvd, double? Vwap, long Volume)? _vwapBase;
+    private (DateOnly Session, double Sum, long Volume, double? Sq, long At)? _vwapBase;
     private bool _baseApplied;
 
     /// <summary>
     /// Seed the session's running state from a prior baseline (history preload),
     /// so live trades continue the same VWAP curve and CVD instead of restarting at 0.
     /// </summary>
-    public void SetVwapBase((DateOnly Session, double Open, long OpenCvd, double? Vwap, long Volume)? vwapBase) =>
+    public void SetVwapBase((DateOnly Session, double Sum, long Volume, double? Sq, long At)? vwapBase) =>
         _vwapBase = vwapBase;
 
     /// <summary>
@@ -85,6 +85,85 @@ public sealed class CandleSeries
     public long FootprintCells => _footprint.Values.Sum(cells => (long)cells.Count);
 
     public Candle? Last => _candles.Count > 0 ? _candles[^1] : null;
+
+    /// <summary>
+    /// Adds one trade, in time order: it extends the bar it falls in or opens the next one, and
+    /// moves the session VWAP, its deviation, the cumulative delta and the bar's footprint.
+    /// </summary>
+    public void Add(in TradePrint print, DateOnly session)
+    {
+        if (session != _session)
+        {
+            _session = session;
+            _sessionCvd = 0;
+            _sessionPv = _sessionPv2 = 0;
+            _sessionVolume = 0;
+            _sessionSdKnown = true;
+        }
+        // The baseline already counts the session's trades up to its time: from the first trade
+        // after it, the running sums go on from the baseline.
+        if (!_baseApplied && _vwapBase is { } vwapBase && vwapBase.Session == session && print.TimeMicros > vwapBase.At)
+        {
+            _baseApplied = true;
+            _sessionPv = vwapBase.Sum;
+            _sessionVolume = vwapBase.Volume;
+            _sessionPv2 = vwapBase.Sq ?? 0;
+            _sessionSdKnown = vwapBase.Sq is not null;
+        }
+
+        double price = print.PriceTicks * _tickSize;
+        long seconds = print.TimeMicros / 1_000_000;
+        Candle? bar = Last;
+        bool open;
+        long time;
+        if (!IsTickBased(TimeframeSeconds))
+        {
+            time = seconds - seconds % TimeframeSeconds;
+            open = bar is null || bar.Time != time;
+        }
+        else
+        {
+            int range = RangePerBar(TimeframeSeconds);
+            open = bar is null || bar.Session != session
+                || TicksPerBar(TimeframeSeconds) is > 0 and var ticks && bar.Trades >= ticks
+                || VolumePerBar(TimeframeSeconds) is > 0 and var volume && bar.Volume >= volume
+                || range > 0 && Math.Round((Math.Max(bar.High, price) - Math.Min(bar.Low, price)) / _tickSize) > range;
+            // Several bars can open within one second: each keeps its own time, the footprint key.
+            time = bar is null ? seconds : Math.Max(seconds, bar.Time + 1);
+        }
+        if (open)
+        {
+            bar = new Candle { Time = time, Open = price, High = price, Low = price, Session = session };
+            _candles.Add(bar);
+        }
+
+        bar!.High = Math.Max(bar.High, price);
+        bar.Low = Math.Min(bar.Low, price);
+        bar.Close = price;
+        bar.Volume += print.Size;
+        bar.Trades++;
+        if (print.Aggressor == Aggressor.Buy) { bar.BuyVolume += print.Size; _sessionCvd += print.Size; }
+        else if (print.Aggressor == Aggressor.Sell) { bar.SellVolume += print.Size; _sessionCvd -= print.Size; }
+        bar.DeltaMin = open ? bar.Delta : Math.Min(bar.DeltaMin, bar.Delta);
+        bar.DeltaMax = open ? bar.Delta : Math.Max(bar.DeltaMax, bar.Delta);
+        bar.Cvd = _sessionCvd;
+
+        _sessionPv += price * print.Size;
+        _sessionPv2 += price * price * print.Size;
+        _sessionVolume += print.Size;
+        bar.Vwap = _sessionPv / _sessionVolume;
+        bar.VwapSd = _sessionSdKnown ? Math.Sqrt(Math.Max(0, _sessionPv2 / _sessionVolume - bar.Vwap * bar.Vwap)) : 0;
+
+        if (!_footprint.TryGetValue(bar.Time, out var cells))
+            _footprint[bar.Time] = cells = new();
+        var cell = cells.GetValueOrDefault(print.PriceTicks);
+        cells[print.PriceTicks] = print.Aggressor switch
+        {
+            Aggressor.Buy => (cell.BuyVolume + print.Size, cell.SellVolume),
+            Aggressor.Sell => (cell.BuyVolume, cell.SellVolume + print.Size),
+            _ => cell,
+        };
+    }
 
     /// <summary>
     /// The footprint for candles whose <see cref="Candle.Time"/> falls in

@@ -130,20 +130,20 @@ public sealed class SymbolAnalytics
         var session = SessionCalendar.SessionDate(e.Time);
         // Opening / high / low only; the figures already held for this
         // session serve as a base.
-        if (e.Open is not null || e.High is not null || e.Low is not null)
+        if (e.SessionOpen is not null || e.SessionHigh is not null || e.SessionLow is not null)
         {
             // High and low only widen within the same session. A figure from another session
             // starts again from nothing.
             var (prevOpen, prevHigh, prevLow) = _weltenoOhl is (var s, var o, var h, var l) && s == session
                 ? (o, h, l) : ((double?)null, (double?)null, (double?)null);
             _weltenoOhl = (session,
-                e.Open ?? prevOpen,
-                e.High is { } eh ? Math.Max(eh, prevHigh ?? eh) : prevHigh,
-                e.Low is { } el ? Math.Min(el, prevLow ?? el) : prevLow);
+                e.SessionOpen ?? prevOpen,
+                e.SessionHigh is { } eh ? Math.Max(eh, prevHigh ?? eh) : prevHigh,
+                e.SessionLow is { } el ? Math.Min(el, prevLow ?? el) : prevLow);
         }
         // Only the first VWAP figure of a session is taken. Later figures for the same session are
         // ignored until the session changes.
-        if (e.Vwap is { } vwap && e.Volume is { } volume && volume > 0 &&
+        if (e.Vwap is { } vwap && e.CumulativeVolume is { } volume && volume > 0 &&
             (_weltenoVwap is not { } held || held.Session != session))
         {
             _weltenoVwap = (session, (double)vwap, volume, UnixMicros.From(e.Time));
@@ -457,8 +457,8 @@ public sealed class SymbolAnalytics
     public void OnBbo(BboEvent b)
     {
         // A cleared side leaves no price.
-        if (b.HasBid) _bid = b.BidCleared ? double.NaN : b.BidPrice;
-        if (b.HasAsk) _ask = b.AskCleared ? double.NaN : b.AskPrice;
+        if (b.HasBidUpdate) _bid = b.BidCleared ? double.NaN : b.BidPrice;
+        if (b.HasAskUpdate) _ask = b.AskCleared ? double.NaN : b.AskPrice;
     }
 
     public void OnTrade(TradeEvent t)

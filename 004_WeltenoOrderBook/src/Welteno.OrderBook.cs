@@ -89,7 +89,7 @@ public sealed class MbpOrderBook
         // Set before type checks, so even rejected events refresh LastUpdate and delay the silence
         // timeout.
         LastUpdate = e.Time;
-        switch (e.Type)
+        switch (e.UpdateType)
         {
             case BookUpdateType.Snapshot:
                 // A snapshot wipes existing levels and any pending batch, and leaves the book
@@ -127,7 +127,7 @@ public sealed class MbpOrderBook
         // only recover through a new Snapshot or SnapshotImage.
         if (State != BookState.Synchronized)
             return Reject();
-        switch (e.Type)
+        switch (e.UpdateType)
         {
             case BookUpdateType.Solo:
                 if (_batch is not null)
@@ -176,7 +176,7 @@ public sealed class MbpOrderBook
     {
         // A first BBO, or one carrying both sides, replaces the stored value outright; only a
         // one-sided event is merged with the previous one.
-        if (LastBbo is null || (b.HasBid && b.HasAsk))
+        if (LastBbo is null || (b.HasBidUpdate && b.HasAskUpdate))
         {
             LastBbo = b;
             return;
@@ -187,16 +187,16 @@ public sealed class MbpOrderBook
         // and ask 101, new event with only ask 102 gives bid 100 and ask 102.
         LastBbo = b with
         {
-            HasBid = b.HasBid || previous.HasBid,
-            BidCleared = b.HasBid ? b.BidCleared : previous.BidCleared,
-            BidPrice = b.HasBid ? b.BidPrice : previous.BidPrice,
-            BidSize = b.HasBid ? b.BidSize : previous.BidSize,
-            BidOrders = b.HasBid ? b.BidOrders : previous.BidOrders,
-            HasAsk = b.HasAsk || previous.HasAsk,
-            AskCleared = b.HasAsk ? b.AskCleared : previous.AskCleared,
-            AskPrice = b.HasAsk ? b.AskPrice : previous.AskPrice,
-            AskSize = b.HasAsk ? b.AskSize : previous.AskSize,
-            AskOrders = b.HasAsk ? b.AskOrders : previous.AskOrders,
+            HasBidUpdate = b.HasBidUpdate || previous.HasBidUpdate,
+            BidCleared = b.HasBidUpdate ? b.BidCleared : previous.BidCleared,
+            BidPrice = b.HasBidUpdate ? b.BidPrice : previous.BidPrice,
+            BidSize = b.HasBidUpdate ? b.BidSize : previous.BidSize,
+            BidOrders = b.HasBidUpdate ? b.BidOrders : previous.BidOrders,
+            HasAskUpdate = b.HasAskUpdate || previous.HasAskUpdate,
+            AskCleared = b.HasAskUpdate ? b.AskCleared : previous.AskCleared,
+            AskPrice = b.HasAskUpdate ? b.AskPrice : previous.AskPrice,
+            AskSize = b.HasAskUpdate ? b.AskSize : previous.AskSize,
+            AskOrders = b.HasAskUpdate ? b.AskOrders : previous.AskOrders,
         };
     }
 

@@ -318,7 +318,7 @@ public sealed partial class BookActDetector
                 || (wall.PierceCount >= 2 && Ms(wall.PierceStart, now) >= _settings.AbsorptionPierceMs))
             {
                 _absorbed.RemoveAt(index);
-                SetState(wall, BookActState.Broken);
+                SetState(wall, BookActState.Ceded);
             }
         }
     }
@@ -546,7 +546,7 @@ public sealed partial class BookActDetector
 
         // A snapshot, clear or reset replaces the book, so pending pulls and fights refer to
         // levels that no longer exist.
-        if (u.Type is BookUpdateType.Snapshot or BookUpdateType.Clear or BookUpdateType.Reset)
+        if (u.UpdateType is BookUpdateType.Snapshot or BookUpdateType.Clear or BookUpdateType.Reset)
         {
             _bids.Clear();
             _asks.Clear();
@@ -556,7 +556,7 @@ public sealed partial class BookActDetector
 
         // Snapshot levels are loaded without detection, so rebuilding the book is not read as
         // walls being placed.
-        var quiet = u.Type == BookUpdateType.Snapshot;
+        var quiet = u.UpdateType == BookUpdateType.Snapshot;
         foreach (var level in u.Bids)
         {
             Change(true, Key(level.Price), level.Size, level.Orders, now, quiet);
@@ -570,16 +570,16 @@ public sealed partial class BookActDetector
 
     private void OnBbo(BboEvent b, double now)
     {
-        if (b.HasBid && !b.BidCleared)
+        if (b.HasBidUpdate && !b.BidCleared)
         {
             _bboBid = b.BidPrice;
-            Change(true, Key(b.BidPrice), b.BidSize, b.BidOrders, now, b.IsSnapshot);
+            Change(true, Key(b.BidPrice), b.BidSize ?? 0, b.BidOrders ?? 0, now, b.IsSnapshot);
         }
 
-        if (b.HasAsk && !b.AskCleared)
+        if (b.HasAskUpdate && !b.AskCleared)
         {
             _bboAsk = b.AskPrice;
-            Change(false, Key(b.AskPrice), b.AskSize, b.AskOrders, now, b.IsSnapshot);
+            Change(false, Key(b.AskPrice), b.AskSize ?? 0, b.AskOrders ?? 0, now, b.IsSnapshot);
         }
     }
 
@@ -764,13 +764,13 @@ public sealed partial class BookActDetector
                 // is emitted.
                 if (pull.Traded < removed * _settings.TradedShare)
                 {
-                    Emit(BookActKind.Spoof, pull.At, Price(pull.Key), pull.Bid, removed,
+                    Emit(BookActKind.Spoofing, pull.At, Price(pull.Key), pull.Bid, removed,
                         Lang.T($"la ligne passe de {pull.Peak} à {pull.Remaining}, le prix à {(_lastKey is { } last ? Math.Abs(last - pull.Key) : 0)} ticks, {pull.Traded} échangés"));
                 }
             }
             else if (pull.Traded >= removed * _settings.TradedShare)
             {
-                Emit(BookActKind.WallBroken, pull.At, Price(pull.Key), pull.Bid, pull.Traded,
+                Emit(BookActKind.Broken, pull.At, Price(pull.Key), pull.Bid, pull.Traded,
                     Lang.T($"mur de {pull.Peak} brisé après {pull.At - pull.Since:0.0} s, {pull.Traded} échangés"));
             }
             else
@@ -783,7 +783,7 @@ public sealed partial class BookActDetector
                     && held <= _settings.SpoofMaxSeconds;
                 var detail = Lang.T($"{removed} retirés après {held:0.0} s, à {(distance == long.MaxValue ? "?" : distance.ToString())} ticks du prix, {pull.Traded} échangés")
                     + (spoof && !pull.Fast ? Lang.T(", retrait progressif") : "");
-                Emit(spoof && pull.Fast ? BookActKind.Spoof : BookActKind.Pull, pull.At, Price(pull.Key), pull.Bid, removed, detail);
+                Emit(spoof && pull.Fast ? BookActKind.Spoofing : BookActKind.Pull, pull.At, Price(pull.Key), pull.Bid, removed, detail);
                 Layering(pull);
             }
         }

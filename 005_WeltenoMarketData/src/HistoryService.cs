@@ -48,6 +48,13 @@ public sealed class HistoryService
         _log = log ?? NullLogSink.Instance;
     }
 
+    /// <summary>Service d'historique servi par une source de pages autre que le History Plant.</summary>
+    public HistoryService(ITickPageSource source, ILogSink? log = null)
+        : this(() => null, null, log)
+    {
+        _source = source;
+    }
+
     private static DateTimeOffset Later(DateTimeOffset a, DateTimeOffset b) => a > b ? a : b;
 
     /// <summary>

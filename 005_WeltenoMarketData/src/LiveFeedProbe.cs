@@ -108,7 +108,7 @@ public static class LiveFeedProbe
             {
                 await conn.RequestAsync(new RequestHeartbeat
                 {
-                    TemplateId = TemplateIds.HeartbeatRequest,
+                    TemplateId = TemplateIds.RequestHeartbeat,
                 }, TimeSpan.FromSeconds(3), ct).ConfigureAwait(false);
             }
             catch (TimeoutException) { continue; }
@@ -131,7 +131,7 @@ public static class LiveFeedProbe
     {
         var front = (await conn.RequestAsync(new RequestFrontMonthContract
         {
-            TemplateId = TemplateIds.FrontMonthContractRequest,
+            TemplateId = TemplateIds.RequestFrontMonthContract,
             Symbol = spec.Product,
             Exchange = spec.Exchange,
             NeedUpdates = false,
@@ -142,7 +142,7 @@ public static class LiveFeedProbe
         if (front?.TradingSymbol is not { Length: > 0 }) return false;
         await conn.RequestAsync(new RequestMarketDataUpdate
         {
-            TemplateId = TemplateIds.MarketDataUpdateRequest,
+            TemplateId = TemplateIds.RequestMarketDataUpdate,
             Symbol = front.TradingSymbol,
             Exchange = string.IsNullOrEmpty(front.TradingExchange)
                 ? spec.Exchange : front.TradingExchange,

@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using Google.Protobuf;
 using Welteno.Protocol;
-using Renlarex = global::Renlarex;
 
 namespace Welteno.MarketData;
 
@@ -397,7 +396,7 @@ public sealed class MarketDataService : IMarketFeed
             var profile = MarketEventNormalizer.FromVolumeAtPrice(replies, DateTimeOffset.UtcNow);
             if (profile is not null)
             {
-                _log.Log("info", $"volume par prix {contract.Symbol} : {profile.Levels.Length} niveaux, {profile.Levels.Sum(l => l.Size)} lots depuis l'ouverture");
+                _log.Log("info", $"volume par prix {contract.Symbol} : {profile.Levels.Length} niveaux, {profile.Levels.Sum(l => l.Volume)} lots depuis l'ouverture");
                 // Raised outside the contract filter used by Publish, so a profile can reach
                 // subscribers for a contract closed meanwhile.
                 MarketEventReceived?.Invoke(profile);
@@ -586,7 +585,7 @@ public sealed class MarketDataService : IMarketFeed
         MarketEventReceived?.Invoke(e);
         // Only a snapshot flips coherence here, and only for a symbol tracked as not yet coherent;
         // an untracked symbol is never added by this path.
-        if (e is BookUpdateEvent { Type: BookUpdateType.Snapshot }
+        if (e is BookUpdateEvent { UpdateType: BookUpdateType.Snapshot }
             && _coherent.TryGetValue(e.Symbol, out var seen) && !seen)
         {
             _coherent[e.Symbol] = true;
@@ -617,7 +616,7 @@ public sealed class MarketDataService : IMarketFeed
         // A book snapshot or a ticker completes the initial state: the book is
         // incremental, and this is what the coherence notion of the interop
         // client is based on (snapshot + ticker).
-        if ((first is BookUpdateEvent { Type: BookUpdateType.Snapshot } or BboEvent)
+        if ((first is BookUpdateEvent { UpdateType: BookUpdateType.Snapshot } or BboEvent)
             && _coherent.TryGetValue(first.Symbol, out var already) && !already)
         {
             _coherent[first.Symbol] = true;

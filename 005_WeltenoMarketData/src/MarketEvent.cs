@@ -16,8 +16,8 @@ public sealed record TradeEvent(
     double Price,
     long Size,
     Aggressor Aggressor,
-    bool IsSnapshot,
-    long? CumulativeVolume) : MarketEvent(Symbol, Time);
+    bool IsSnapshot = false,
+    long? CumulativeVolume = null) : MarketEvent(Symbol, Time);
 
 /// <summary>
 /// Session metadata: the cumulative volume/VWAP carried by a

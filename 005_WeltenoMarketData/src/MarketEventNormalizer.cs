@@ -1,5 +1,5 @@
 using Welteno.Protocol;
-using Welteno.Protocol.Renlarex;
+using Renlarex;
 
 namespace Welteno.MarketData;
 

@@ -154,8 +154,8 @@ public sealed class MboFeed : IDepthByOrderFeed, IDisposable
         var first = !_top.TryGetValue(b.Symbol, out var top);
         var bidChanges = new List<BookLevel>();
         var askChanges = new List<BookLevel>();
-        var bid = NextTop(top.Bid, b.HasBid, b.BidCleared, b.BidPrice, b.BidSize, b.BidOrders, bidChanges);
-        var ask = NextTop(top.Ask, b.HasAsk, b.AskCleared, b.AskPrice, b.AskSize, b.AskOrders, askChanges);
+        var bid = NextTop(top.Bid, b.HasBidUpdate, b.BidCleared, b.BidPrice, b.BidSize ?? 0, b.BidOrders ?? 0, bidChanges);
+        var ask = NextTop(top.Ask, b.HasAskUpdate, b.AskCleared, b.AskPrice, b.AskSize ?? 0, b.AskOrders ?? 0, askChanges);
         _top[b.Symbol] = (bid, ask);
         if (first)
         {
@@ -426,8 +426,8 @@ public sealed class MboFeed : IDepthByOrderFeed, IDisposable
         var (bids, asks) = (r.LastBids, r.LastAsks);
         var bidChanges = new List<BookLevel>();
         var askChanges = new List<BookLevel>();
-        if (b.HasBid && !b.BidCleared) MoveTop(true, b.BidPrice, b.BidSize, b.BidOrders);
-        if (b.HasAsk && !b.AskCleared) MoveTop(false, b.AskPrice, b.AskSize, b.AskOrders);
+        if (b.HasBidUpdate && !b.BidCleared) MoveTop(true, b.BidPrice, b.BidSize ?? 0, b.BidOrders ?? 0);
+        if (b.HasAskUpdate && !b.AskCleared) MoveTop(false, b.AskPrice, b.AskSize ?? 0, b.AskOrders ?? 0);
         if (bidChanges.Count + askChanges.Count > 0)
             DepthRebuilt?.Invoke(new BookUpdateEvent(r.Contract.Symbol, b.Time, BookUpdateType.Change,
                 bidChanges.ToArray(), askChanges.ToArray()));

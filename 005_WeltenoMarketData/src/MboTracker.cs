@@ -1,4 +1,3 @@
-using Welteno.Common;
 using Welteno.Protocol;
 
 namespace Welteno.MarketData;

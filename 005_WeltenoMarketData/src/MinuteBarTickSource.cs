@@ -52,7 +52,7 @@ public sealed class MinuteBarTickSource : ITickSource
         if (contract is null) return new List<LocalTick>();
         // The symbol is chosen for the replayed day relative to today, so an older session can
         // read an expired contract rather than the current one.
-        var c = contract.Value with { Symbol = WeltenoTickSource.SymbolOn(contract.Value, day, DateOnly.FromDateTime(_clock().UtcDateTime)) };
+        var c = contract with { Symbol = WeltenoTickSource.SymbolOn(contract, day, DateOnly.FromDateTime(_clock().UtcDateTime)) };
         var start = ContractChain.SessionStart(day);
         // A session is taken as 23 hours long; a session still in progress is cut at the clock so
         // no future minutes are requested.

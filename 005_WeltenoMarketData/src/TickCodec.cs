@@ -65,6 +65,48 @@ public static class TickCodec {
         return out_;
     }
 
+    /// <summary>
+    /// Inverse of <see cref="Decode"/>: the trades in time order, prices on the coarse scale when
+    /// every one of them is exact there, else on the fine scale, as multiples of their common step.
+    /// </summary>
+    public static byte[] Encode(IReadOnlyList<TradeEvent> trades, CompressionLevel level) {
+        var sorted = trades.OrderBy(t => t.Time).ToList();
+        bool coarse = sorted.All(t => Exact(t.Price));
+        double scale = coarse ? CoarseScale : FineScale;
+        var scaled = sorted.Select(t => (long)Math.Round(t.Price * scale)).ToArray();
+        long basePrice = scaled.Length > 0 ? scaled[0] : 0;
+        long baseTime = sorted.Count > 0 ? Micros(sorted[0].Time) : 0;
+        long delta = 0;
+        foreach (var p in scaled) delta = Gcd(delta, Math.Abs(p - basePrice));
+        if (delta == 0) delta = 1;
+        List<byte> times = new(), prices = new(), metas = new();
+        long time = baseTime, step = 0;
+        for (int i = 0; i < sorted.Count; i++) {
+            long micros = Micros(sorted[i].Time);
+            WriteVarint(times, (ulong)(micros - time));
+            time = micros;
+            long next = (scaled[i] - basePrice) / delta;
+            WriteVarint(prices, ZigZag(next - step));
+            step = next;
+            WriteVarint(metas, ((ulong)Math.Max(0, sorted[i].Size) << 2) | ((ulong)sorted[i].Aggressor & 0b11));
+        }
+        byte[] raw = times.Concat(prices).Concat(metas).ToArray();
+        using MemoryStream body = new();
+        using (BrotliStream brotli = new(body, level, leaveOpen: true))
+            brotli.Write(raw);
+        byte[] output = new byte[HeaderSize + body.Length];
+        (coarse ? Magic : FineMagic).CopyTo(output);
+        BinaryPrimitives.WriteInt32LittleEndian(output.AsSpan(8), sorted.Count);
+        BinaryPrimitives.WriteInt64LittleEndian(output.AsSpan(12), baseTime);
+        BinaryPrimitives.WriteInt64LittleEndian(output.AsSpan(20), basePrice);
+        BinaryPrimitives.WriteInt64LittleEndian(output.AsSpan(28), delta);
+        BinaryPrimitives.WriteInt32LittleEndian(output.AsSpan(36), times.Count);
+        BinaryPrimitives.WriteInt32LittleEndian(output.AsSpan(40), prices.Count);
+        BinaryPrimitives.WriteInt32LittleEndian(output.AsSpan(44), metas.Count);
+        body.ToArray().CopyTo(output, HeaderSize);
+        return output;
+    }
+
     static long Micros(DateTimeOffset t) => UnixMicros.From(t);
 
     static long Gcd(long a, long b) { while (b != 0) { (a, b) = (b, a % b); } return a; }

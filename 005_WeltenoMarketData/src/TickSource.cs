@@ -46,7 +46,7 @@ public interface ITickSource
 /// <summary>
 /// Total is null when the source gives no count, as in the default whole-day read.
 /// </summary>
-public sealed record TickPage(List<LocalTick> Ticks, long? Total);
+public sealed record TickPage(List<LocalTick> Ticks, long? Total = null);
 
 /// <summary>
 /// Un curseur au-delà du décompte du jour : le fichier y livre un jour plus

@@ -40,7 +40,7 @@ public sealed class WeltenoTickSource(
         var current = currentContract(product);
         if (current is null) return new List<LocalTick>();
         // The continuous series is the level of whichever contract is current, so a past day is read off the contract that was current then.
-        var contract = current.Value with { Symbol = SymbolOn(current.Value, day, DateOnly.FromDateTime(_clock().UtcDateTime)) };
+        var contract = current with { Symbol = SymbolOn(current, day, DateOnly.FromDateTime(_clock().UtcDateTime)) };
 
         var start = ContractChain.SessionStart(day);
         var end = start.AddHours(23);

@@ -98,8 +98,8 @@ public interface ITradingGateway : IAsyncDisposable
     /// </summary>
     IReadOnlyList<WorkingOrder> WorkingExits(string account, string symbol);
 
-    /// <summary>Paires (basket, compte) des sorties suivies.</summary>
-    IReadOnlyList<(string Basket, string Account)> ExitKeys();
+    /// <summary>Paires (compte, symbole) des sorties suivies.</summary>
+    IReadOnlyList<(string Account, string Symbol)> ExitKeys();
 
     /// <summary>
     /// Cancels working exits for the symbol that no longer have a position to protect.

@@ -218,6 +218,30 @@ public sealed partial class TradingService : ITradingGateway, IAsyncDisposable
                 : null;
     }
 
+    /// <summary>
+    /// Why a new entry is refused on this account under the daily limits, or null. An order that
+    /// only reduces the standing position always goes through.
+    /// </summary>
+    private string? EntryProblem(TradingAccount account, OrderRequest request)
+    {
+        RiskLimits limits;
+        lock (_gate)
+            limits = _limits;
+        if (limits.MaxDailyLoss is null && limits.MaxDailyGain is null)
+            return null;
+        // A reduction is opposite the position and no larger than it. Example: long 3, selling 3
+        // passes, selling 4 would flip the position and is checked.
+        var net = Book.Position(account.AccountId, request.Symbol)?.Net ?? 0;
+        if (net != 0 && net > 0 == (request.Side == OrderSide.Sell) && request.Quantity <= Math.Abs(net))
+            return null;
+        if (LimitReachedOn(account.AccountId) is { } reason)
+            return reason;
+        // Without the day P&L the limits can not be watched, so a new entry is refused.
+        if (!_pnlReady || Book.DayPnl(account.AccountId) is null)
+            return Lang.T("P&L indisponible : les plafonds journaliers ne sont pas surveillés, nouvelle entrée refusée.");
+        return null;
+    }
+
     /// <summary>Puts back a latch kept from an earlier run.</summary>
     public void RestoreLatch(string account, DateTimeOffset session, string reason)
     {
@@ -901,7 +925,7 @@ public sealed partial class TradingService : ITradingGateway, IAsyncDisposable
     private void CancelOrphanExits(InstrumentPnLPositionUpdate u) => CancelOrphanExits(u.AccountId, u.Symbol);
 
     /// <summary>The (account, symbol) pairs this app holds exits for.</summary>
-    public IReadOnlyList<(string AccountId, string Symbol)> ExitKeys()
+    public IReadOnlyList<(string Account, string Symbol)> ExitKeys()
     {
         lock (_gate)
             return [.. _exits.Keys];

@@ -22,7 +22,7 @@ public sealed record WorkingOrder(
     /// The order's single price level: the trigger for stop kinds, the price
     /// for all others. Orders without one (market orders) report null.
     /// </summary>
-    public double? Level => Kind is OrderKind.Stop or OrderKind.StopLimit ? Trigger : Price;
+    public double? Level => Kind is OrderKind.StopMarket or OrderKind.StopLimit ? Trigger : Price;
 
     /// <summary>
     /// Clamped at zero so an overfill (Filled greater than Quantity) reports nothing left rather

@@ -111,6 +111,10 @@ public sealed class AppConfig
     /// <see cref="ReadLocalFolder"/>.</summary>
     public static string? ReadLocalRecordingFolder(string path) => ReadLocalFolder(path, "Recording", "Folder");
 
+    /// <summary>An address the economic calendar reads (section "Econ" of the per-machine settings),
+    /// or <paramref name="fallback"/> when the settings do not say.</summary>
+    public static string EconAddress(string key, string fallback) => ReadLocalFolder(LocalSettingsPath, "Econ", key) ?? fallback;
+
     /// <summary>One string setting, read where the admin put it.
     ///
     /// The admin installer picks the folder and writes its choice — section

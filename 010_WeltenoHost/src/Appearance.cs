@@ -1,7 +1,7 @@
 using System.Collections.Concurrent;
 using System.Text.Json;
 using Welteno.Protocol;
-using Welteno.Storage;
+using Welteno.Recorder.Storage;
 
 namespace Welteno.Host;
 

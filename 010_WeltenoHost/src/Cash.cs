@@ -273,10 +273,10 @@ public static class CashBarRules
             var bar = bars[i];
             candle = candle is null
                 ? Candle(start, bar.Open, bar.High, bar.Low, bar.Close)
-                : candle.Value with
+                : candle with
                 {
-                    High = Math.Max(candle.Value.High, bar.High),
-                    Low = Math.Min(candle.Value.Low, bar.Low),
+                    High = Math.Max(candle.High, bar.High),
+                    Low = Math.Min(candle.Low, bar.Low),
                     Close = bar.Close,
                 };
             i++;

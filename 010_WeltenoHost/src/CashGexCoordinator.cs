@@ -104,7 +104,7 @@ public sealed partial class CashGexCoordinator
                 // twice.
                 var session = all.Where(b => CashBarRules.SessionOf(b.Time) == day).ToList();
                 bars.AddRange(session);
-                int missing = CashBarRules.MinutesMissing(day, session);
+                int missing = CashBarRules.MissingMinutes(session, day, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 if (missing > 0) holes.Add((day, missing));
             }
             bars.Sort((a, b) => a.Time.CompareTo(b.Time));
@@ -237,7 +237,7 @@ public sealed partial class CashGexCoordinator
         var gex = _gexFeed;
         // The cash counts as carried by the flow only when the GEX session is up to date and lists
         // this symbol. Otherwise the GEX state note is reworded for the cash banner.
-        var overFlow = gex is { State: GexFeedState.UpToDate } && gex.Cash.Contains(symbol);
+        var overFlow = gex is { State: GexFeedState.Live } && gex.Cash.Contains(symbol);
         // An explicit state note takes precedence over the GEX-derived note.
         return new CashView(note ?? (!overFlow && gex is { } gexFeed ? GexRules.StateNote(gexFeed.State)?.Replace(Lang.T("GEX :"), Lang.T("Flux cash :"), StringComparison.Ordinal) : null), last, overFlow, holes ?? []);
     }
@@ -426,7 +426,7 @@ public sealed partial class CashGexCoordinator
                 // a closing feed cannot overwrite the newer one's state.
                 if (!ReferenceEquals(_gexFeed, feed)) return;  // une session plus récente a pris la place
                 // Un même état et un même problème ne se journalisent qu'une fois.
-                var problem = feed.State == GexFeedState.UpToDate ? null : feed.Problem;
+                var problem = feed.State == GexFeedState.Live ? null : feed.Problem;
                 if (feed.State != logged || problem != loggedProblem)
                 { logged = feed.State; loggedProblem = problem; _log.Log("info", $"flux GEX : {feed.State}" + (problem == null ? "" : $" ({problem})")); }
                 GexChanged?.Invoke();
@@ -455,11 +455,36 @@ public sealed partial class CashGexCoordinator
         _gexClosing = feed.DisposeAsync().AsTask();   // sa WebSocket à fermer : Welteno §11.5 (canal unique)
     }
 
+    /// <summary>
+    /// Ce que la session GEX porte pour un produit : ses niveaux et son profil, les sous-jacents liés
+    /// et leurs grilles de strikes ; un cash lit ceux de son propre symbole, dans son propre prix.
+    /// </summary>
+    public GexView GexFor(string product)
+    {
+        if (_gexFeed is not { } feed) return new GexView(null, null, Lang.T("GEX : pas de session ouverte"));
+        if (CashSymbols.IsCash(product))
+        {
+            var own = feed.LinkedUnderlying(product);
+            var native = own is null ? null : GexRules.Native(own);
+            GexStrikeGrid[] grid = feed.GridOfUnderlying(product) is { } g ? [g] : [];
+            return new GexView(native, feed.ProfileOf(product),
+                GexRules.StateNote(feed.State) ?? (native is null ? Lang.T("GEX : niveaux pas encore reçus") : null)!,
+                null, null, grid);
+        }
+        var symbol = GexRules.SymbolFor(product) ?? product;
+        var levels = feed.LevelsOf(symbol);
+        var linked = feed.LinkedOf(product) is { Count: > 0 } mine ? mine : feed.LinkedOf(symbol);
+        var strikes = linked.Select(l => feed.GridOf(l.Product, l.Underlying)).OfType<GexStrikeGrid>().ToList();
+        return new GexView(levels, feed.ProfileOf(symbol),
+            GexRules.StateNote(feed.State) ?? (levels is null ? Lang.T("GEX : niveaux pas encore reçus") : null)!,
+            linked, linked.Any(l => !l.Live) ? Lang.T("Options liées : conversion figée à la clôture cash") : null, strikes);
+    }
+
     /// <summary>Tout ce que le tableau d'un graphique affiche — règles dans <see cref="GexRules"/>.</summary>
     public OptionsBoard OptionsFor(string product, string? source, bool zeroDte)
     {
         var symbol = GexRules.SymbolFor(product);
-        if (symbol == null) return new(product, [], GammaState.None, null, null, [], null, Lang.T("Options : NQ, MNQ, ES et MES seulement"), null);
+        if (symbol == null) return new(product, [], GammaState.Unknown, null, null, [], null, Lang.T("Options : NQ, MNQ, ES et MES seulement"), null);
         var gex = GexFor(product);
         var symbols = new List<string> { symbol };
         symbols.AddRange((gex.Linked ?? []).Select(l => l.Underlying));

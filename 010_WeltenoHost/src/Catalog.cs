@@ -18,16 +18,13 @@ namespace Welteno.Host
     public sealed record PlotDef(
         string Key,
         string Label,
-        string Color,
+        string Color = "#2962ff",
         int Width = 1,
         PlotKind Kind = PlotKind.Line,
         string? Line = "solid",
         bool Scales = true,          // false → drawn but invisible to autoscale
         bool Hidden = false);
 
-    // Where it runs: overlay rides a candle x-scale + price y-scale;
-    // subpanel gets its own scale.
-    public enum StudyPlacement { Overlay, Subpanel }
 
     /// <summary>
     /// Describes one study; Compute returns one series per entry in Plots, built from the candles

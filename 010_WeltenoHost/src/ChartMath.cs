@@ -230,7 +230,7 @@ public static class ChartMath
 
             var time = DateTimeOffset.FromUnixTimeSeconds(candle.Time);
             var session = SessionProfileRules.TradingSession(SessionCalendar.SessionDate(time));
-            (long start, long end) = cash is { } hours ? CashHours.Bounds(session.From, hours) : (session.From, session.To);
+            (long start, long end) = cash is { } hours ? CashHours.Bounds(session.Start, hours) : (session.Start, session.End);
             // Candles outside the window are dropped. Because from and until only change here, a
             // dropped candle never opens a bar.
             if (candle.Time >= start && candle.Time < end)

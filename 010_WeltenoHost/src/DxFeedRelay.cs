@@ -104,7 +104,7 @@ internal sealed class DxFeedRelay
     /// </summary>
     internal void WatchStart(
         MarketData.IMarketConnection client, MarketData.IMarketFeed md,
-        Analytics.MarketEngine engine, CancellationToken ct)
+        Analytics.Engine.MarketEngine engine, CancellationToken ct)
     {
         var down = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
         void OnStatus(ConnectionStatus s)
@@ -211,7 +211,7 @@ internal sealed class DxFeedRelay
     /// the product's contract changed.
     /// </summary>
     private async Task CoverStartAsync(
-        string product, Task down, Analytics.MarketEngine engine,
+        string product, Task down, Analytics.Engine.MarketEngine engine,
         Func<bool> answering, CancellationToken ct)
     {
         string key = $"{product} repli";
@@ -255,7 +255,7 @@ internal sealed class DxFeedRelay
             // Set only after ShowFallback, so the finally block undoes the display only when it
             // was shown.
             showing = true;
-            string symbol = Analytics.MarketEngine.FallbackSymbol(product);
+            string symbol = Analytics.Engine.MarketEngine.FallbackSymbol(product);
             var fill = new MarketData.OutageFill(tb, _log);
             await fill.RunAsync(
                 product, symbol,
@@ -282,7 +282,7 @@ internal sealed class DxFeedRelay
                 engine.ForgetFallback(product);
                 // Reports a return only when the engine already follows another contract than the
                 // fallback symbol.
-                if (engine.ContractFor(product) != Analytics.MarketEngine.FallbackSymbol(product))
+                if (engine.ContractFor(product) != Analytics.Engine.MarketEngine.FallbackSymbol(product))
                 {
                     _status(key, Lang.T("Welteno revenu, DxFeed en complément"));
                 }
@@ -300,7 +300,7 @@ internal sealed class DxFeedRelay
     /// </summary>
     internal void WatchOutages(
         MarketData.IMarketConnection client, MarketData.IMarketFeed md,
-        Analytics.MarketEngine engine, CancellationToken ct)
+        Analytics.Engine.MarketEngine engine, CancellationToken ct)
     {
         bool down = false;
         Outage? outage = null;
@@ -376,7 +376,7 @@ internal sealed class DxFeedRelay
     /// source the outage is kept for <see cref="TakeUncovered"/>.
     /// </summary>
     private async Task CoverOutageAsync(
-        MarketData.ContractInfo contract, Analytics.MarketEngine engine,
+        MarketData.ContractInfo contract, Analytics.Engine.MarketEngine engine,
         DateTimeOffset since, Outage outage, CancellationToken ct)
     {
         string key = $"{contract.Product} repli";

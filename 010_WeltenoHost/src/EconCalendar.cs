@@ -1,5 +1,5 @@
 using System.Globalization;
-using FriendStudies;
+using static Welteno.Host.FriendStudies;
 using Welteno.MarketData;
 using Welteno.Protocol;
 

@@ -48,7 +48,7 @@ public sealed class FeedTally
                 Interlocked.Increment(ref c._quotes);
                 break;
             case BookUpdateEvent bu:
-                switch (bu.Type)
+                switch (bu.UpdateType)
                 {
                     case BookUpdateType.NoBook: Interlocked.Increment(ref c._noBook); break;
                     case BookUpdateType.Snapshot: Interlocked.Increment(ref c._snapshots); break;

@@ -110,7 +110,7 @@ internal sealed partial class HistoryCoordinator
             var live = cache.ReadUncoveredLive(symbol, DateTimeOffset.UtcNow - _config.HistoryMemory(DateTimeOffset.UtcNow));
             if (live.Count == 0) return;
             var dureeLecture = lu.Elapsed;
-            var added = engine.MergeHistory(symbol, live, cover: false);
+            var added = engine.MergeHistory(symbol, live, duringLive: false);
             // Zero means everything was already on the chart. Nothing is recorded, so nothing is
             // removed later.
             if (added == 0) return;
@@ -124,6 +124,26 @@ internal sealed partial class HistoryCoordinator
         {
             _log.Log("warn", $"ticks déjà vus {symbol} : {ex.Message}");
         }
+    }
+
+    /// <summary>
+    /// Le chargement Welteno d'un contrat : les ticks déjà vus en direct d'abord, puis, la connexion
+    /// d'historique ouverte, une passe de <see cref="HistorySync"/> (cache, fenêtre mémoire, plus
+    /// ancien). Un refus de la séance en cours est dit au plan, qui la complète par DxFeed. La démo
+    /// ne remonte pas au-delà de ce qu'elle peut demander.
+    /// </summary>
+    private async Task LoadFromServerAsync(ContractInfo contract, HistoryService service, MarketEngine engine, Task loggedIn,
+        Task<HistoryCache> cacheReady, HistoryWithFallback plan, ProvisionalTrades provisional,
+        Func<IReadOnlyList<TradeEvent>, Task> merge, Action windowLoaded, Action<HistorySyncStatus> status,
+        Action denied, CancellationToken ct)
+    {
+        var cache = await cacheReady.WaitAsync(ct);
+        await Task.Run(() => ShowLiveSeenFirst(cache, engine, contract.Symbol, provisional), ct);
+        await loggedIn.WaitAsync(ct);
+        var now = DateTimeOffset.UtcNow;
+        await new HistorySync(service, cache, _log).RunAsync(contract, _config.HistoryMemory(now), merge, status, now, ct,
+            windowLoaded, start => { denied(); plan.CurrentSessionDenied(start); },
+            AppInfo.IsDemo ? now.AddDays(-StartupDays(_config.HistoryWeltenoDays)) : null, maxDepth: AppInfo.IsDemo);
     }
 
     /// <summary>Les lignes rendues par le serveur font foi : les trades vus en direct et remis d'emblée que l'historique
@@ -390,7 +410,7 @@ internal sealed partial class HistoryCoordinator
         var outages = _relay.TakeUncovered();
         foreach (var (symbol, entry) in _plans.ToList())
         {
-            var mine = outages.Where(o => o.Contract.Symbol == symbol).Select(o => (o.From, o.To)).ToList();
+            var mine = outages.Where(o => o.Contract.Symbol == symbol).Select(o => (From: o.Since, To: o.Until)).ToList();
             Track(Task.Run(() => ComplementNowAsync(entry.Contract, entry.Plan, mine, engine, ct), ct));
         }
     }
@@ -433,7 +453,7 @@ internal sealed partial class HistoryCoordinator
                     // Only what the coverage accepts is merged, so a complement never overlaps
                     // data already held.
                     var kept = plan.Coverage.AcceptComplement(batch);
-                    if (kept.Count > 0) added += await Task.Run(() => engine.MergeHistory(contract.Symbol, kept, cover: true), ct);
+                    if (kept.Count > 0) added += await Task.Run(() => engine.MergeHistory(contract.Symbol, kept, duringLive: true), ct);
                 },
                 text => _board.Set(key, text), null, null, ct);
             _log.Log("info", $"complément {contract.Product} en séance : {added} trades ajoutés par DxFeed");
@@ -462,7 +482,7 @@ internal sealed partial class HistoryCoordinator
         {
             var back = _historyClient is { } client
                 ? client.Status.State == ConnectionState.LoggedIn
-                : _host.Ticker?.Status.State is ConnectionState.LoggedIn or ConnectionState.Degraded;
+                : _host.Ticker?.Status.State is ConnectionState.LoggedIn or ConnectionState.Streaming;
             if (back) return;
             if (DateTime.UtcNow > deadline) throw new TimeoutException(Lang.T("connexion de l'historique toujours coupée après 5 minutes"));
             await Task.Delay(TimeSpan.FromSeconds(1), ct);
@@ -494,7 +514,7 @@ internal sealed partial class HistoryCoordinator
             var until = engine.FirstTradeAfter(contract.Symbol, since) ?? DateTimeOffset.UtcNow;
             var cursor = since;
             var added = 0L;
-            await foreach (var batch in service.ForwardAsync(contract, since, stopAt: until, limit: 10_000, ct: ct))
+            await foreach (var batch in service.ForwardAsync(contract, since, 0, until, 10_000, ct))
             {
                 // Each batch stops at the next trade already on the chart after the cursor. For
                 // example, with the cursor at 10:00 and a chart trade at 10:05, only server trades
@@ -504,7 +524,7 @@ internal sealed partial class HistoryCoordinator
                 var kept = batch.Where(t => t.Time > since && t.Time < from).ToList();
                 if (kept.Count > 0)
                 {
-                    added += await Task.Run(() => engine.MergeHistory(contract.Symbol, kept, cover: true), ct);
+                    added += await Task.Run(() => engine.MergeHistory(contract.Symbol, kept, duringLive: true), ct);
                     cursor = kept.Select(t => t.Time).Max();
                 }
                 if (batch.Any(t => t.Time >= from)) break;
@@ -576,10 +596,10 @@ internal sealed partial class HistoryCoordinator
             {
                 fichier.WriteLine("symbol,kind,from_utc,to_utc,result,bars,volume,buy,sell,price_levels,first_utc,last_utc");
                 foreach (var r in results)
-                    fichier.WriteLine(FormattableString.Invariant($"{r.Symbol},{r.Kind},{r.From:yyyy-MM-dd HH:mm},{r.To:yyyy-MM-dd HH:mm},{r.Result},{r.Bars},{r.Volume},{r.BuyVolume},{r.SellVolume},{r.PriceLevels},{r.First:yyyy-MM-dd HH:mm},{r.Last:yyyy-MM-dd HH:mm}"));
+                    fichier.WriteLine(FormattableString.Invariant($"{r.Symbol},{r.Kind},{r.From:yyyy-MM-dd HH:mm},{r.To:yyyy-MM-dd HH:mm},{r.Outcome},{r.Bars},{r.Volume},{r.BidVolume},{r.AskVolume},{r.Levels},{r.First:yyyy-MM-dd HH:mm},{r.Last:yyyy-MM-dd HH:mm}"));
             }
             foreach (var r in results)
-                _log.Log("info", FormattableString.Invariant($"diagnostic {r.Symbol} {r.Kind} {r.From:yyyy-MM-dd HH:mm}Z : {r.Result}, {r.Bars} barres, vol {r.Volume} (achat {r.BuyVolume} / vente {r.SellVolume}), {r.PriceLevels} niveaux"));
+                _log.Log("info", FormattableString.Invariant($"diagnostic {r.Symbol} {r.Kind} {r.From:yyyy-MM-dd HH:mm}Z : {r.Outcome}, {r.Bars} barres, vol {r.Volume} (achat {r.BidVolume} / vente {r.AskVolume}), {r.Levels} niveaux"));
             var finSeance = ContractChain.CurrentSessionStart(DateTimeOffset.UtcNow);
             // "Old" means ranges starting more than 14 days ago, and "current session" means
             // ranges starting at or after the session start.

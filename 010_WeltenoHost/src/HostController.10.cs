@@ -2,8 +2,8 @@ using Welteno.Analytics;
 using Welteno.MarketData;
 using Welteno.Protocol;
 using Welteno.Protocol.Simulation;
-using Welteno.Storage;
-using Welteno.Trading;
+using Welteno.Recorder.Storage;
+using Welteno.MarketData.Trading;
 
 namespace Welteno.Host;
 
@@ -59,7 +59,7 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
 
     private async Task RestoreLiveMarketDataAsync(List<(string Key, WeltenoClientOptions Options, WeltenoCredentials Credentials)> takeovers)
     {
-        // The previous login is captured before StopAsync and handed to PickLiveFeedAsync so the
+        // The previous login is captured before StopAsync and handed to SelectLiveFeedAsync so the
         // choice of feed can take it into account.
         var login = _liveLogin.HasValue ? _liveLogin.Value.Item2 : null;
         // The first takeover becomes the new live login; the caller must pass a non-empty list,
@@ -67,13 +67,13 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         var took = takeovers[0];
         await StopAsync();
         _liveLogin = (took.Options, took.Credentials);
-        var feed = await PickLiveFeedAsync(took.Options, took.Credentials, _liveTransport, login);
+        var feed = await SelectLiveFeedAsync(took.Credentials, login, _liveTransport);
         _feed = _feedHome = feed;
         // The owner named in the log and notice is the takeover whose gateway matches the chosen
         // feed, falling back to the feed's system name when none matches.
         var owner = takeovers.FirstOrDefault(item => item.Options.GatewayUri == feed.Options.GatewayUri).Key ?? feed.Credentials.SystemName;
         _log.Log("info", $"déconnexion de la connexion principale : le marché passe par {owner}");
-        await StartConnectionAsync("live", new WeltenoMarketConnection(feed.Options, _liveTransport, feed.Credentials, _log, trackOrders: true), null, true);
+        await StartConnectionAsync("live", new WeltenoMarketConnection(feed.Options, _liveTransport, feed.Credentials, _log, depthByOrder: true), null, true);
         // History restarts on the takeover login rather than on the feed, and only when market
         // data is already running.
         if (_config.HistoryEnabled && _marketData is { } md) History.Start(took.Options, _liveTransport, took.Credentials, md, _engine);
@@ -85,16 +85,13 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         // An instrument matches by product against the exchange or by any of its symbols; with no
         // match the subscription gets no prices at all.
         var spec = InstrumentSpec.Defaults.FirstOrDefault(candidate => String.Equals(candidate.Product, sub.Exchange, StringComparison.OrdinalIgnoreCase)
-            || candidate.Symbols.Any(symbol => String.Equals(symbol, sub.Symbol, StringComparison.OrdinalIgnoreCase)));
+            || String.Equals(candidate.Product, Instruments.ProductOfSymbol(sub.Symbol), StringComparison.OrdinalIgnoreCase));
         if (spec is not null)
         {
             var engine = _engine;
             var key = $"{spec.Product} démo";
             var fallback = new DemoTickFeed(sub.Symbol, sub.Exchange, spec.TickSize, transport.Push,
-                async trades =>
-                {
-                    await TradeTape.For(key).AppendAllAsync(trades);
-                },
+                trades => Task.Run(() => engine.MergeHistory(sub.Symbol, trades)),
                 _log) { Sync = _demoDelay };
             try
             {
@@ -108,7 +105,7 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
                     : spec.Product;
                 SetHistoryStatus(key, Lang.T("lecture de DxFeed"));
                 await fallback.RunAsync(branch, token => FallbackSourceAsync(branch, token),
-                    DateTimeOffset.UtcNow - _config.HistoryMemory(DateTimeOffset.UtcNow), engine.RecordTrade, ct);
+                    DateTimeOffset.UtcNow - _config.HistoryMemory(DateTimeOffset.UtcNow), received => SetHistoryStatus(key, Lang.T($"DxFeed : {received} ticks")), ct);
             }
             catch (OperationCanceledException) { }
             catch (Exception ex) { _log.Log("warn", $"démo {spec.Product} : {ex.Message}"); SetHistoryStatus(key, Lang.T("DxFeed en échec : aucun prix")); }

@@ -45,7 +45,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
     public StudyOverlays Overlays { get; }
     private DateTime _lastMemoryReport = DateTime.MinValue;
     private (DateTime At, TimeSpan Pause, long Allocated, int Gen2) _memoryBefore = (DateTime.UtcNow, GC.GetTotalPauseDuration(), GC.GetTotalAllocatedBytes(), GC.CollectionCount(2));
-    private readonly Dictionary<(string, string), ((long, long, long), string, DateTime, VwapSigmaView)> _sigma = [];
+    private readonly Dictionary<(string, string), ((long, long, long) Stamp, string Pin, DateTime At, VwapSigmaView View)> _sigma = [];
 
     /// <summary>
     /// The detector key includes the settings, so each symbol keeps one detector for each distinct
@@ -60,7 +60,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
     /// <summary>
     /// Keys are compared without regard to case.
     /// </summary>
-    private readonly Dictionary<string, (int Feed, int Session, long Throttle, long[] Times)> _alertTimes = new(StringComparer.OrdinalIgnoreCase);
+    private readonly Dictionary<string, (int Tf, int Count, long Last, long[] Open)> _alertTimes = new(StringComparer.OrdinalIgnoreCase);
     private string _mode = "idle";
     private HashSet<string> _products = [];
     private HashSet<SeriesKey> _series = [];
@@ -83,7 +83,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
     private readonly HashSet<string> _depthRebuiltSaid = new(StringComparer.Ordinal);
     private readonly HashSet<string> _levelOneSaid = new(StringComparer.Ordinal);
     private readonly HashSet<string> _levelOneSeen = new(StringComparer.Ordinal);
-    private readonly Dictionary<(string Product, long OrderId), (long Size, IReadOnlyDictionary<(bool Ask, long Level), long> Resting)> _largeOrders = [];
+    private readonly Dictionary<(string Product, int MinSize), (long Ms, IReadOnlyDictionary<(bool Ask, long Ticks), long> Levels)> _largeOrders = [];
     private readonly HistoryStatusBoard _historyBoard = new();
     private int _describedSaved = -1;
     private string _wantedKey = "";
@@ -168,7 +168,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
     public event Action<string>? ThemeChanged;
 
     /// <summary>Démarre la session de démonstration.</summary>
-    public void ConnectDemo() => _ = Guard(StartDemoAsync);
+    public void ConnectDemo() => _ = Guard(StartDemoAccountAsync);
 
     /// <summary>
     /// When a live feed is up or still connecting, the demo does not replace it. The feed stays and
@@ -373,13 +373,13 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         // The systems list runs in the background and its result is discarded. Failures are only
         // logged and never block the connect; OutOfMemoryException is not caught.
         _ = Task.Run(async () => { try { await new WeltenoClient(options, _liveTransport, (System.TimeProvider?)null, _log).ListSystemsAsync(default); } catch (Exception ex) when (ex is not OutOfMemoryException) { _log.Log("info", "systèmes Welteno non lus : " + ex.Message); } });
-        await ReviewAgreementsAsync(options, credentials, false);
+        await ResolveAgreementsAsync(options, credentials, false);
         // The chosen feed may use different options and credentials from those typed in. Both the
         // current and home feed start out as this choice.
-        var feed = await PickLiveFeedAsync(options, credentials, _liveTransport, null); _feed = _feedHome = feed;
+        var feed = await SelectLiveFeedAsync(credentials, null, _liveTransport); _feed = _feedHome = feed;
         // If the feed picked another login, that login gets its own agreement review before it
         // connects.
-        if (feed.Credentials.LoginKey() != credentials.LoginKey()) await ReviewAgreementsAsync(feed.Options, feed.Credentials, false);
+        if (feed.Credentials.LoginKey() != credentials.LoginKey()) await ResolveAgreementsAsync(feed.Options, feed.Credentials, false);
         // Market data runs on the feed's login, while trading keeps the login the user entered.
         await StartClientAsync("live", feed.Options, _liveTransport, feed.Credentials, options, credentials);
         // History uses the entered login, not the feed's. It starts only when enabled and when the

@@ -184,7 +184,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         {
             if (demo)
             {
-                await StartDemoAsync();
+                await StartDemoAccountAsync();
                 return;
             }
             await ConnectLiveAsync(gateway, credentials);

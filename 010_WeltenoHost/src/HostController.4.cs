@@ -162,7 +162,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         // known state plays a sound.
         if (_feedUp is null && !up) return;                                   // premier passage : pas de son
         // Disconnected and Error both count as down, so a move between those two plays nothing.
-        if (_feedUp != up) PlaySound(up ? SoundEvent.FeedReconnected : SoundEvent.FeedDown);
+        if (_feedUp != up) PlaySound(up ? SoundEvent.FeedRestored : SoundEvent.FeedLost);
         _feedUp = up;
     }
 

@@ -11,7 +11,7 @@ using Welteno.Recorder.Storage;
 namespace Welteno.Host;
 
 using static Welteno.Protocol.Lang;
-using static Welteno.Recorder.LocalStoreJson;
+using static Welteno.Host.LocalStoreJson;
 
 public sealed partial class HostController : IArchiveHost, ICashGexHost, IEconHost, IFlowHost, IHistoryHost, ITradingHost, IAsyncDisposable
 {
@@ -22,7 +22,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IEconHo
         {
             // A missing entry falls back to the default instruments. A stored empty list stays
             // empty.
-            var saved = ReadJson<List<string>>(_store, FavoritesKey)
+            var saved = LocalStoreJson.ReadJson<List<string>>(_store, FavoritesKey)
                 ?? (from s in InstrumentSpec.Defaults select s.Product).ToList();
             // The filter also runs on stored values, so codes no longer in the catalogue, or cash
             // ones, disappear on read without a rewrite.
@@ -75,7 +75,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IEconHo
     private void AdoptUnknownContracts()
     {
         foreach (var (product, exchange) in Trading.UnknownActiveProducts())
-            if (AddInstrument(product, exchange) is not null)
+            if (AddInstrument(product, exchange, "") is not null)
                 RecordingNotice(T($"{product} ({exchange}) ajouté aux actifs : une position ou un ordre de ce compte porte sur ce contrat."));
     }
 
@@ -146,7 +146,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IEconHo
     public event Action? JournalChanged;
 
     /// <summary>Excursions des trades.</summary>
-    public TradeExcursions Excursions { get; private set; } = new(_ => null);
+    public TradeExcursions Excursions { get; private set; }
 
     /// <summary>Demande aux vues du journal de se relire, sur le fil de l'interface.</summary>
     internal void ExcursionsRead()

@@ -1,7 +1,6 @@
 using System.Threading;
 using Welteno.MarketData;
 using Welteno.Protocol;
-using Welteno.Storage;
 using Welteno.Recorder.Storage;
 
 namespace Welteno.Host;
@@ -20,7 +19,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         Guard(async () =>
         {
             // Cancellation comes from StopFeedWatch and ends the watcher quietly.
-            try { await WatchFeedLossAsync(client, status, watch.Token); }
+            try { await WatchForFeedLossAsync(status, client, watch.Token); }
             catch (OperationCanceledException) { }
             finally { if (_feedWatch == watch) _feedWatch = null; }
         });
@@ -96,7 +95,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         var trades = AllTrades();
         return Management.Build(owned.Select(ProfileOf), a => AccountProgressOf(a).Net,
             a => trades.Where(t => t.Account == a).Select<TradeLine, DateOnly?>(t => t.Session).Min(),
-            DailyCard.Today());
+            Welteno.Host.DailyCard.Today());
     }
 
     /// <summary>Event raised whenever a trade note changes.</summary>
@@ -160,7 +159,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         Func<TradeLine, bool>? filter = null)
         => TradeStats.Compute(Trades(account)
             .Where(t => (from is null || t.Session >= from) && (to is null || t.Session <= to)
-                        && (filter is null || filter(t))), statsFrom: null);
+                        && (filter is null || filter(t))));
 
     /// <summary>Exports the operations journal (every account, all of it) in CSV, with the
     /// ";" separator and quoted values so that it opens properly on this country's Excel
@@ -217,7 +216,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         var choice = await _shell.AskDisconnectAsync(takeovers.Select(t => t.Name).ToList());
         if (choice == DisconnectChoice.Cancel) return;
         if (choice == DisconnectChoice.Everything) { await StopAsync(); return; }
-        await SwitchFeedAsync(takeovers);
+        await RestoreLiveMarketDataAsync(takeovers);
     }
 
     private string FeedName(WeltenoCredentials credentials)
@@ -317,7 +316,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         return await Task.WhenAll(feeds.Select(async f =>
         {
             try { return await LiveFeedProbe.RunAsync(f.Options, _liveTransport, f.Credentials, InstrumentSpec.Nq,
-                observe: TimeSpan.FromSeconds(1), limit.Token); }
+                depthWait: TimeSpan.FromSeconds(1), limit.Token); }
             catch (OperationCanceledException) { return new LiveFeedProbeResult(false, null, false, "pas de réponse"); }
         }));
     }

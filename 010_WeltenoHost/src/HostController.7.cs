@@ -27,7 +27,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         var client = _client!;
         Guard(async () =>
         {
-            try { await WatchFeedReturnAsync(client, home, watch.Token); }
+            try { await WatchFeedReturnAsync(home, client, watch.Token); }
             catch (OperationCanceledException) { }
             finally { if (ReferenceEquals(_feedReturn, watch)) _feedReturn = null; }
         });

@@ -6,7 +6,7 @@ using Welteno.Protocol;
 using Welteno.Protocol.Simulation;
 using Welteno.Recorder;
 using Welteno.Recorder.Storage;
-using Welteno.Trading;
+using Welteno.MarketData.Trading;
 
 namespace Welteno.Host;
 
@@ -44,7 +44,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         }
         // This runs after the move, so the workspace change sees the target already at its new
         // size.
-        ChangeWorkspace(merged, persist: true);
+        ChangeWorkspace(merged, saveNow: true);
     }
 
     /// <summary>The saved position and size of a window, when one was kept.</summary>

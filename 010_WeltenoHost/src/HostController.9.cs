@@ -6,7 +6,7 @@ using Welteno.MarketData;
 using Welteno.Protocol;
 using Welteno.Recorder;
 using Welteno.Recorder.Storage;
-using Welteno.Trading;
+using Welteno.MarketData.Trading;
 
 namespace Welteno.Host;
 
@@ -73,21 +73,8 @@ public sealed partial class HostController:
             // The bound is the listen window plus 75 s, leaving connection and teardown time
             // before the listens are cancelled.
             using var limit = new CancellationTokenSource(duration + TimeSpan.FromSeconds(75));
-            var tasks = logins.Select(login => MboListen.RunAsync(new MboListenOptions
-            {
-                Options = login.Options,
-                Credentials = login.Credentials,
-                Transport = _transport,
-                Instrument = spec,
-                Duration = duration,
-                DebugMbo = true,
-                RawMbo = true,
-                // The same account pools the order-book slice of every login reaching it : each listen
-                // adds its own. And the same login is only listened to once, so one account's book is
-                // never bought through each of its own logins.
-                PoolOrderBook = accounts.TryGetValue(login.Credentials.LoginKey(), out var books)
-                    ? books.ToArray() : null,
-            }, limit.Token));
+            var tasks = logins.Select(login => MboListener.RunAsync(FeedName(login.Credentials), login.Options, _liveTransport,
+                login.Credentials, spec, duration, limit.Token));
             var results = await Task.WhenAll(tasks);
 
             LastBookComparison = MboComparison.Report(results);
@@ -155,15 +142,8 @@ public sealed partial class HostController:
         // One shared 20 s bound for all probes, so the slowest login cannot hold up the live
         // connection for longer.
         using var limit = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-        var attempts = candidates.Select(c => FeedProbe.ReadAsync(new FeedProbeOptions
-        {
-            Options = c.Options,
-            Credentials = c.Credentials,
-            Transport = transport,
-            Instrument = nq,
-            TickReceivedForSeconds = 2,
-            DebugMbo = true,
-        }, limit.Token));
+        var attempts = candidates.Select(c => LiveFeedProbe.RunAsync(c.Options, transport, c.Credentials, nq,
+            TimeSpan.FromSeconds(2), limit.Token));
         var probes = await Task.WhenAll(attempts);
         var accounts = Trading.FeedAccounts;
         var loginKeys = candidates.Select(c => c.Credentials.LoginKey()).ToList();
@@ -198,9 +178,10 @@ public sealed partial class HostController:
                                  $"ses ordres, écarté du direct ; nouvel essai dans {FeedRetryDelay.TotalSeconds:0} s");
                 // Forgetting the login and raising the notice run through Ui, while the log line
                 // above is written at once.
+                var login = savedByIndex[i]!;
                 Ui(() =>
                 {
-                    Trading.ForgetLogin(refused.Credentials.LoginKey());
+                    Trading.ForgetLogin(login, refusal);
                     NoticeRaised?.Invoke(Lang.T($"Identifiant {refused.System} retiré."));
                 });
             }
@@ -291,7 +272,7 @@ public sealed partial class HostController:
         }
         else
         {
-            await SwitchFeedAsync(takeovers);
+            await RestoreLiveMarketDataAsync(takeovers);
         }
 
         if (wasSaved)

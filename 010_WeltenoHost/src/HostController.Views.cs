@@ -36,7 +36,7 @@ public sealed partial class HostController
     {
         if (key == "main")
         {
-            _ = Guard(RemoveEntryLoginAsync);
+            _ = Guard(ForgetLoginAsync);
             return;
         }
         Trading.RemoveLogin(key);
@@ -58,7 +58,7 @@ public sealed partial class HostController
 
     public DateTimeOffset? HardLockUntil(string account) => Trading.HardLockUntil(account);
 
-    public Task LockUntilAsync(string account, DateTimeOffset until) => Trading.LockUntilAsync(account, until);
+    public Task LockUntilAsync(string account, DateTimeOffset until) => Trading.HardLockAccountAsync(account, until);
 
     public int UnlockAllAccounts(string typed) => Trading.UnlockAllAccounts(typed);
 

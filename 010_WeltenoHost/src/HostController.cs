@@ -112,8 +112,8 @@ public sealed partial class HostController
 	private int _notesRevision;
 
 	private const string Rank2Key = "feed.rank2";
-	private (WeltenoClientOptions, WeltenoCredentials)? _feed;
-	private (WeltenoClientOptions, WeltenoCredentials)? _feedHome;
+	private (WeltenoClientOptions Options, WeltenoCredentials Credentials)? _feed;
+	private (WeltenoClientOptions Options, WeltenoCredentials Credentials)? _feedHome;
 	private CancellationTokenSource? _feedWatch;
 	private CancellationTokenSource? _feedReturn;
 	public const int FeedRetries = 3;
@@ -174,7 +174,7 @@ public sealed partial class HostController
 			NoticeRaised?.Invoke(Lang.T("Accords Welteno : connectez-vous d'abord à un compte Welteno."));
 			return Task.CompletedTask;
 		}
-		return ReviewAgreementsAsync(login.Value.Options, login.Value.Credentials, manual: true);
+		return ResolveAgreementsAsync(login.Value.Options, login.Value.Credentials, manual: true);
 	}
 
 	Task<AgreementCheck> ITradingHost.OfferAgreementsAsync(SavedLogin login)
@@ -182,7 +182,7 @@ public sealed partial class HostController
 		// Starts from the configured client options and swaps in only the saved login's gateway.
 		var options = _config.ToClientOptions();
 		options.GatewayUri = new Uri(login.Gateway);
-		return ReviewAgreementsAsync(
+		return ResolveAgreementsAsync(
 			options, new WeltenoCredentials(login.User, login.Password, login.System), manual: false);
 	}
 

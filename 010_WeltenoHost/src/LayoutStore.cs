@@ -1,7 +1,7 @@
 using System.Globalization;
 using System.Text.Json.Nodes;
 using Welteno.Analytics.Engine;
-using Welteno.Storage;
+using Welteno.Recorder.Storage;
 using static System.Globalization.CultureInfo;
 
 namespace Welteno.Host;

@@ -273,10 +273,10 @@ public static class Looks
         "ColumnOrder" => DomColumns.IsValidOrder(text),
         "ColumnWidths" => DomColumns.IsValidWidths(text),
         "RightBidAbove" or "RightBidBelow" or "RightAskAbove" or "RightAskBelow" or
-        "LeftBidAbove" or "LeftBidBelow" or "LeftAskAbove" or "LeftAskBelow" => DomClicks.Side.Any(c => c.Value == text),
-        "LeftLine" or "RightLine" => DomClicks.Line.Any(c => c.Value == text),
-        "LeftOnOrder" or "RightOnPendingOrder" => DomClicks.OnOrder.Any(c => c.Value == text),
-        "LeftPosition" or "RightOnPosition" => DomClicks.OnPosition.Any(c => c.Value == text),
+        "LeftBidAbove" or "LeftBidBelow" or "LeftAskAbove" or "LeftAskBelow" => DomClicks.Side.Any(c => c.Action == text),
+        "LeftLine" or "RightLine" => DomClicks.Line.Any(c => c.Action == text),
+        "LeftOnOrder" or "RightOnPendingOrder" => DomClicks.OnOrder.Any(c => c.Action == text),
+        "LeftPosition" or "RightOnPosition" => DomClicks.OnPosition.Any(c => c.Action == text),
         _ => Color.IsMatch(text) && (Color.IsMatch(def) || def.StartsWith('@'))
     };
 

@@ -1,7 +1,5 @@
 namespace Welteno.Host;
 
-public sealed record MoneyLine(DateOnly Date, double Amount, string Label = "");
-
 public sealed record ManagementAccount(
     string Account,
     string Name,

@@ -47,10 +47,10 @@ public sealed record ProductTrading(string Account, bool IsDemo, string Symbol, 
     public bool NeedsStop => Net != 0 && Covered(true) < Math.Abs(Net);
 
     /// <summary>
-    /// Stop and MarketIfTouched orders count as stops, every other kind as targets; only orders
+    /// Stop orders (market or limit) count as stops, every other kind as targets; only orders
     /// that reduce the position add their Remaining.
     /// </summary>
-    public long Covered(bool stops) => Orders.Where(o => Reduces(o) && (o.Kind is Welteno.MarketData.Trading.OrderKind.Stop or Welteno.MarketData.Trading.OrderKind.MarketIfTouched) == stops).Sum(o => o.Remaining);
+    public long Covered(bool stops) => Orders.Where(o => Reduces(o) && (o.Kind is Welteno.MarketData.Trading.OrderKind.StopMarket or Welteno.MarketData.Trading.OrderKind.StopLimit) == stops).Sum(o => o.Remaining);
 
     public IReadOnlySet<string> Beyond { get; init; } = new HashSet<string>();
     public IReadOnlySet<string> Oco { get; init; } = new HashSet<string>();

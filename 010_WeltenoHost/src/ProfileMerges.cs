@@ -101,7 +101,7 @@ public sealed class ProfileMerges
   private static DateOnly PreviousDay(DateOnly day) =>
     SessionCalendar.SessionDate(
       DateTimeOffset.FromUnixTimeSeconds(
-        SessionProfileRules.PreviousSession(SessionProfileRules.TradingSession(day).Open).Open +
+        SessionProfileRules.PreviousSession(SessionProfileRules.TradingSession(day).Start).Start +
         43_200));
 
   /// <summary>

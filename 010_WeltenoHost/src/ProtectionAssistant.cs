@@ -276,15 +276,15 @@ public sealed class ProtectionAssistant
             else { Status(key, "création incertaine : sortie exécutée sans paire reconnue, vérification manuelle"); return; }
         }
 
-        var orphans = ctx.Orders.Where(o => o.Remaining > 0 && o.Side == exitSide && (o.Kind == OrderKind.Stop || o.Kind == OrderKind.Target)).ToList();
+        var orphans = ctx.Orders.Where(o => o.Remaining > 0 && o.Side == exitSide && (o.Kind == OrderKind.StopMarket || o.Kind == OrderKind.Limit)).ToList();
         // Two legs with exactly one stop implies one target; any other count is ambiguous and
         // blocks placement rather than guessing.
-        if (orphans.Count == 2 && orphans.Count(o => o.Kind == OrderKind.Stop) == 1)
+        if (orphans.Count == 2 && orphans.Count(o => o.Kind == OrderKind.StopMarket) == 1)
         {
             // Exactement une jambe de chaque genre : la paire existe déjà au compte, on
             // l'adopte telle quelle.
-            var s = orphans.First(o => o.Kind == OrderKind.Stop);
-            var t = orphans.First(o => o.Kind == OrderKind.Target);
+            var s = orphans.First(o => o.Kind == OrderKind.StopMarket);
+            var t = orphans.First(o => o.Kind == OrderKind.Limit);
             // A missing level is stored as 0 and not computed; the pass rerun right after
             // refreshes levels from the account.
             var adopted = new ProtectionPair(account, symbol, NextCycle(key), long_, size, s.BasketId, t.BasketId, s.Level ?? 0, t.Level ?? 0);
@@ -331,11 +331,11 @@ public sealed class ProtectionAssistant
         var intentId = Guid.NewGuid().ToString("N");
         var pending = new ProtectionIntent(intentId, account, symbol, cycle, long_, size, stopPrice, targetPrice, _clock(), null, null);
         SaveIntent(key, pending);
-        var stopBasket = await _execution.PlaceExitAsync(account, symbol, exitSide, OrderKind.Stop, size, stopPrice);
+        var stopBasket = await _execution.PlaceExitAsync(account, symbol, exitSide, OrderKind.StopMarket, size, stopPrice);
         // The stop basket is saved as soon as it is known, so recovery can match it by id instead
         // of by price.
         SaveIntent(key, pending with { StopBasket = stopBasket });
-        var targetBasket = await _execution.PlaceExitAsync(account, symbol, exitSide, OrderKind.Target, size, targetPrice);
+        var targetBasket = await _execution.PlaceExitAsync(account, symbol, exitSide, OrderKind.Limit, size, targetPrice);
         // The intent is cleared only after both placements return; an exception in between leaves
         // it for Adopt on the next pass.
         RemoveIntent(key);
@@ -357,8 +357,8 @@ public sealed class ProtectionAssistant
             ctx.Orders.FirstOrDefault(o => o.Remaining > 0 && o.Side == side && o.Kind == kind &&
                 (basket is not null ? o.BasketId == basket : Math.Abs((o.Level ?? double.NaN) - price) < ctx.Tick / 2));
 
-        var stop = Find(OrderKind.Stop, intent.StopPrice, intent.StopBasket);
-        var target = Find(OrderKind.Target, intent.TargetPrice, intent.TargetBasket);
+        var stop = Find(OrderKind.StopMarket, intent.StopPrice, intent.StopBasket);
+        var target = Find(OrderKind.Limit, intent.TargetPrice, intent.TargetBasket);
         return stop is null || target is null ? null
             : new ProtectionPair(intent.Account, intent.Symbol, intent.Cycle, intent.Long, intent.Quantity,
                 stop.BasketId, target.BasketId, stop.Level ?? intent.StopPrice, target.Level ?? intent.TargetPrice);

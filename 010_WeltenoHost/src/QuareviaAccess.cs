@@ -13,7 +13,7 @@ public static class QuareviaAccess
     public static bool Enabled { get; set; }
 
     public static GatewayOption DemoGateway { get; } = new(
-        new Uri("wss://demoapi.quarevia.com:443/"), "test de lecture, démo, sans authentification");
+        Uri: new Uri("wss://demoapi.quarevia.com:443/"), Name: "test de lecture, démo, sans authentification");
 
     /// <summary>
     /// Options du client QUAREVIA pour une passerelle. L'identifiant d'application et le label privé

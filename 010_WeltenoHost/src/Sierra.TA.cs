@@ -24,7 +24,7 @@ public static class Ta
     /// <summary>Total traded volume per bar, as the candle carries it.</summary>
     /// <param name="c">The bars to read.</param>
     /// <returns>One value per bar, index for index with <paramref name="c"/>.</returns>
-    public static double[] Volume(UiCandle[] c) => c.Select(x => x.Volume).ToArray();
+    public static double[] Volume(UiCandle[] c) => c.Select(x => (double)x.Volume).ToArray();
 
     public static double[] Hl2(UiCandle[] c) => c.Select(x => (x.High + x.Low) / 2).ToArray();
     public static double[] Hlc3(UiCandle[] c) => c.Select(x => (x.High + x.Low + x.Close) / 3).ToArray();
@@ -101,9 +101,9 @@ public static class Ta
     }
 
     /// <summary>
-    /// Index matches MaTypes; any other number, including 0, falls back to EMA.
+    /// Index matches MaTypes; any other number, including 0, falls back to EMA. Without a type, a simple average.
     /// </summary>
-    public static double[] Ma(IReadOnlyList<double> v, int n, int type) => type switch
+    public static double[] Ma(IReadOnlyList<double> v, int n, int type = 1) => type switch
     {
         1 => Sma(v, n), 2 => Wma(v, n), 3 => Hma(v, n), 4 => Rma(v, n), _ => Ema(v, n),
     };

@@ -30,7 +30,7 @@ public static partial class SoundLibrary
     public static IReadOnlyList<(string Id, string Label)> Available()
     {
         // "off" is left out because it means silence, not a sound someone could pick.
-        var list = AlertSounds.All.Where(s => s.Id != "off").Select(s => (s.Id, s.Label + " " + Lang.T("(programme)"))).ToList();
+        var list = AlertSounds.All.Where(s => s.Id != "off").Select(s => (s.Id, s.Name + " " + Lang.T("(programme)"))).ToList();
         // File names are sorted without regard to case, and the label is the bare file name with
         // no "(programme)" suffix.
         list.AddRange(Files().Keys.Order(StringComparer.OrdinalIgnoreCase).Select(f => ((string Id, string Label))(File(f), f)));
@@ -165,6 +165,83 @@ public static partial class SoundLibrary
         230, 230, 230, 230, 307, 409, 512, 614,
         768, 614, 512, 409, 307, 230, 230, 230,
     };
+
+    // Les coefficients de prédiction par défaut de l'ADPCM de Microsoft.
+    private static readonly (int C1, int C2)[] AdpcmCoefficients =
+        [(256, 0), (512, -256), (0, 0), (192, 64), (240, 0), (460, -208), (392, -232)];
+
+    /// <summary>
+    /// Un WAV en ADPCM de Microsoft (format 2) réécrit en PCM 16 bits, mêmes canaux et même
+    /// fréquence ; null si l'en-tête ne se lit pas. Chaque bloc porte, par canal, son prédicteur,
+    /// son pas et ses deux premiers échantillons, puis deux échantillons par octet, le quartet
+    /// haut d'abord.
+    /// </summary>
+    private static byte[]? DecodeMsAdpcm(byte[] wav)
+    {
+        int channels = 0, rate = 0, align = 0, perBlock = 0, at = 12;
+        (int C1, int C2)[] coefficients = AdpcmCoefficients;
+        int dataAt = -1, dataSize = 0;
+        while (at + 8 <= wav.Length)
+        {
+            var tag = System.Text.Encoding.ASCII.GetString(wav, at, 4);
+            var size = (int)Math.Min((uint)BitConverter.ToUInt32(wav, at + 4), (uint)(wav.Length - at - 8));
+            var data = at + 8;
+            if (tag == "fmt " && size >= 20)
+            {
+                channels = BitConverter.ToUInt16(wav, data + 2);
+                rate = BitConverter.ToInt32(wav, data + 4);
+                align = BitConverter.ToUInt16(wav, data + 12);
+                perBlock = BitConverter.ToUInt16(wav, data + 18);
+                // Les coefficients déclarés par le fichier, quand il en donne.
+                if (size >= 22 && BitConverter.ToUInt16(wav, data + 20) is var count and > 0 && size >= 22 + count * 4)
+                    coefficients = [.. Enumerable.Range(0, count).Select(k =>
+                        ((int)BitConverter.ToInt16(wav, data + 22 + k * 4), (int)BitConverter.ToInt16(wav, data + 24 + k * 4)))];
+            }
+            else if (tag == "data") { dataAt = data; dataSize = size; break; }
+            at = data + size + (size & 1);
+        }
+        if (channels is < 1 or > 2 || rate <= 0 || align < 7 * channels || perBlock < 2 || dataAt < 0) return null;
+
+        using var pcm = new MemoryStream();
+        var writer = new BinaryWriter(pcm);
+        var predictor = new (int C1, int C2)[channels];
+        var delta = new int[channels];
+        var s1 = new int[channels];
+        var s2 = new int[channels];
+        for (var block = dataAt; block + 7 * channels <= dataAt + dataSize; block += align)
+        {
+            var end = Math.Min(block + align, dataAt + dataSize);
+            var p = block;
+            for (var ch = 0; ch < channels; ch++) predictor[ch] = coefficients[Math.Min(wav[p++], coefficients.Length - 1)];
+            for (var ch = 0; ch < channels; ch++, p += 2) delta[ch] = BitConverter.ToInt16(wav, p);
+            for (var ch = 0; ch < channels; ch++, p += 2) s1[ch] = BitConverter.ToInt16(wav, p);
+            for (var ch = 0; ch < channels; ch++, p += 2) s2[ch] = BitConverter.ToInt16(wav, p);
+            for (var ch = 0; ch < channels; ch++) writer.Write((short)s2[ch]);
+            for (var ch = 0; ch < channels; ch++) writer.Write((short)s1[ch]);
+            var left = (perBlock - 2) * channels;
+            for (var ch = 0; p < end && left > 0; p++)
+                foreach (var nibble in new[] { wav[p] >> 4, wav[p] & 0x0F })
+                {
+                    if (left-- <= 0) break;
+                    var signed = nibble >= 8 ? nibble - 16 : nibble;
+                    var next = (s1[ch] * predictor[ch].C1 + s2[ch] * predictor[ch].C2) / 256 + signed * delta[ch];
+                    next = Math.Clamp(next, short.MinValue, short.MaxValue);
+                    writer.Write((short)next);
+                    s2[ch] = s1[ch];
+                    s1[ch] = next;
+                    delta[ch] = Math.Max(16, AdpcmAdapt[nibble] * delta[ch] / 256);
+                    ch = (ch + 1) % channels;
+                }
+        }
+        var samples = pcm.ToArray();
+        using var output = new MemoryStream();
+        var w = new BinaryWriter(output);
+        w.Write("RIFF"u8); w.Write(36 + samples.Length); w.Write("WAVE"u8);
+        w.Write("fmt "u8); w.Write(16); w.Write((short)1); w.Write((short)channels); w.Write(rate);
+        w.Write(rate * channels * 2); w.Write((short)(channels * 2)); w.Write((short)16);
+        w.Write("data"u8); w.Write(samples.Length); w.Write(samples);
+        return output.ToArray();
+    }
 
     // Les événements annoncés, leur catégorie, leur nom et leur son d'origine.
     public static readonly SoundEventInfo[] Catalog =

@@ -22,10 +22,9 @@ public static partial class Studies
     private static int _counter;
     public const string ProductTickKey = "ui.productTick";
     public const string ProductPointKey = "ui.productPoint";
-    public static readonly string[] Sources = ["Close", "Open", "High", "Low", "HL/2", "HLC/3", "OHLC/4"];
 
     private static InputDef Length(double def, string? label = null) => new("length", label ?? Lang.T("Longueur"), 1, 2000, def);
-    private static InputDef Source() => new("source", Lang.T("Source"), 0, Sources.Length - 1, 0, Options: Sources);
+    private static InputDef Source() => new("source", Lang.T("Source"), 0, Sources.Length - 1, 0, Choices: Sources);
 
     private static double SourceValue(UiCandle c, int source) => source switch
     {

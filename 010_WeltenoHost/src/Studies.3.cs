@@ -178,17 +178,17 @@ public static partial class Studies
         var list = new List<Study>();
         if (i.Volume) list.Add(Create("volume"));
         if (i.Vwap) list.Add(WithPlot(Create("vwap"), "line",
-            Hex(look?["vwap"]), WidthOf(look, "vwapWidth")));
+            Hex("vwap", ref look), Width("vwapWidth", ref look)));
         if (i.Ema) list.Add(WithPlot(With(Create("ma"), "length", i.EmaPeriod), "line",
-            Hex(look?["ema1"]), WidthOf(look, "ema1Width")));
+            Hex("ema1", ref look), Width("ema1Width", ref look)));
         if (i.Ema2) list.Add(WithPlot(With(Create("ma"), "length", i.Ema2Period), "line",
-            Hex(look?["ema2"]) ?? "#c678dd", WidthOf(look, "ema2Width")));
+            Hex("ema2", ref look) ?? "#c678dd", Width("ema2Width", ref look)));
         if (i.Delta) list.Add(Create("delta"));
-        if (i.Cvd) list.Add(WithPlot(Create("cvd"), "value", Hex(look?["cvd"])));
+        if (i.Cvd) list.Add(WithPlot(Create("cvd"), "value", Hex("cvd", ref look)));
         if (i.Profile)
         {
             var p = WithPlot(WithPlot(Create("profile"), "va",
-                Hex(look?["profileVa"])), "poc", Hex(look?["profilePoc"]));
+                Hex("profileVa", ref look)), "poc", Hex("profilePoc", ref look));
             // The legacy profile width is applied only when it is numeric, and it is clamped to
             // 40..600.
             if (look?["profileWidth"] is JsonValue w && w.TryGetValue<double>(out var pw))

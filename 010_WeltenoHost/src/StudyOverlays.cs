@@ -30,7 +30,7 @@ public sealed class StudyOverlays(Func<Workspace> workspace, MarketStore store)
             foreach (Study study in panel.Studies)
             {
                 if (!study.ShownOn(panel.Timeframe)) continue;
-                if (target == ViewTarget.Primary ? !study.ShowOnBookmap : !study.ShowOnDom) continue;
+                if (target == ViewTarget.Bookmap ? !study.ShowOnBookmap : !study.ShowOnDom) continue;
 
                 StudyDef? def = Studies.Find(study.Type);
                 if (def is null || !Studies.Supports(def)) continue;
@@ -217,14 +217,14 @@ public sealed class StudyOverlays(Func<Workspace> workspace, MarketStore store)
                 Add("VAH", f.Vah, "va");
                 Add("VAL", f.Val, "va");
             }
-            else if (o.Def.Placement == StudyPlacement.Price && !o.Def.IsStrategy && o.Candles.Length > 0)
+            else if (o.Def.Placement == StudyPlacement.Overlay && !o.Def.IsStrategy && o.Candles.Length > 0)
                 // The latest value of each plotted line, shifted as the study draws it.
                 for (int k = 0; k < o.Def.Plots.Length && k < o.Values.Length; k++)
                 {
                     PlotDef plot = o.Def.Plots[k];
                     // Up and Down plots are signal arrows rather than levels, so they give no
                     // price line.
-                    if (plot.Kind is PlotKind.Up or PlotKind.Down) continue;
+                    if (plot.Kind is PlotKind.BuyMarker or PlotKind.SellMarker) continue;
                     // A single-plot study is named by its title without " close"; otherwise the
                     // short name is joined with the plot label, unless the two are the same.
                     string name = o.Def.Plots.Length == 1
@@ -313,7 +313,7 @@ public sealed class StudyOverlays(Func<Workspace> workspace, MarketStore store)
                 // A plot counts only when visible and its last value is finite, so a warming-up
                 // study with a NaN tail shows nothing.
                 List<int> plotted = Enumerable.Range(0, Math.Min(o.Def.Plots.Length, o.Values.Length))
-                    .Where(i => o.Def.Plots[i].Kind is not (PlotKind.Up or PlotKind.Down)
+                    .Where(i => o.Def.Plots[i].Kind is not (PlotKind.BuyMarker or PlotKind.SellMarker)
                              && o.Study.Plots[o.Def.Plots[i].Key].Visible && o.Values[i].Length > 0 && double.IsFinite(o.Values[i][^1])).ToList();
                 foreach (int i in plotted)
                 {

@@ -116,7 +116,7 @@ public static class TaMomentum
         int n = (int)i("length");
         // Taking the logarithm before the triple EMA makes the one-bar change a relative change. A
         // close of 0 or below gives −∞ or NaN.
-        var lg = Ta.Close(c).Select(Math.Log).ToArray();
+        var lg = Ta.Close(c).Select(x => Math.Log(x)).ToArray();
         // The multiplier 10000 expresses the log change in basis points. For example, 0.0001
         // becomes 1.
         var trix = Ta.Change(Ta.Ema(Ta.Ema(Ta.Ema(lg, n), n), n), 1).Select(x => x * 10000).ToArray();

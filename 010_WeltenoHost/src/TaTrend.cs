@@ -2,7 +2,7 @@ namespace Welteno.Host;
 
 using Welteno.Analytics.Engine;
 using Welteno.Protocol;
-using static StudyApi;
+
 using static Ta;
 
 /// <summary>

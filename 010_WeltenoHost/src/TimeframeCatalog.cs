@@ -31,7 +31,7 @@ public sealed class TimeframeCatalog
     public event Action? Changed;
 
     /// <summary>Tous les intervalles, intégrés et ajoutés, triés ; les ajoutés invalides sont ignorés.</summary>
-    public IReadOnlyList<int> All => Format.Sorted(Format.Timeframes.Select(t => t.Sec).Concat(Read(CustomKey).Where(Format.ValidTimeframe)));
+    public IReadOnlyList<int> All => Format.Sorted(Format.Timeframes.Select(t => t.Seconds).Concat(Read(CustomKey).Where(Format.ValidTimeframe)));
 
     /// <summary>Barre de favoris : la sélection enregistrée, limitée aux intervalles existants, ou à défaut les intégrés ; triée.</summary>
     public IReadOnlyList<int> Favorites
@@ -42,12 +42,12 @@ public sealed class TimeframeCatalog
             // A stored but empty favourites list stays empty; only a missing key falls back to the
             // built-in intervals. Favourites for removed intervals are dropped here.
             var chosen = _store.Get(FavoritesKey) is null ? null : Read(FavoritesKey).Where(all.Contains).ToList();
-            return Format.Sorted(chosen ?? Format.Timeframes.Select(t => t.Sec));
+            return Format.Sorted(chosen ?? Format.Timeframes.Select(t => t.Seconds));
         }
     }
 
     /// <summary>Vrai si défini par l'utilisateur (supprimable), faux pour les intégrés.</summary>
-    public bool IsCustom(int timeframe) => Format.Timeframes.All(t => t.Sec != timeframe) && Read(CustomKey).Contains(timeframe);
+    public bool IsCustom(int timeframe) => Format.Timeframes.All(t => t.Seconds != timeframe) && Read(CustomKey).Contains(timeframe);
 
     /// <summary>Ajoute un intervalle saisi par l'utilisateur et le met en favori : faux (refusé) s'il est déjà intégré, déjà défini ou invalide.</summary>
     public bool Add(int timeframe)

@@ -4,7 +4,7 @@ using Welteno.MarketData.Trading;
 using Welteno.OrderBook;
 using Welteno.Protocol;
 using Welteno.Recorder;
-using Welteno.Storage;
+using Welteno.Recorder.Storage;
 using static Welteno.Protocol.Lang;
 
 namespace Welteno.Host;
@@ -63,7 +63,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         // Followers receive the same tick distance rather than the same price, so each copy keeps
         // the offset from its own entry.
         foreach (var (follower, target, followerBasket) in CopiesOf(account, entryBasket, order))
-            await Guarded(target, () => follower.UpdateBracketAsync(followerBasket, current,
+            await GuardedCopy(target, () => follower.UpdateBracketAsync(followerBasket, current,
                 stop ? ticks : null, stop ? null : ticks, target));
         _tradingDirty = true;
     }
@@ -83,7 +83,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
                 Math.Max(1, (int)Math.Round(Math.Abs(last - rounded) / OrderSpec(order.Symbol).TickSize)));
         await service.ModifyAsync(basket, rounded, account);
         foreach (var (follower, target, followerBasket) in CopiesOf(account, basket, order))
-            await Guarded(target, () => follower.ModifyAsync(followerBasket, rounded, target));
+            await GuardedCopy(target, () => follower.ModifyAsync(followerBasket, rounded, target));
     }
 
     /// <summary>
@@ -98,6 +98,6 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         var copies = CopiesOf(account, basket, order);
         await service.CancelAsync(basket, account);
         foreach (var (follower, target, followerBasket) in copies)
-            await Guarded(target, () => follower.CancelAsync(followerBasket, target));
+            await GuardedCopy(target, () => follower.CancelAsync(followerBasket, target));
     }
 }

@@ -1,8 +1,8 @@
 using System.Globalization;
-using Welteno.MarketData.Data;
+using Welteno.MarketData;
 using Welteno.MarketData.Trading;
 using Welteno.Protocol;
-using Welteno.Storage;
+using Welteno.Recorder.Storage;
 
 namespace Welteno.Host;
 
@@ -37,14 +37,14 @@ public sealed partial class TradingCoordinator
             }
             // Followers are handled one after another. Each is wrapped so that one failure is only
             // reported and the loop goes on.
-            await Guarded(follower.Account, () => action(service, follower.Account, follower));
+            await GuardedCopy(follower.Account, () => action(service, follower.Account, follower));
         }
     }
 
     /// <summary>
     /// Exécute une copie vers un compte en signalant son échec sans le propager.
     /// </summary>
-    private async Task Guarded(string account, Func<Task> action)
+    private async Task GuardedCopy(string account, Func<Task> action)
     {
         try
         {
@@ -164,7 +164,7 @@ public sealed partial class TradingCoordinator
             ?? throw new TradingRefusedException(Lang.T($"Compte {account} non connecté."));
         // A stop carries the price in the trigger slot and leaves the limit empty. Every other
         // kind carries it as the limit.
-        var request = kind != OrderKind.Stop
+        var request = kind != OrderKind.StopMarket
             ? new OrderRequest(symbol, ExchangeOf(symbol), side, kind, quantity, price, null, null, 0, null)
             : new OrderRequest(symbol, ExchangeOf(symbol), side, kind, quantity, null, price, null, 0, null);
         var id = await service.PlaceExitAsync(request, account, true, CancellationToken.None);

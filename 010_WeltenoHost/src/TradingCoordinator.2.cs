@@ -6,7 +6,6 @@ using Welteno.Analytics;
 using Welteno.MarketData;
 using Welteno.MarketData.Trading;
 using Welteno.Protocol;
-using Renlarex = Welteno.Protocol.Proto.Renlarex;
 using Welteno.Recorder.Storage;
 
 namespace Welteno.Host;
@@ -22,17 +21,17 @@ public sealed partial class TradingCoordinator : IProtectionExecution
     private ITradingGateway NewWeltenoService(WeltenoClientOptions options,
                           FrameTransportFactory transport, WeltenoCredentials credentials)
     {
-        Func<WeltenoSession> SessionFor(Renlarex.RequestLogin.Types.SysInfraType plant)
-            => () => new WeltenoSession(options.System, options.Gateway, options.GatewayUri,
-                                        transport, plant);
+        WeltenoClient ClientFor(Renlarex.RequestLogin.Types.SysInfraType plant)
+            => new(options.OnPlant(plant), transport, null, _log);
 
         var login = credentials.LoginKey();
         var service = Attach(new TradingService(
-            SessionFor(Renlarex.RequestLogin.Types.SysInfraType.OrderPlant),
-            SessionFor(Renlarex.RequestLogin.Types.SysInfraType.PnlPlant),
+            ClientFor(Renlarex.RequestLogin.Types.SysInfraType.OrderPlant),
+            ClientFor(Renlarex.RequestLogin.Types.SysInfraType.PnlPlant),
             credentials,
             account => AccessProblem(account),
-            _log), ownsConnection: false);
+            _log), demo: false);
+        _credentialsOf[service] = credentials;
         // À chaque changement de comptes, on retient leurs identifiants pour ce login.
         service.Changed += () => RememberFeedAccounts(login, service.Accounts.Select(a => a.AccountId).ToList());
         return service;
@@ -41,7 +40,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
     internal void StartQuareviaTrading(QuareviaTradingGateway gateway)
     {
         gateway.AccessProblem = account => AccessProblem(account);
-        _live = Attach(gateway, ownsConnection: false);
+        _live = Attach(gateway, demo: false);
         _host.Guard(gateway.StartAsync);
     }
 
@@ -53,12 +52,13 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         // reconnections from building a second one.
         ticker.StatusChanged += status =>
         {
-            if (started || status.State != ConnectionState.Connected)
+            if (started || status.State is not (ConnectionState.LoggedIn or ConnectionState.Streaming))
             {
                 return;
             }
             started = true;
             _live = NewWeltenoService(options, transport, credentials);
+            _host.Guard(_live.StartAsync);
         };
     }
 
@@ -135,7 +135,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
             changed = known.Remove(account);
             if (changed)
             {
-                PublishKnownAccounts(known, notify: true);
+                PublishKnownAccounts(known, save: true);
                 // Numbering runs again after the removal so the remaining known accounts get their
                 // numbers back in sequence.
                 NumberKnownAccounts(); // renumérote
@@ -373,7 +373,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         {
             if (client is { Status.State: ConnectionState.Connected })
             {
-                await client.DisconnectAsync();
+                await _host.DisconnectAsync();
             }
             return;
         }
@@ -541,11 +541,12 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         _host.Guard(async () =>
         {
             // les comptes de cette connexion cessent de suivre la copie
-            Followers.Enforce(await Followers.LeaveAsync(
-                f => ConnectionKeyOf(f.Account) == ConnectionKeyOf(account)), Followers, AccessList);
-            await DropConnectionAsync(ConnectionKeyOf(account));
+            var key = ConnectionKeyOf(account);
+            Copy = Copy with { Followers = Copy.Followers.Where(f => ConnectionKeyOf(f.Account) != key).ToList() };
+            var login = _extras.FirstOrDefault(e => e.Service.Accounts.Any(a => a.AccountId == account)).Login;
+            await DropConnectionAsync(key);
             // The connection is dropped first and only then removed from the vault.
-            await _vault.ForgetConnectionAsync(ConnectionKeyOf(account));
+            if (login is not null) _vault.SaveConnections(_vault.LoadConnections().Where(l => !SameLogin(l, login)).ToList());
             Redraw();
         });
     }

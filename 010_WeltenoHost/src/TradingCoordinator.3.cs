@@ -159,12 +159,12 @@ public sealed partial class TradingCoordinator : IProtectionExecution
             // against prices already past.
             case TradeEvent t: if (!t.IsSnapshot) orders.OnTrade(t.Symbol, t.Price, t.Size, TickClock.From(t.Time)); break;
             // A side that is absent or cleared is passed as null rather than as its stale price.
-            case BboEvent q: orders.OnBbo(q.Symbol, q.HasBid && !q.BidCleared ? q.BidPrice : null,
-                q.HasAsk && !q.AskCleared ? q.AskPrice : null, q.BidSize, q.AskSize); break;
+            case BboEvent q: orders.OnBbo(q.Symbol, q.HasBidUpdate && !q.BidCleared ? q.BidPrice : null,
+                q.HasAskUpdate && !q.AskCleared ? q.AskPrice : null, q.BidSize ?? 0, q.AskSize ?? 0); break;
             case BookUpdateEvent b:
                 // A snapshot or reset replaces the whole book, so the old depth is cleared before
                 // the new levels are applied.
-                if (b.Type is BookUpdateType.Snapshot or BookUpdateType.Reset) orders.ClearDepth(b.Symbol);
+                if (b.UpdateType is BookUpdateType.Snapshot or BookUpdateType.Reset) orders.ClearDepth(b.Symbol);
                 foreach (var level in b.Bids) orders.OnDepth(b.Symbol, true, level.Price, level.Size);
                 foreach (var level in b.Asks) orders.OnDepth(b.Symbol, false, level.Price, level.Size);
                 break;
@@ -178,7 +178,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         // No sound plays on the very first reading while ready is false, because there was no
         // earlier state to lose. Coming up from unknown still sounds.
         if (up is { } ready && ready != (_ordersUp ?? false) && (ready || _ordersUp is not null))
-            _host.PlaySound(ready ? SoundEvent.OrdersConnected : SoundEvent.OrdersLost);
+            _host.PlaySound(ready ? SoundEvent.Connected : SoundEvent.ConnectionLost);
         _ordersUp = up;
     }
 

@@ -284,14 +284,14 @@ public sealed partial class TradingCoordinator : IProtectionExecution
             foreach (var byProduct in service.Book.Fills(account).GroupBy(f => f.Symbol))
             {
                 var round = TradeHistory
-                    .Build(byProduct, false, null, null).Where(t => t.ClosedAt >= dayStart).ToList();
+                    .Build(byProduct, false, null, null).Where(t => t.ExitAt >= dayStart).ToList();
                 if (round.Count == 0) continue;
                 // un symbole sans spécification ne se valorise pas : rien ne se prouve
                 var spec = Engine.SpecFor(byProduct.Key);
                 // A single unvalued symbol makes the whole sum unusable, not just that symbol's
                 // share.
                 if (spec is null) { provable = false; break; }
-                closedGross += round.Sum(t => t.Points * spec.PointValue);
+                closedGross += round.Sum(t => (t.ExitPrice is { } exit ? (exit - t.EntryPrice) * (t.Long ? 1 : -1) * t.Quantity : 0) * spec.PointValue);
             }
             var net = provable ? PnlIncludesFees(dayValue, closedGross, fees) : null;
             // Sur une lecture incertaine, on garde la décision précédente.
@@ -310,63 +310,10 @@ public sealed partial class TradingCoordinator : IProtectionExecution
     public AccountsSummary Accounts()
     {
         var rows = new List<AccountRow>();
-        var settings = TradingLimits;
-        var copy = Copy;
-        void Account(ITradingGateway service, TradingAccount a, bool demo, string system)
-        {
-            var positions = service.Book.Positions(a.AccountId).Where(p => p.Net != 0).Select(p =>
-            {
-                var spec = Engine.SpecFor(p.Symbol);
-                var last = spec is null ? null : LastPrice(spec.Product);
-                return (p, spec, last);
-            }).ToList();
-            // The sum turns null as soon as any position lacks a last price. Because of this, a
-            // null spec, which always has a null last price, is never dereferenced.
-            var openLive = positions.Aggregate<(PositionInfo p, InstrumentSpec spec, double? last), double?>(
-                0, (sum, x) => sum is { } b && x.last is { } l ? b + (l - x.p.AvgPrice) * x.p.Net * x.spec!.PointValue : null);
-            var fees = FeesOf(service, a.AccountId, positions.Select(x => x.p).ToList(), settings);
-            var provider = service.Book.DayPnl(a.AccountId);
-            // « Le jour » est la session du CME.
-            if (provider is not null)
-            {
-                var dayStart = service.Book.DayStart(a.AccountId, ContractChain.CurrentSessionStart(DateTimeOffset.UtcNow));
-                RebaseServerDay(service, a.AccountId, dayStart, ref provider);
-            }
-            // The announced open part is swapped for the live one. For example, a day of 200 with
-            // 50 announced open and 80 live open gives 230.
-            var day = LiveDayPnl(provider, service.Book.DayOpenPnl(a.AccountId), openLive,
-                service.Book.Positions(a.AccountId).Any(p => p.Net != 0));
-            var lastChange = service.Book.LastChange(a.AccountId);
-            // The recorded date is used only for a live account whose session has not yet reported
-            // a change.
-            DateTimeOffset? filled = !demo && lastChange is null && TradingStore.RecordedChange(service.System, a.AccountId) is { } recorded
-                ? new DateTimeOffset(recorded, TimeSpan.Zero) : null;
-            rows.Add(new AccountRow(a.AccountId, AccountLabel(a.AccountId), AccountOrder(a.AccountId), IsLocked(a.AccountId), demo, !demo && Specification(a.AccountId, Specs.Current.AccountSpec) != "0",
-                day, fees, day is { } g0 ? g0 - fees : null,
-                positions.Count, positions.Sum(x => x.p.Net),
-                openLive, service.Book.Orders(a.AccountId).Count,
-                // le P&L du jour s'ajoute au solde tant qu'il n'y est pas déjà net
-                service.Book.AccountBalance(a.AccountId) + (day is { } dn && !PnlAlreadyNet(service, a.AccountId, positions.Select(p => p.p).ToList(), provider, fees) ? dn : 0),
-                AccountRisk.Mll(service.Book.Risk(a.AccountId)), TradingService.DrawdownLockOf(service.Book.Risk(a.AccountId)), TradingService.Triggered(service.Book.Risk(a.AccountId)),
-                service.Book.UnrealizedPartial(a.AccountId),
-                positions.FirstOrDefault(x => x.spec is null).p?.Symbol,
-                system, lastChange ?? filled, lastChange is null));
-        }
-        if (_demo is { } demo)
-        {
-            foreach (var a in demo.Accounts) Account(demo, a, true, null);
-        }
-        if (_live is { } live)
-        {
-            foreach (var a in live.Accounts) Account(live, a, false, Lang.T("principale"));
-        }
-        foreach (var (login, service) in _extras)
-        {
-            foreach (var a in service.Accounts) Account(service, a, false, login.System);
-        }
+        RefreshAccounts(TradingLimits, Copy, published => rows = published);
         // Le démo reste en tête ; les comptes réels suivent dans leur ordre, et seuls
         // eux entrent dans les totaux.
-        var real = rows.Where(r => !r.IsDemo).OrderBy(r => r.Order).ToList();
+        var real = rows.Where(r => !r.IsDemo).ToList();
         // The demo rows come first, then the real rows ordered by their rank. Only the real rows
         // feed the totals below.
         rows = [.. rows.Where(r => r.IsDemo), .. real];

@@ -46,7 +46,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         return changes;
     }
 
-    private static bool IsStop(WorkingOrder o) => o.Kind is OrderKind.Stop or OrderKind.StopLimit;
+    private static bool IsStop(WorkingOrder o) => o.Kind is OrderKind.StopMarket or OrderKind.StopLimit;
 
     /// <summary>Which working limits on the closing side would reverse the position: those that are
     /// neither bracket legs nor known exits, beyond what the position still needs to close once the
@@ -139,7 +139,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
                     // the same key while this one runs.
                     _exitBusy.Add(key);
                 }
-                _ = AdjustExits(service, account.AccountId, position, mine, signature);
+                _ = AdjustLinkedExitsAsync(service, account.AccountId, position, mine, signature);
             }
         }
         foreach (var service in Services)
@@ -175,7 +175,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         // The free stop is placed before the linked one is cancelled, so the position always has a
         // working stop.
         string replacement = await service.PlaceExitAsync(new OrderRequest(stop.Symbol, stop.Exchange,
-            stop.Side, OrderKind.Stop, stop.Remaining, null, trigger, null, 0, null), account, false);
+            stop.Side, OrderKind.StopMarket, stop.Remaining, null, trigger, null, 0, null), account, false);
         // The hand-sized mark follows the stop to its replacement.
         lock (_exitGate)
             if (_sizedByHand.Contains(stop.BasketId))
@@ -333,33 +333,30 @@ public sealed partial class TradingCoordinator : IProtectionExecution
             return _appTrailed.Contains(basket);
     }
 
+    /// <summary>
+    /// Turns the working stops of the product's position into stops this app trails at their
+    /// current distance from the last trade, or stops trailing them.
+    /// </summary>
     public void TrailWorkingStops(string product, bool on, string? onAccount = null)
-        => Trade(onAccount, async (_, _) =>
+        => _host.Guard(() => OnAccountAsync(onAccount, (service, account) =>
         {
-            foreach (var service in Services)
-                if (service.OrdersReady && service.PositionsReady)
+            foreach (var position in service.Book.Positions(account))
+            {
+                if (position.Net == 0 || !position.Symbol.StartsWith(product, StringComparison.Ordinal)) continue;
+                var spec = Engine.SpecFor(position.Symbol);
+                // The last price is read only when trailing is turned on.
+                double? last = on && spec is not null ? LastPrice(spec.Product) : null;
+                foreach (var stop in ReducingStops(service, account, position))
                 {
-                    foreach (var account in service.Accounts)
-                        foreach (var position in service.Book.Positions(account.AccountId))
-                            if (position.Net != 0 && position.Symbol.StartsWith(product, StringComparison.Ordinal)
-                                && service.WorkingExits(account.AccountId, position.Symbol)
-                                    .Count(o => o.ParentBasket is null) is > 0 and var held)
-                            {
-                                var spec = Engine.SpecFor(position.Symbol);
-                                double offset = spec is null ? 0
-                                    : TradingLimits.TrailTicks * spec.TickSize;
-                                // The last price is read only when trailing is turned on.
-                                double? last = on ? LastPrice(spec?.Product) : null;
-                                var result = await service.ApplyToWorkingStopsAsync(
-                                    account.AccountId, position.Symbol, position.Net, on,
-                                    level => TickMath.RoundToTick(level
-                                        + TrailDelta(level, offset, last), spec?.TickSize),
-                                    basket => AppTrailed(basket));
-                                lock (_appTrailed)
-                                    foreach (string basket in result.Applied)
-                                        _appTrailed.Add(basket);
-                            }
-                    return;
+                    if (on && (last is null || stop.Trigger is not { } trigger)) continue;
+                    var ticks = on ? Math.Max(1, (int)Math.Round(Math.Abs(last!.Value - stop.Trigger!.Value) / spec!.TickSize)) : 0;
+                    service.Book.NoteTrailing(stop.BasketId, ticks);
+                    lock (_appTrailed)
+                        if (on) _appTrailed.Add(stop.BasketId);
+                        else _appTrailed.Remove(stop.BasketId);
                 }
-        });
+            }
+            _tradingDirty = true;
+            return Task.CompletedTask;
+        }));
 }

@@ -1,6 +1,5 @@
 #pragma warning disable CA1416 // les sous-systèmes de trading sont cadrés Windows seulement
 
-using Welteno.Host.Accounts;
 using Welteno.Analytics.Engine;
 using Welteno.MarketData;
 using Welteno.Protocol;
@@ -288,7 +287,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
             case TradeEvent trade when !trade.IsSnapshot && trade.Size > 0:
                 Assistant.OnMarket(trade.Symbol, trade.Price, false);
                 break;
-            case BboEvent bbo when (bbo.HasBid && !bbo.BidCleared) || (bbo.HasAsk && !bbo.AskCleared):
+            case BboEvent bbo when (bbo.HasBidUpdate && !bbo.BidCleared) || (bbo.HasAskUpdate && !bbo.AskCleared):
                 Assistant.OnMarket(bbo.Symbol, null, true);
                 break;
         }

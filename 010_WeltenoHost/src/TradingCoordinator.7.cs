@@ -79,7 +79,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
                     // Stops that already trail are skipped; this pass only hands bracket stops
                     // over to the application's trailing.
                     if (order is null || order.Remaining <= 0 || order.TrailTicks != 0) continue;
-                    if (order.Kind is not OrderKind.Stop || order.Trigger is not { } stop) continue;
+                    if (order.Kind is not OrderKind.StopMarket || order.Trigger is not { } stop) continue;
                     if (order.ParentBasket is not { } parent) continue;
                     var plan = PendingBracketOf(parent);
                     if (plan is null) continue;
@@ -129,7 +129,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
                 foreach (var order in service.Book.Orders(account.AccountId))
                 {
                     if (order is null || order.Remaining <= 0 || order.TrailTicks <= 0) continue;
-                    if (order.Kind is not OrderKind.Stop || order.Trigger is not { } trigger) continue;
+                    if (order.Kind is not OrderKind.StopMarket || order.Trigger is not { } trigger) continue;
                     // Bracket stops are left to the platform unless this application took them
                     // over through Stop Win.
                     if (order.ParentBasket is not null && !AppTrailed(order.BasketId)) continue; // le bracket est le suiveur de la plateforme
@@ -178,8 +178,8 @@ public sealed partial class TradingCoordinator : IProtectionExecution
     /// </summary>
     internal static (int R, int G, int B) RgbOf(int v) => (v >> 16 & 255, v >> 8 & 255, v & 255);
 
-    static bool HasFills(string basket, WorkingOrder? o, ref ww state)
-        => (o is not null && o.Filled > 0) || state.fills.Any(f => f.Id.StartsWith(basket + "|", StringComparison.Ordinal));
+    static bool HasFills(string basket, WorkingOrder? o, IReadOnlyList<FillInfo> fills)
+        => (o is not null && o.Filled > 0) || fills.Any(f => f.Id.StartsWith(basket + "|", StringComparison.Ordinal));
 
     async Task FlattenService(global::Welteno.MarketData.Trading.ITradingGateway service)
     {
@@ -189,6 +189,5 @@ public sealed partial class TradingCoordinator : IProtectionExecution
     }
 
     sealed record TagCache(IReadOnlyDictionary<string, KnownAccount> View, HashSet<string> Connected, Dictionary<string, (string Basket, int Ticks)> Tags);
-    public sealed record MaxLossPlan(double Level, IReadOnlyList<string> Moves, long Uncovered);
     sealed record OcoPair(string Account, string Symbol, string First, string Second, bool Server);
 }

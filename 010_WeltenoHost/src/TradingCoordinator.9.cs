@@ -41,7 +41,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         HashSet<string> beyond = ReversingLimits(owner, accountId, symbol);
         List<WorkingOrder> sameLeg = owner.Book.Orders(accountId)
             .Where(o => o.Symbol == symbol && o.Remaining > 0L && o.Side == side
-                && (o.Kind is OrderKind.StopMarket or OrderKind.TrailingStop) != target
+                && (o.Kind is OrderKind.StopMarket or OrderKind.StopLimit) != target
                 && !beyond.Contains(o.BasketId))
             .ToList();
         // Quantity still uncovered: absolute net minus what same-leg exits already hold. Net -3
@@ -65,7 +65,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
             }
             List<WorkingOrder> otherLeg = owner.Book.Orders(accountId)
                 .Where(o => o.Symbol == symbol && o.Remaining > 0L && o.Side == side
-                    && (o.Kind is OrderKind.StopMarket or OrderKind.TrailingStop) == target
+                    && (o.Kind is OrderKind.StopMarket or OrderKind.StopLimit) == target
                     && !beyond.Contains(o.BasketId))
                 .ToList();
             // Paired only when nothing on this leg exists and the other leg is exactly one tracked

@@ -45,6 +45,9 @@ public sealed partial class TradingCoordinator
 
 		internal void OnFailed(string reason)
 		{
+			// A login this app is closing itself has not failed.
+			if (owner._connectionDropExpected.Remove(new WeltenoCredentials(login.User, login.Password, login.System).LoginKey()))
+				return;
 			var failure = new ConnectionFailure { attempt = this, reason = reason };
 			owner._host.Ui(failure.Handle);
 		}
@@ -75,7 +78,7 @@ public sealed partial class TradingCoordinator
 
 				owner._log.Log("info", $"connexion refusée {login.System} : accords {granted switch
 				{
-					AgreementCheck.Rejected => "aucun en attente",
+					AgreementCheck.None => "aucun en attente",
 					AgreementCheck.Shown => "montrés, nouvel essai",
 					_ => "illisibles",
 				}}");
@@ -130,47 +133,49 @@ public sealed partial class TradingCoordinator
 
 	private async Task AdjustLinkedExitsAsync(ITradingGateway service, string account, PositionInfo position, List<WorkingOrder> mine, string signature)
 	{
-		var scope = new wg { position = position, gcq = this, service = service };
+		// A lone exit follows the position when it is tracked by this app; a linked exit is one the
+		// server cancels with its partner.
+		bool follows(WorkingOrder o) => Follows(service, account, position.Symbol, o);
+		bool linked(WorkingOrder o) => service.IsLinked(o.BasketId);
 		var key = (account, position.Symbol);
 		bool failed = false;
 
 		try
 		{
-			var sizing = new wh { gcu = scope };
 			long size = Math.Abs(position.Net);
-			sizing.side = position.Net > 0 ? OrderSide.Sell : OrderSide.Buy;
-			sizing.beyond = ReversingLimits(service, account, position.Symbol);
+			var side = position.Net > 0 ? OrderSide.Sell : OrderSide.Buy;
+			var beyond = ReversingLimits(service, account, position.Symbol);
+			bool onExitSide(WorkingOrder o) => o.Side == side && o.Remaining > 0 && !beyond.Contains(o.BasketId);
 
-			List<WorkingOrder> working = service.Book.Orders(account).Where(sizing.gcv).ToList();
-			List<WorkingOrder> exits = mine.Where(sizing.gcw).ToList();
+			List<WorkingOrder> working = service.Book.Orders(account).Where(o => o.Symbol == position.Symbol && onExitSide(o)).ToList();
+			List<WorkingOrder> exits = mine.Where(onExitSide).ToList();
 			List<WorkingOrder> stops = exits.Where(IsStop).ToList();
 			List<WorkingOrder> targets = exits.Where(o => !IsStop(o)).ToList();
 
-			bool linkedPair = stops.Count == 1 && targets.Count == 1 && scope.gcr(stops[0]) && scope.gcr(targets[0]);
+			bool linkedPair = stops.Count == 1 && targets.Count == 1 && follows(stops[0]) && follows(targets[0]);
 
 			// Outside a single stop and target pair, a qualifying stop is replaced as a whole
 			// rather than resized.
-			if (!linkedPair && stops.FirstOrDefault(scope.gcs) is { } stop)
+			if (!linkedPair && stops.FirstOrDefault(linked) is { } stop)
 			{
-				await ReplaceLinkedStop(service, account, position, stop, targets.Where(scope.gct).ToList());
+				await ReplaceLinkedStop(service, account, position, stop, targets.Where(linked).ToList());
 				return;
 			}
 
 			foreach (bool isStop in new[] { true, false })
 			{
-				var pass = new wi { isStop = isStop };
 				List<WorkingOrder> group = isStop ? stops : targets;
 
 				if (group.Count == 0)
 					continue;
 
-				pass.ids = group.Select(o => o.BasketId).ToHashSet();
-				long elsewhere = working.Where(pass.gcx).Sum(o => o.Remaining);
+				var ids = group.Select(o => o.BasketId).ToHashSet();
+				// What the same leg already holds outside these exits.
+				long elsewhere = working.Where(o => IsStop(o) == isStop && !ids.Contains(o.BasketId)).Sum(o => o.Remaining);
 
-				foreach ((string basket, long wanted) in ExitSizes(size, group, elsewhere, scope.gcr, position.AvgPrice))
+				foreach ((string basket, long wanted) in ExitSizes(size, group, elsewhere, follows, position.AvgPrice))
 				{
-					var match = new wj { basket = basket };
-					WorkingOrder order = group.First(match.gcy);
+					WorkingOrder order = group.First(o => o.BasketId == basket);
 					string label = isStop ? "stop" : "objectif";
 
 					// A size of zero or less means this exit would exceed the position, so it is

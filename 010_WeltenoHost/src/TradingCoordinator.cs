@@ -1,12 +1,10 @@
 using Welteno.Analytics.Engine;
 using Welteno.MarketData;
 using Welteno.MarketData.Trading;
-using Welteno.OrderFlow;
+using Welteno.Analytics;
 using Welteno.Protocol;
-using Welteno.Protocol.Rpi;
 using Welteno.Protocol.Simulation;
 using Welteno.Recorder.Storage;
-using Welteno.Trading;
 using System.Globalization;
 using System.Text.Json;
 
@@ -44,7 +42,6 @@ public sealed partial class TradingCoordinator : IProtectionExecution {
     private const string ColorKey = "trading.color.";
     private const string Unlocked = "1", Relocked = "relocked", ManuallyLocked = "locked";
     private const string LinkAccountsKey = "trading.links", KnownAccountsKey = "trading.numbers";
-    private Dictionary<string, string>? _linkAccounts;
     private Dictionary<string, KnownAccount>? _knownAccounts;
     private volatile IReadOnlyDictionary<string, KnownAccount>? _knownView;
     private volatile TagCache? _tagCache;
@@ -63,12 +60,12 @@ public sealed partial class TradingCoordinator : IProtectionExecution {
     private readonly Dictionary<(string, string, bool), DateTimeOffset> _tradeMismatch = new();
     private readonly Dictionary<string, (bool, int, double)> _pnlNet = new();
     private readonly object _exitGate = new();
-    private readonly Dictionary<(string, string), (string, DateTime, bool)> _exitWatch = new();
+    private readonly Dictionary<(string, string), (string Signature, DateTime Since, bool Flushed)> _exitWatch = new();
     private readonly HashSet<(string, string)> _exitBusy = new();
     private readonly HashSet<string> _sizedByHand = new();
     private DateTime _lastExitPass = DateTime.MinValue;
     public TimeSpan ExitSettle { get; set; } = TimeSpan.FromMilliseconds(700);
-    private readonly Dictionary<(string, string), (string, DateTime, bool)> _maxLossWatch = new();
+    private readonly Dictionary<(string, string), (string Signature, DateTime Since, bool Flushed)> _maxLossWatch = new();
     private readonly HashSet<string> _maxLossStops = new();
     private readonly HashSet<string> _appTrailed = new();
     private readonly Dictionary<(string, string), string> _ocoFirst = new();
@@ -78,7 +75,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution {
     public Func<DateTimeOffset> AssistantClock { get; set; } = () => DateTimeOffset.UtcNow;
     private readonly Dictionary<(string, string), (string, DateTime)> _orphanWatch = new();
     public TimeSpan OrphanSettle { get; set; } = TimeSpan.FromSeconds(3);
-    private readonly Dictionary<(string, string), (BracketPlan, DateTime)> _breakEvenWatch = new();
+    private readonly Dictionary<(string Account, string Symbol), (BracketPlan Plan, DateTime At)> _breakEvenWatch = new();
     private readonly HashSet<(string, string)> _breakEvenBusy = new();
     private readonly Dictionary<string, DateTime> _trailMoved = new();
     private readonly HashSet<string> _trailBusy = new();
@@ -128,7 +125,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution {
             // A basket is stale when no account of any connected service still has an order
             // carrying it; baskets with a working order stay, so the map can remain above two
             // hundred.
-            foreach (var stale in _pendingBrackets.Keys.Where(k => Services.All(s => s.Accounts.All(a => s.Book.Orders(a.AccountId).All(o => o.Basket != k)))).ToList()) _pendingBrackets.Remove(stale);
+            foreach (var stale in _pendingBrackets.Keys.Where(k => Services.All(s => s.Accounts.All(a => s.Book.Orders(a.AccountId).All(o => o.BasketId != k && o.ParentBasket != k)))).ToList()) _pendingBrackets.Remove(stale);
         }
     }
 
@@ -151,7 +148,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution {
     }
     // The common panel's ticket, with its quantity reset to one the first time it is read.
     private TicketSettings ReadCommonTicket() {
-        var ticket = LocalStoreJson.ReadJson<TicketSettings>(_store, TicketKey) ?? new(1, false, 40, 80, TrailTriggerTicks: 0, BreakEvenTriggerTicks: 0, BreakEvenOffsetTicks: 1, ClickTrading: true, TrailingStops: false, ConfirmOrders: false);
+        var ticket = LocalStoreJson.ReadJson<TicketSettings>(_store, TicketKey) ?? new(1, false, 40, 80, TrailTriggerTicks: 0, BreakEvenTriggerTicks: 0, BreakEvenOffsetTicks: 1, ClickTrading: true, TrailingStops: false);
         // Any non-empty value marks the reset as done; an absent or empty entry makes this read
         // reset the quantity to one and then set the marker, so the reset happens once per store.
         var reset = _store.Get(QuantityResetKey);   // sticky: once read, every later read takes the guarded path
@@ -251,7 +248,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution {
     }
     /// <summary>The trading settings, with the daily loss and gain limits: kept in the host's settings, and applied to every connected session when the limits change (which also clears the stored latches).</summary>
     public TradingSettings TradingLimits {
-        get => _settingsCache ??= LocalStoreJson.ReadJson<TradingSettings>(_store, SettingsKey) ?? new(null, null, 0, 0, true, false, "Z", "A", "D", Sizer: false, AssistantWarn: 300, AssistantMinRoom: 3, AssistantMinRrr: 2, AssistantMaxLoss: 10, true, true, 30, false, 50, null, true);
+        get => _settingsCache ??= LocalStoreJson.ReadJson<TradingSettings>(_store, SettingsKey) ?? new(null, null, 0, 0, true, false, "Z", "A", "D", false, 300, 3, 2, 10, true, true, 30, false, 50, null, true);
         set {
             // The previous settings are read before the cache is replaced, so the limit comparison
             // below sees the old values.

@@ -15,8 +15,11 @@ public sealed record PendingUpdate(string Version, string File, string Sha256);
 /// An update transaction failed. <see cref="Integrity"/> is set when the
 /// installed files may have been left damaged.
 /// </summary>
-public sealed class UpdateException(string message, bool integrity = false) : Exception(message)
+public sealed class UpdateException(string message, bool integrity = false, bool temporary = false) : Exception(message)
 {
+    /// <summary>Set when the same check may pass later (a missing or refused signature, a package cut short).</summary>
+    public bool Temporary { get; } = temporary;
+
     /// <summary>
     /// Captured once from the constructor argument, so it cannot change after the exception is
     /// thrown; it defaults to false, meaning installed files are assumed intact unless the thrower

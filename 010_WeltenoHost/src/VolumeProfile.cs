@@ -148,7 +148,7 @@ public static class TpoProfiles
         // Without explicit cash hours the product default applies; the bounds are computed from
         // the session start, so RTH always falls inside the session being read.
         var chicago = CashHours.Bounds(sessionStart, cash ?? CashHours.Default);
-        long rthStart = chicago.Open, rthEnd = chicago.Close;
+        long rthStart = chicago.Start, rthEnd = chicago.End;
 
         switch (mode)
         {

@@ -37,7 +37,7 @@ public static class VwapSigmaEngine
     /// </summary>
     static System.TimeZoneInfo Zone(string id)
         => FriendStudies.Zone(id, System.Array.Find(VwapSigmaSettings.Zones,
-            z => z.Key == id).Windows ?? id);
+            z => z.Iana == id).Windows ?? id);
 
     /// <summary>Runs the study on a day's ticks, the bands coming from its own
     /// minute aggregation: the high, the low and the close are the trades of the

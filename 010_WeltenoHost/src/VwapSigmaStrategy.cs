@@ -1,7 +1,7 @@
 using Welteno.Analytics;
 using Welteno.MarketData;
 using Welteno.Protocol;
-using Welteno.Trading;
+using Welteno.MarketData.Trading;
 
 namespace Welteno.Host;
 

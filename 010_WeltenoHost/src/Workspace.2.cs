@@ -9,22 +9,6 @@ using Welteno.Recorder.Storage;
 
 namespace Welteno.Host;
 
-public enum AccountKind
-{
-	Challenge,
-	Funded,
-	Real,
-	Demo,
-}
-
-public enum AccountState
-{
-	Active,
-	Passed,
-	Breached,
-	Closed,
-}
-
 /// <summary>
 /// Result of offering agreements at login; Unreadable means they could not be read, distinct from
 /// None where nothing was shown.
@@ -101,6 +85,12 @@ internal interface ITradingHost
 	void Ui(Action action);
 	void RaiseNotice(string text);
 	void LogNotice(string text);
+	/// <summary>
+	/// Stops watching the market feed for loss when it rides on this login, which is being closed.
+	/// </summary>
+	void StopFeedFor(string loginKey);
+	/// <summary>Cuts the main market connection, as the user's own disconnect does.</summary>
+	Task DisconnectAsync();
 	/// <summary>
 	/// Begins journaling trades from the gateway; demo marks it as a demo account.
 	/// </summary>

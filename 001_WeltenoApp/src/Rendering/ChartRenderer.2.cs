@@ -143,7 +143,7 @@ public sealed partial class ChartRenderer
         _kit.TextColor = s?.Study.TextColor is { } t ? new SKColor((uint)(0xFF000000 | t)) : null;
         // Back alpha is a percentage scaled to a byte: 40 gives 102.
         _kit.TextBack = s?.Study.TextBack is { } b
-            ? new SKColor((uint)(b.Rgb | 0xFF000000)).WithAlpha((byte)(b.Alpha * 2.55)) : null;
+            ? new SKColor((uint)(b.Rgb | 0xFF000000)).WithAlpha((byte)(b.Opacity * 2.55)) : null;
     }
 
     /// <summary>Whole pixels for a line the bitmap has to blend across. At a thin stroke three
@@ -155,7 +155,7 @@ public sealed partial class ChartRenderer
     /// where the study has no entry, so the global palette shows through.</summary>
     static (SKColor? Color, SKColor? Back) TextStyleOf(Study s) =>
         (s.TextColor is { } c ? new SKColor((uint)(0xFF000000 | c)) : null,
-         s.TextBack is { } b ? new SKColor((uint)(b.Rgb | 0xFF000000)).WithAlpha((byte)(b.Alpha * 2.55)) : null);
+         s.TextBack is { } b ? new SKColor((uint)(b.Rgb | 0xFF000000)).WithAlpha((byte)(b.Opacity * 2.55)) : null);
 
     /// <summary>One label per plot at the last moment it has a value, straight off the buffers
     /// the renderer already holds. Level plots are labelled only when asked for.</summary>
@@ -165,7 +165,7 @@ public sealed partial class ChartRenderer
         if (mode == 0) return;
         var g = f.Geometry;
         var (ink, back) = TextStyleOf(s.Study);
-        var left = s.Study.PlotLabelsLeft ? PlotLabelPlace.Left : PlotLabelPlace.Right;
+        var left = s.Study.PlotLabelsLeft ? PlotLabelPlace.LeftEdge : PlotLabelPlace.After;
         for (var p = 0; p < s.Def.Plots.Length && p < s.Values.Length; p++)
         {
             var def = s.Def.Plots[p];

@@ -176,6 +176,8 @@ public sealed partial class ChartRenderer
         // Fractional minute of the New York day: 570 is 9:30, 960 is 16:00, 1020 is 17:00 and 1080
         // is 18:00.
         double minute = ny.Hour * 60 + ny.Minute + ny.Second / 60.0;
+        // Time left until a minute of the New York day, the next day's when it has already passed.
+        TimeSpan Shown(double target) => TimeSpan.FromMinutes(target > minute ? target - minute : target + 1440 - minute);
         // The weekend runs from Friday 17:00 to Sunday 18:00, New York time.
         bool closedWeek =
             ny.DayOfWeek == DayOfWeek.Saturday
@@ -336,10 +338,10 @@ public sealed partial class ChartRenderer
                                 : name,
                             Palette.Parse(s.Study.Plots[key].Color),
                             s.Study.PlotLabelsLeft
-                                ? PlotLabelPlace.Left
-                                : PlotLabelPlace.Right,
-                            textStyle.Text,
-                            textStyle.Fill
+                                ? PlotLabelPlace.LeftEdge
+                                : PlotLabelPlace.After,
+                            textStyle.Color,
+                            textStyle.Back
                         )
                     );
                 }

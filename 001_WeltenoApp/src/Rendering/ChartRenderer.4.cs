@@ -128,24 +128,19 @@ public sealed partial class ChartRenderer
 		if (f.Burn.GetValueOrDefault(s.Study.Id) is not { } burn)
 		{ return; }
 		ChartGeometry g = f.Geometry;
-		void hairline(BurnPath? path, string plot, string label)
+		void hairline(double? price, string plot, string label)
 		{
-			if (path == null)
+			if (price is not { } p)
 			{ return; }
-			// FromStart draws left to right and anchors the label at the start side.
-			float x = path.FromStart ? 0f : g.PlotWidth;
-			float x2 = path.FromStart ? g.PlotWidth : 0f;
-			// A line is drawn only when its time maps to a candle on the chart.
-			double? y = g.CandleX(path.Time) is { } cx ? g.PriceY(path.Price) : null;
-			if (y == null)
+			// A level is drawn across the plot, its label at the left, while it is in view.
+			float y = (float)g.PriceY(p);
+			if (y < 0 || y > g.Main.Bottom)
 			{ return; }
 			PlotStyle style = s.Study.Plots[plot];
 			_kit.Dashed.Color = Palette.Parse(style.Color).WithAlpha(120);
-			_kit.Dashed.StrokeWidth = f.Look.PlotLineWidth;
-			c.DrawLine(x, (float)(double)y, x2, (float)(double)y, _kit.Dashed);
-			_kit.Text(c, label, x + (path.FromStart ? 2 : -2), (float)((double)y - 4),
-				path.FromStart ? SKTextAlign.Left : SKTextAlign.Right, _kit.SansFont,
-				Palette.Parse(style.Color).WithAlpha(200));
+			_kit.Dashed.StrokeWidth = style.Width;
+			c.DrawLine(0, y, g.PlotWidth, y, _kit.Dashed);
+			_kit.Text(c, label, 2, y - 4, SKTextAlign.Left, _kit.SansFont, Palette.Parse(style.Color).WithAlpha(200));
 		}
 		hairline(burn.Line, "line", Lang.T("CRAMAGE"));
 		hairline(burn.Alert, "alert", Lang.T("alerte"));

@@ -1,5 +1,4 @@
 using SkiaSharp;
-using Welteno.App.Theme;
 using Welteno.App.Views;
 using Welteno.Analytics;
 using Welteno.Analytics.Engine;
@@ -212,6 +211,7 @@ public sealed partial class ChartRenderer
         var options = new ProfileOptions(1, Welteno.Host.VpChart.Mode(f.Look.VpRight), f.Look.VpValueArea, f.Look.VpLabels, vaColor, f.Look.VpPocLine ? pocColor : null, Palette.Parse(f.Look.VpBarColor).WithAlpha(200), f.Look.VpRows, 100, Palette.Parse(f.Look.VpBuyColor), Palette.Parse(f.Look.VpSellColor), f.Look.VpFade, false) with { Gap = 1, LabelSize = Math.Clamp(f.Look.FontSize - 1, 6, 18) };
         var profiles = f.ChartProfiles;
         var levels = new (double? Poc, double? Vah, double? Val)[profiles.Count];
+        var vp = new td { c = c, f = f, g = g, look = f.Look, hasRight = hasRight, profiles = profiles, levels = levels };
         for (int k = 0; k < profiles.Count; k++)
         {
             var (start, end, profile) = profiles[k];
@@ -245,9 +245,11 @@ public sealed partial class ChartRenderer
             // With both sides, the left bars fill from x0 + 2 to the split. Otherwise they take
             // VpWidth % of the area, ending at the split.
             var leftRect = new SKRect(left && hasRight ? (float)x0 + 2 : split - areaW * f.Look.VpWidth / 100, 0, split, g.Main.Bottom);
+            var at = new te { k = k };
+            var bars = new tg { profile = profile, rows = rows, own = own, tone = tone };
             if (left)
             {
-                ProfileBars(f.Look.VpLeft, leftRect, rtl: true);
+                DrawProfileContent(f.Look.VpLeft, leftRect, true, ref vp, ref at, ref bars);
                 // trait vertical à la séparation, sur l'étendue des prix de la session
                 float px = (float)g.PriceY(profile.Levels.Max(l => l.P)), py = (float)g.PriceY(profile.Levels.Min(l => l.P));
                 // The shared dashed paint is reset to a solid 1 px line, since other drawing may
@@ -255,16 +257,17 @@ public sealed partial class ChartRenderer
                 _kit.Dashed.Color = Palette.Dim.WithAlpha(160); _kit.Dashed.PathEffect = null; _kit.Dashed.StrokeWidth = 1;
                 c.DrawLine(split, Math.Max(0, px), split, Math.Min(g.Main.Bottom, py), _kit.Dashed);
             }
-            if (hasRight) ProfileBars(f.Look.VpRight, rightRect, rtl: false);
+            if (hasRight) DrawProfileContent(f.Look.VpRight, rightRect, false, ref vp, ref at, ref bars);
             float lineFrom = hasRight ? split : leftRect.Left, lineTo = hasRight ? (float)x1 - 2 : split;
+            bars.lineTo = lineTo;
             // lignes du POC et des limites de la value area sur la largeur du profil
-            if (f.Look.VpPocLine) Line(levels[k].Poc, pocColor, lineFrom, lineTo, drop: false, alpha: 230);
-            if (f.Look.VpValueLines) { Line(levels[k].Vah, levelColor, lineFrom, lineTo, drop: false, alpha: 230); Line(levels[k].Val, levelColor, lineFrom, lineTo, drop: false, alpha: 230); }
+            if (f.Look.VpPocLine) DrawProfileLine(levels[k].Poc, pocColor, lineFrom, lineTo, false, 230, ref vp);
+            if (f.Look.VpValueLines) { DrawProfileLine(levels[k].Vah, levelColor, lineFrom, lineTo, false, 230, ref vp); DrawProfileLine(levels[k].Val, levelColor, lineFrom, lineTo, false, 230, ref vp); }
 
             if (f.Look.VpLabels && lineTo - lineFrom >= 40)
             {
                 float size = _kit.SansFont.Size; _kit.SansFont.Size = options.LabelSize;
-                Book(levels[k].Poc, "POC", pocColor); Book(levels[k].Vah, "VAH", levelColor); Book(levels[k].Val, "VAL", levelColor);
+                DrawVpLabel(levels[k].Poc, "POC", pocColor, ref vp, ref bars); DrawVpLabel(levels[k].Vah, "VAH", levelColor, ref vp, ref bars); DrawVpLabel(levels[k].Val, "VAL", levelColor, ref vp, ref bars);
                 _kit.SansFont.Size = size;
             }
         }
@@ -286,7 +289,7 @@ public sealed partial class ChartRenderer
             prim.Color = col.WithAlpha(200); prim.PathEffect = null;
             // The floating line runs from its session's start to the right edge of the plot.
             prim.StrokeWidth = 1; c.DrawLine((float)Math.Max(0, g.X(profiles[k].Start) ?? 0), (float)py, g.PlotWidth, (float)py, prim);
-            Flag(label, price.Value, col);
+            DrawProfileTag(price, label, col, ref vp);
         }
 
         if (f.Look.VpNakedPoc || f.Look.VpPastValue)
@@ -305,12 +308,12 @@ public sealed partial class ChartRenderer
         {
             // The previous session's lines start where that session ends.
             float sx = (float)Math.Max(0, g.X(profiles[lastIndex].End) ?? 0);
-            Line(levels[lastIndex].Poc, pocColor, sx, g.PlotWidth, drop: false, alpha: 230);
-            Line(levels[lastIndex].Vah, levelColor, sx, g.PlotWidth, drop: false, alpha: 230);
-            Line(levels[lastIndex].Val, levelColor, sx, g.PlotWidth, drop: false, alpha: 230);
-            Book2(levels[lastIndex].Poc, "YPOC", pocColor);
-            Book2(levels[lastIndex].Vah, "YVAH", levelColor);
-            Book2(levels[lastIndex].Val, "YVAL", levelColor);
+            DrawProfileLine(levels[lastIndex].Poc, pocColor, sx, g.PlotWidth, false, 230, ref vp);
+            DrawProfileLine(levels[lastIndex].Vah, levelColor, sx, g.PlotWidth, false, 230, ref vp);
+            DrawProfileLine(levels[lastIndex].Val, levelColor, sx, g.PlotWidth, false, 230, ref vp);
+            DrawProfileTag(levels[lastIndex].Poc, "YPOC", pocColor, ref vp);
+            DrawProfileTag(levels[lastIndex].Vah, "YVAH", levelColor, ref vp);
+            DrawProfileTag(levels[lastIndex].Val, "YVAL", levelColor, ref vp);
         }
     }
 }

@@ -228,7 +228,7 @@ public sealed partial class ChartRenderer
             _kit.Dashed.StrokeWidth = (float)plot.Width;
             _kit.Dashed.Color = Palette.Parse(plot.Color).WithAlpha(230);
             c.DrawLine(x0, y, x1, y, _kit.Dashed);
-            var price = g.Digits >= 0 ? level.ToString("F" + g.Digits) : f.FormatPrice(level);
+            var price = Format.Price(level, f.Tick);
             var sessionLabel = key == "poc"
                 ? s.Study.InputOn("pocCurrentSession")
                 : s.Study.InputOn("vaCurrentSession", true);
@@ -238,9 +238,10 @@ public sealed partial class ChartRenderer
             // VAH and VAL share the va plot, so the label is told apart by comparing the level
             // with the high.
             if (style > 0)
-                _kit.Text(c, $"{(key == "poc" ? "POC" : (level == high ? "VAH" : "VAL"))}: {price}",
-                    LabelX(g, x0 + 2, (float)g.PriceY(level), level), y - 3,
-                    SKTextAlign.Left, _kit.SansFont, Palette.Parse(plot.Color));
+            {
+                var label = $"{(key == "poc" ? "POC" : (level == high ? "VAH" : "VAL"))}: {price}";
+                _kit.Text(c, label, LabelX(g, x0 + 2, label), y - 3, SKTextAlign.Left, _kit.SansFont, Palette.Parse(plot.Color));
+            }
         }
         Draw(poc, "poc", (int)s.Study.Input("pocLine"));
         Draw(high, "va", (int)s.Study.Input("vaLines"));
@@ -359,7 +360,7 @@ public sealed partial class ChartRenderer
         return o.Opacity < 100 ? color.WithAlpha((byte)(color.Alpha * o.Opacity / 100f)) : color;
     }
 
-    private static (double? Poc, double? High, double? Low) ValueArea(UiProfileLevel[] levels, double percent)
+    private static (double? POC, double? VAH, double? VAL) ValueArea(UiProfileLevel[] levels, double percent)
     {
         if (levels.Length == 0) return (null, null, null);
         var prices = levels.OrderBy(l => l.P).ToArray();

@@ -123,8 +123,8 @@ public sealed partial class ChartRenderer
             // Labels are dropped once their price leaves the main pane, unlike bars, which keep a
             // margin.
             if (y < 0 || y > g.Main.Bottom) return;
-            _kit.Txt(c, area.Left + 4, y - 2, name, tint);
-            _kit.Txt(c, area.Right - 4, y - 2, Format.Price(price, f.Tick), tint, SKTextAlign.Right);
+            _kit.Text(c, name, area.Left + 4, y - 2, SKTextAlign.Left, _kit.SansFont, tint);
+            _kit.Text(c, Format.Price(price, f.Tick), area.Right - 4, y - 2, SKTextAlign.Right, _kit.SansFont, tint);
         }
     }
     void DrawVolume(SKCanvas c, ChartFrame f, StudyFrame s)
@@ -266,7 +266,7 @@ public sealed partial class ChartRenderer
             else DrawSeries(c, f, s.Values[p], g.Main, g.Lo, g.Hi, style, soon, alpha,
                     ma && p < 8 && s.Study.Input(MovingAverages.Key("slope", p + 1)) == 1 ? (Swatch(s, "up", f.Look.Up), Swatch(s, "down", f.Look.Down)) : null);
         }
-        CollectLabels(_labels, f, s, y => (float)g.PriceY(y),
+        CollectLabels(_labels, f, s, y => (float)g.PriceY(y), levels: false,
             value: v => Format.Price(TickMath.RoundToTick(v, f.Tick), f.Tick));
     }
 

@@ -8,7 +8,5 @@ public sealed partial class ChartRenderer
     /// <summary>Profile display options, bundled: alignment, mode, value-area %, labels, the user-assigned colours,
     /// rows, opacity, plus the delta mode's buy/sell colours, outside fade and both-sides flag. Immutable: a change
     /// builds a new value.</summary>
-    public readonly partial record struct ProfileOptions(int Align, int Mode, double ValueAreaPercent, bool Labels,
-        SKColor? ValueArea, SKColor? Poc, SKColor Bar, int Rows, int Opacity,
-        SKColor? Buy, SKColor? Sell, int OutsideFade, bool DeltaBothSides);
+    public readonly partial record struct ProfileOptions;
 }

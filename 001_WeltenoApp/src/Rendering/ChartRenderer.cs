@@ -160,13 +160,13 @@ public sealed partial class ChartRenderer
             var sessionLabels = new PlotLabels();
             void Level(double? price, string key, string text)
             {
-                // Skips missing levels, ones SessionLevel.Selected matches, and prices outside the
+                // Skips missing levels, levels whose plot is hidden, and prices outside the
                 // visible Lo–Hi range.
-                if (price is null || SessionLevel.Selected(levels, key) || price < g.Lo || price > g.Hi) return;
+                if (price is null || !levels.Study.Plots.TryGetValue(key, out var style) || !style.Visible
+                    || price < g.Lo || price > g.Hi) return;
                 var y = (float)g.PriceY(price.Value);
-                sessionLabels.Add(y, text + " " + Format.Price(price.Value, f.Tick),
-                    labelBack ?? (f.Candles[^1].Close > price.Value ? Palette.Up : Palette.Down));
-                LabelsDrawn.Add(new LabelledLevel($"{key}:{FormatCode.Num(price.Value)}", y));
+                sessionLabels.Add(new PlotLabels.Label(g.PlotWidth, y, text + " " + Format.Price(price.Value, f.Tick),
+                    Palette.Parse(style.Color), PlotLabelPlace.Before, labelText, labelBack));
             }
             Level(session.Open, "open", T("Ouv."));
             Level(session.High, "high", T("Haut"));
@@ -319,7 +319,7 @@ public sealed partial class ChartRenderer
         // not drawn.
         if (pricePaneY > g.Main.Bottom) return;
         c.DrawLine(0, pricePaneY, g.PlotWidth, pricePaneY, _kit.Dashed);
-        AxisTag(c, f, Format.Price(price.Value.RoundToTick(f.Tick), f.Tick), pricePaneY, Palette.BorderStrong);
+        AxisTag(c, f, Format.Price(Welteno.MarketData.TickMath.RoundToTick(price.Value, f.Tick), f.Tick), pricePaneY, Palette.BorderStrong);
     }
 
     /// <summary>The crosshair — a dashed vertical guide with its time on the time axis and a
@@ -347,8 +347,8 @@ public sealed partial class ChartRenderer
             var y = (float)g.PriceY(price);
             // Only full crosshair mode draws the horizontal guide; dot mode keeps just the price
             // tag.
-            if (f.Cursor == CursorMode.Crosshair) c.DrawLine(0, y, g.PlotWidth, y, _kit.Dashed);
-            AxisTag(c, f, Format.Price(price.RoundToTick(f.Tick), f.Tick), y, Palette.BorderStrong);
+            if (f.Cursor == CursorMode.Cross) c.DrawLine(0, y, g.PlotWidth, y, _kit.Dashed);
+            AxisTag(c, f, Format.Price(Welteno.MarketData.TickMath.RoundToTick(price, f.Tick), f.Tick), y, Palette.BorderStrong);
         }
         if (g.Count == 0 || g.CandleTimeAt(p.X) is not { } time) return;
         var local = DateTimeOffset.FromUnixTimeSeconds((long)time).ToLocalTime();

@@ -241,7 +241,7 @@ public sealed partial class ChartRenderer
     }
     private readonly List<(float, string, SKColor)> _axisTagsPending = new();
     public List<(long From, long To, SKRect Area)> ProfileAreas { get; } = new();
-    private readonly List<(double, float, string, SKColor, float)> _pastLabels = new();
+    private readonly List<(double Level, float Y, string Label, SKColor Color, float X)> _pastLabels = new();
 
     public readonly partial record struct ProfileOptions(int Align, int Mode, double ValueAreaPercent, bool Labels, SKColor? ValueArea, SKColor? Poc, SKColor Bar, int Rows = 1, int Opacity = 100, SKColor? Buy = null, SKColor? Sell = null, int OutsideFade = 0, bool DeltaBothSides = true)
     {

@@ -114,6 +114,8 @@ public sealed class DrawKit : IDisposable
     /// </summary>
     private readonly Dictionary<long, string> _numbers = new();
 
+    /// <summary>The chart's text colour at half strength, for secondary figures.</summary>
+    public SKColor Text50 => Palette.Text.WithAlpha(128);
     public SKColor? TextColor { get; set; }
     public SKColor? TextBack { get; set; }
 

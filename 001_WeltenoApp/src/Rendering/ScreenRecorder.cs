@@ -198,7 +198,7 @@ public sealed class ScreenRecorder : IDisposable
                     string state = _part == 1 ? "" : $".part{_part}";
                     string path = Path.Combine(_folder, $"{_baseName}{state}.avi");
                     size = (frame.Width, frame.Height);
-                    writer = new Welteno.Recorder.AviWriter(path, frame.Width, frame.Height, frameMicros);
+                    writer = new Welteno.Recorder.AviWriter(path, frame.Width, frame.Height, Fps);
                     written = 0;
                     // _files is locked here on the encoder thread; Files exposes the same list
                     // without a lock.
@@ -207,9 +207,9 @@ public sealed class ScreenRecorder : IDisposable
                 }
                 // les captures manquées sont comblées en répétant l'image précédente
                 while ((double)frame.Number / Fps > (double)writer.Frames / Fps + 0.25)
-                    writer.WriteDuplicate();
+                    writer.WriteRepeat();
                 writer.WriteFrame(jpeg);
-                written = writer.Position;
+                written = writer.Length;
             }
             writer?.Dispose();
             if (writer != null)
@@ -230,6 +230,16 @@ public sealed class ScreenRecorder : IDisposable
             }
             _failure = e;
         }
+    }
+
+    /// <summary>A closed part is kept only when it holds a frame: an empty one is deleted and
+    /// taken off <see cref="Files"/>.</summary>
+    private void HandOver(Welteno.Recorder.AviWriter writer)
+    {
+        if (writer.Frames > 0) return;
+        lock (_files)
+            _files.Remove(writer.Path);
+        File.Delete(writer.Path);
     }
 
     private static byte[] Encode(Frame frame)

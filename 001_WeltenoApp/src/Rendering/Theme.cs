@@ -38,7 +38,7 @@ public static class Theme
     }
 
     /// <summary>Apply the workspace's look: the shape and the exact colours.</summary>
-    public static void SetAppearance(Application app, Appearance look)
+    public static void SetAppearance(this Application app, Appearance look)
     {
         _look = Themes.Normalize(look);
         // Forced, because the look can change while the variant stays the same.

@@ -32,7 +32,7 @@ public sealed class AccountsPanelView : PanelView
         scroll.GetObservable(Visual.BoundsProperty)
             .Subscribe(new AnonymousObserver<Rect>(bounds => _accounts.Available = bounds.Width));
         // Only the accounts page starts visible, matching the first toggle being checked.
-        var trades = new TradeJournalView(host, compact: true) { IsVisible = false };
+        var trades = new TradeJournalView(host, showAccountFilter: false) { IsVisible = false };
         var orders = new OrderJournalView(host) { IsVisible = false };
         var pages = new Control[] { scroll, trades, orders };
         var toggles = new ToggleButton[3];

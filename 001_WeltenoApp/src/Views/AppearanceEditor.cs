@@ -142,7 +142,7 @@ public sealed class AppearanceEditor : StackPanel
     private void Change(Appearance look)
     {
         _look = Themes.Normalize(look);
-        Theme.SetAppearance(_app, _look);
+        Rendering.Theme.SetAppearance(_app, _look);
         Show();
     }
 

@@ -1398,7 +1398,7 @@ public sealed partial class BookmapView : Control, IDisposable
             {
                 string name = Studies.PlotName(s.Study, s.Def, i);
                 _studyLabels.Add(new PlotLabels.Label(at.X, at.Y, labels == 2 ? name + "  " + price(at.Value) : name,
-                    Palette.Parse(style.Color), s.Study.PlotLabelsLeft ? PlotLabelPlace.Left : PlotLabelPlace.Right,
+                    Palette.Parse(style.Color), s.Study.PlotLabelsLeft ? PlotLabelPlace.LeftEdge : PlotLabelPlace.After,
                     Rgb(s.Study.TextColor), back));
             }
             k.Smooth.Color = Palette.Parse(style.Color);
@@ -1547,6 +1547,14 @@ public sealed partial class BookmapView : Control, IDisposable
                 heat.DrawRect(x, row, 1, 1, paint);
             }
         }
+    }
+
+    /// <summary>The colour of a resting size on the map, from the palette by its intensity; null
+    /// when it falls under the threshold.</summary>
+    SKColor? LevelColor(long size, BookmapLook look)
+    {
+        int i = HeatmapMath.Intensity(size, look.RowMaxSize(), look.Contrast, look.Brightness, look.Threshold);
+        return i == 0 || _palette.Length == 0 ? null : _palette[Math.Min(i, _palette.Length - 1)];
     }
 
     /// <summary>The column still being written, in the gap right of the map.</summary>

@@ -30,7 +30,7 @@ public sealed class ChartGeometry : IProjector
         public required float Width { get; init; }
         public required float Height { get; init; }
         public required SkiaSharp.SKRect Main { get; init; }
-        public required IReadOnlyList<(string Title, SkiaSharp.SKRect Rect)> Panes { get; init; }
+        public required IReadOnlyList<(string Id, SkiaSharp.SKRect Rect)> Panes { get; init; }
         public required double Lo { get; init; }
         public required double Hi { get; init; }
         public required double Spacing { get; init; }
@@ -43,6 +43,8 @@ public sealed class ChartGeometry : IProjector
         public required long[] Times { get; init; }
         public bool BarsByCount { get; init; }
         public float PlotWidth => Main.Width;
+        /// <summary>Half a candle slot: how far past the plot edge an open-ended line runs.</summary>
+        public double Spacing2 => Spacing / 2;
         // Center of logical slot `logical` onto the plot; `logical` is fractional (slots can be off-screen
         // or between bars when a tool point is mapped for drawing).
         public double CandleX(double logical) => ChartMath.X(logical, Count, PlotWidth, Spacing, Offset);

@@ -12,7 +12,7 @@ public sealed record ChartFrame(UiCandle[] Candles, UiCandle[] Display, StudyFra
     UiProfile Profile, UiSession Session, IReadOnlyList<Drawing> Drawings, Drawing? Preview, string SelectedId,
     IReadOnlyDictionary<long, UiFootprintCandle> Footprint,
     ChartLook Look, double Tick, int Timeframe, ChartGeometry Geometry,
-    Point? Crosshair = null, double? CrosshairPrice = null, CursorMode Cursor = CursorMode.Normal)
+    Point? Crosshair = null, double? CrosshairPrice = null, CursorMode Cursor = CursorMode.Cross)
 {
     /// <summary>
     /// Record equality covers this flag and every property below, not just the constructor
@@ -49,7 +49,7 @@ public sealed record ChartFrame(UiCandle[] Candles, UiCandle[] Display, StudyFra
 
     /// <summary>An order line being dragged to a new price: the line's key and the
     /// target price.</summary>
-    public (string Key, double Price)? OrderDrag { get; init; }
+    public (string SourceId, double Price)? OrderDrag { get; init; }
 
     /// <summary>The trading pair's live state keyed by symbol.</summary>
     public IReadOnlyDictionary<string, PairSignal> Pair { get; init; } =
@@ -100,7 +100,7 @@ public sealed record ChartFrame(UiCandle[] Candles, UiCandle[] Display, StudyFra
     public IReadOnlyList<Anchor> PolylinePreview { get; init; }
 
     /// <summary>Session profiles, each over its own range.</summary>
-    public IReadOnlyList<(long From, long To, UiProfile Profile)> SessionProfiles
+    public IReadOnlyList<(long Start, long End, UiProfile Profile)> SessionProfiles
     { get; init; } = Array.Empty<(long, long, UiProfile)>();
 
     /// <summary>Composite profiles keyed by mode.</summary>
@@ -115,7 +115,7 @@ public sealed record ChartFrame(UiCandle[] Candles, UiCandle[] Display, StudyFra
     public (int From, int To) Cash { get; init; } = CashHours.Default;
 
     /// <summary>Period profiles, each over its own range.</summary>
-    public IReadOnlyList<(long From, long To, UiProfile Profile)> ChartProfiles
+    public IReadOnlyList<(long Start, long End, UiProfile Profile)> ChartProfiles
     { get; init; } = Array.Empty<(long, long, UiProfile)>();
 
     /// <summary>Scattered profile flags per origin key.</summary>

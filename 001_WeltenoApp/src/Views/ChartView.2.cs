@@ -239,7 +239,7 @@ public sealed partial class ChartView
                 ? [.. _polyline, new Welteno.Host.Anchor(t, g.YPrice(at.Y))] : _polyline.Count > 0 ? [.. _polyline] : null,
             Orders = _exitDrag is { } ed
                 ? [.. OrderLines, new OrderLine(_orderDragPrice, ed.IsTarget ? "TP" : "SL",
-                    ed.IsTarget ? "#26a69a" : "#f0b429")]
+                    ed.IsTarget ? "#26a69a" : "#f0b429", null)]
                 : _orderDrag is { } moving
                 ? OrderLines.Select(o => o.Basket == moving.Basket ? o with { Price = _orderDragPrice } : o).ToList()
                 : OrderLines,

@@ -41,6 +41,43 @@ public sealed class DomPanelView : PanelView
 
     private string HoldKey => $"dom.footprint.since.{Model.Id}";
 
+    public DomPanelView(HostController host, DomPanel panel) : base(host, panel)
+    {
+        _dom = new DomView { Name = "dom" };
+        _dom.LeftClicked += OnLeftClick;
+        _dom.RightClicked += OnRightClick;
+        _dom.FollowingChanged += OnFollowingChanged;
+        _dom.FootprintMenuRequested += ShowFootprintMenu;
+        _dom.FootprintResetRequested += OnFootprintReset;
+        _dom.OrderMoved += OnMoveOrder;
+        _dom.OrderCancelRequested += OnCancelOrder;
+        _dom.NotesMenuRequested += ShowNotesMenu;
+        _dom.FlowMenuRequested += ShowFlowMenu;
+        _dom.ColumnOrderChanged += OnColumnOrder;
+        _dom.ColumnWidthsChanged += OnColumnWidths;
+
+        _center = new ToggleButton { Content = Lang.T("Centrer"), IsChecked = true, Name = "dom-center" };
+        ToolTip.SetTip(_center, Lang.T("Ramène l'échelle sur le prix courant ; elle le suit ensuite jusqu'au prochain coup de molette"));
+        _center.Click += OnCenterClick;
+        _counts = Ui.Label("", Ui.Dim, 11);
+        _stateText = Ui.Label("", Ui.Dim, 11);
+        _state = new Border { CornerRadius = new Avalonia.CornerRadius(8), Padding = new Avalonia.Thickness(6, 1), Child = _stateText };
+        var price = Ui.Btn("$", Lang.T("Menu d'ordres au dernier prix"), () =>
+        {
+            if (Host.Store.Product(Model.Product).Tape is { Length: > 0 } tape) OnPriceMenu(tape[0].P);
+        });
+        foreach (var c in new Control[] { _center, _state, _counts, price }) Controls.Children.Add(c);
+        AddTradeBar();
+
+        _warningText = new TextBlock { FontSize = 11, Foreground = Ui.Brush("#f0b429"), TextWrapping = TextWrapping.Wrap };
+        _warning = new Border { Background = Ui.Brush("#33291a"), Padding = new Avalonia.Thickness(8, 3), Child = _warningText, IsVisible = false };
+        var body = new DockPanel();
+        DockPanel.SetDock(_warning, Dock.Top);
+        body.Children.Add(_warning);
+        body.Children.Add(_dom);
+        SetBody(body);
+    }
+
     /// Le footprint de la bougie courante.
     private UiFootprintCandle? CurrentFootprint(int tf, long now) =>
         Host.Engine.BuildFootprint(Model.Product, tf, now - now % tf, now - now % tf).Candles.LastOrDefault();

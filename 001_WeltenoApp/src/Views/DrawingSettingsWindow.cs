@@ -5,6 +5,8 @@ using Avalonia.Input;
 using Avalonia.Layout;
 using Avalonia.Media;
 using Welteno.Host;
+using Avalonia;
+using Drawing = Welteno.Host.Drawing;
 using Welteno.MarketData;
 using Welteno.Protocol;
 

@@ -328,4 +328,17 @@ public sealed partial class DrawingToolbar : Border
 
 	/// <summary>Whether the item is the currently selected drawing tool.</summary>
 	private bool IsActive(ToolItem item) => item.Tool == this._tool && item.Tool != DrawingTool.None;
+
+	/// <summary>Shows each group's front tool on its main button and checks the one in use: the armed
+	/// drawing tool, or the chosen cursor while no tool is armed.</summary>
+	private void Refresh()
+	{
+		foreach (Group group in this._groups)
+		{
+			group.Main.Content = Icons.Make (group.Current.Icon, 16);
+			ToolTip.SetTip (group.Main, group.Current.Label);
+			group.Main.IsChecked = this.IsActive (group.Current)
+				|| (group.Current.Cursor is CursorMode cursor && cursor == this._cursor && this._tool == DrawingTool.None);
+		}
+	}
 }

@@ -35,7 +35,7 @@ public sealed class GaugePanelView : PanelView
     public GaugePanelView(HostController host, GaugePanel panel) : base(host, panel)
     {
         Controls.Children.Add(Ui.Label(T("depuis l'ouverture du panneau"), Ui.Dim, 11)
-            .With(l => ToolTip.SetTip(l, T("Les jauges se construisent avec les trades reçus depuis l'ouverture du panneau : il leur faut quelques minutes pour que les pourcentages aient un sens. Les durées se règlent par ⚙."))));
+            .Also(l => ToolTip.SetTip(l, T("Les jauges se construisent avec les trades reçus depuis l'ouverture du panneau : il leur faut quelques minutes pour que les pourcentages aient un sens. Les durées se règlent par ⚙."))));
         SetBody(new ScrollViewer { Content = _dials, VerticalScrollBarVisibility = Avalonia.Controls.Primitives.ScrollBarVisibility.Auto,
             HorizontalScrollBarVisibility = Avalonia.Controls.Primitives.ScrollBarVisibility.Disabled });
     }

@@ -9,7 +9,7 @@ namespace Welteno.App.Views;
 /// <summary>A static, decorative signature-color heat grid that sits behind a view's
 /// content as a quiet backdrop. Purely visual: it leaves
 /// <see cref="Control.IsHitTestVisible"/> off so clicks fall through to the content.</summary>
-public sealed class HeatBackdrop : Control
+public sealed partial class HeatBackdrop : Control
 {
     private const int Columns = 40;
     private const int Rows = 22;

@@ -7,6 +7,7 @@ using Avalonia.Media;
 using Avalonia.Media.Imaging;
 using Avalonia.Platform;
 using Welteno.Host;
+using Panel = Avalonia.Controls.Panel;
 using Welteno.Protocol;
 
 namespace Welteno.App.Views;

@@ -55,10 +55,10 @@ public sealed class InstrumentPickerWindow : Window
             Margin = new Avalonia.Thickness(12),
             Children =
             {
-                _search.With(t => DockPanel.SetDock(t, Dock.Top)),
-                _note.With(t => { DockPanel.SetDock(t, Dock.Bottom); t.Margin = new Avalonia.Thickness(0, 8, 0, 0); }),
+                _search.Also(t => DockPanel.SetDock(t, Dock.Top)),
+                _note.Also(t => { DockPanel.SetDock(t, Dock.Bottom); t.Margin = new Avalonia.Thickness(0, 8, 0, 0); }),
                 new ScrollViewer { Content = _list, VerticalScrollBarVisibility = Avalonia.Controls.Primitives.ScrollBarVisibility.Auto }
-                    .With(s => s.Margin = new Avalonia.Thickness(0, 8, 0, 0)),
+                    .Also(s => s.Margin = new Avalonia.Thickness(0, 8, 0, 0)),
             },
         };
         Current = current;
@@ -175,7 +175,7 @@ public sealed class InstrumentPickerWindow : Window
             _choose(entry.Product);
             Close();
         };
-        return new DockPanel { Children = { star.With(s => DockPanel.SetDock(s, Dock.Left)), pick } };
+        return new DockPanel { Children = { star.Also(s => DockPanel.SetDock(s, Dock.Left)), pick } };
     }
 
     /// <summary>Recherche Welteno pour le texte courant ; une réponse arrivée après une recherche plus récente est ignorée.</summary>

@@ -13,7 +13,7 @@ namespace Welteno.App.Views;
 /// cash du résultat de trading (voir <see cref="AccountProgressReport"/>), et porte la fiche de chaque
 /// compte : type, objectif, règles, coût.
 /// </summary>
-public sealed class JournalAccountsView : Border
+public sealed partial class JournalAccountsView : Border
 {
     private readonly HostController _host;
     private readonly StackPanel _rows = new() { Spacing = 8 };
@@ -228,14 +228,14 @@ public sealed class JournalAccountsView : Border
         return card;
     }
 
-    private static Border Badge(string text, string back, string fore) => new()
+    internal static Border Badge(string text, string back, string fore) => new()
     {
         Background = Ui.Brush(back), CornerRadius = new CornerRadius(999), Padding = new Thickness(8, 1),
         VerticalAlignment = Avalonia.Layout.VerticalAlignment.Center,
         Child = new TextBlock { Text = text, FontSize = 10, FontWeight = FontWeight.SemiBold, Foreground = Ui.Brush(fore) },
     };
 
-    private static StackPanel Fact(string label, string value, IBrush tone, string? name = null) => new()
+    internal static StackPanel Fact(string label, string value, IBrush tone, string? name = null) => new()
     {
         Orientation = Orientation.Horizontal, Spacing = 5,
         Children =

@@ -64,7 +64,7 @@ public sealed class JournalDashboardView : Border
         };
     }
 
-    private static Border Frame(string name, string title, Control content)
+    internal static Border Frame(string name, string title, Control content)
         => Frame(name, title, content, out _);
 
     private static Border Frame(string name, string title, Control content, out TextBlock head)
@@ -116,7 +116,7 @@ public sealed class JournalDashboardView : Border
     /// One statistic card. A hero card is larger, heavier and carries a coloured
     /// bar of its own tone, so it cannot be mistaken for a secondary readout.
     /// </summary>
-    private static Border Tile(string name, string label, string value, IBrush tone,
+    internal static Border Tile(string name, string label, string value, IBrush tone,
         string? tip = null, string? sub = null, double? share = null, bool hero = false)
     {
         var stack = new StackPanel { Spacing = 2 };

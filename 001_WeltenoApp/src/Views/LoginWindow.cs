@@ -48,7 +48,7 @@ public sealed class LoginWindow : Window
     /// Starts as not accepted, so closing the window by any path other than Submit reports no
     /// login.
     /// </summary>
-    public LoginResult Result { get; private set; } = new(false);
+    public LoginResult Result { get; private set; } = new(false, false, null, false);
 
     /// <summary>Durée maximale accordée à la découverte des systèmes.</summary>
     public const int DiscoveryBudgetSeconds = 60;
@@ -172,7 +172,7 @@ public sealed class LoginWindow : Window
             _listing?.Cancel();
             // Keeps the forget request when the window is cancelled, so the saved password is
             // still removed.
-            if (!Result.Accepted) Result = new LoginResult(false, _forgetRequested);
+            if (!Result.Accepted) Result = new LoginResult(false, _forgetRequested, null, false);
         };
         Opened += (_, _) => { _user.Focus(); _ = RefreshSystemsAsync(); };
     }

@@ -165,7 +165,7 @@ public sealed class LoginsWindow : Window
         // Ce qui compose l'écran : une mise à jour sans forme nouvelle ne
         // reconstruit rien (D254-27).
         var shape = string.Join("|", rows.Select(r => $"{r.Key}\u001F{r.State}\u001F{r.CarriesMarket}\u001F{string.Join(",", r.Accounts)}"))
-                  + "#" + string.Join("|", absent.Select(a => a.Id + a.Name));
+                  + "#" + string.Join("|", absent.Select(a => a.Item1 + a.Item2));
         // Rebuild only when the shape differs or the list is still empty. A rebuild replaces every
         // button, so a button under the pointer or holding focus would be destroyed on each
         // one-second tick.

@@ -157,6 +157,28 @@ public sealed partial class ReplayBar : Border
         DetachedFromVisualTree += (_, _) => host.StatusChanged -= Show;
     }
 
+    /// <summary>Pushes the host's replay state into the bar: shown only while a replay runs.</summary>
+    void Show(AppStatus status)
+    {
+        IsVisible = status.Replay is not null;
+        if (status.Replay is not { } r) return;
+        _syncing = true;
+        try
+        {
+            _file.Text = System.IO.Path.GetFileName(r.File);
+            _clock.Text = r.At is { } at ? at.ToLocalTime().ToString("dd/MM/yyyy  HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : "";
+            _state.Text = r.Paused ? Lang.T("En pause") : Lang.T("Lecture");
+            if (_pauseShown != r.Paused)
+            {
+                _pauseShown = r.Paused;
+                _pause.Content = r.Paused ? Lang.T("Reprendre") : Lang.T("Pause");
+            }
+            var index = HostController.ReplaySpeeds.ToList().IndexOf(r.Speed);
+            if (index >= 0) _speed.SelectedIndex = index;
+        }
+        finally { _syncing = false; }
+    }
+
     /// <summary>The speed, as its box reads it. 0 is the special Max mode: "×0" would say nothing.</summary>
     public static string SpeedLabel(double speed) => speed <= 0 ? Lang.T("Max") : "×" + speed.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
 

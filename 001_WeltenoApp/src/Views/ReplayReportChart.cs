@@ -22,7 +22,7 @@ public sealed class ReplayReportChart : Control
         Shade = new SolidColorBrush(Color.Parse("#ef5350"), 0.16);
 
     private static readonly Typeface Face = new("avares://SquirrelX/Assets/Fonts#DM Sans", default,
-        new FontWeight(400), new FontStretch(5));
+        FontWeight.Normal, FontStretch.Normal);
 
     private ReplayReport? _report;
 

@@ -5,7 +5,7 @@ using Avalonia.Layout;
 using Avalonia.Media;
 using Welteno.Host;
 using Welteno.Protocol;
-using static Welteno.App.Ui;
+using static Welteno.App.Views.Ui;
 
 namespace Welteno.App.Views;
 

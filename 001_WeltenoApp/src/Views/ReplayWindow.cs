@@ -17,10 +17,10 @@ namespace Welteno.App.Views;
 public sealed class ReplayWindow : Window
 {
     /// <summary>Replay of a recording made earlier (.sxrec).</summary>
-    public static readonly ReplayChoice PickFile = new(Path: null);
+    public static readonly ReplayChoice PickFile = new(File: null!, Day: null, StartAt: null);
 
     /// <summary>Open the DxFeed sources (server, token, test).</summary>
-    public static readonly ReplayChoice OpenSources = new(Path: null);
+    public static readonly ReplayChoice OpenSources = new(File: null!, Day: null, StartAt: null);
 
     /// <summary>
     /// What to do when there is nothing to replay — explained where the
@@ -97,7 +97,7 @@ public sealed class ReplayWindow : Window
             // Math.Max guards against a combo with no selection (-1), falling back to the whole
             // feed rather than indexing out of range.
             if (list.SelectedIndex >= 0)
-                Close(new ReplayChoice(Date: days[list.SelectedIndex], Start: Starts[Math.Max(0, start.SelectedIndex)]));
+                Close(new ReplayChoice(File: null!, Day: days[list.SelectedIndex], StartAt: Starts[Math.Max(0, start.SelectedIndex)]));
         });
         play.Name = "replay-play";
         play.Background = Ui.Brush("#8b5cf6");

@@ -603,7 +603,7 @@ public sealed class SettingsWindow : Window {
                 // renaming a section or switching language gives it a fresh state, open by
                 // default.
                 var key = "settings." + pageName + "." + title.Text;
-                current = new FoldSection(title.Text ?? "", _host.IsSectionOpen(key, true), open => _host.SetSectionOpen(key, open), underline: false) { Spacing = 0 };
+                current = new FoldSection(title.Text ?? "", _host.IsSectionOpen(key, true), open => _host.SetSectionOpen(key, open), upper: false) { Spacing = 0 };
                 current.Body.Spacing = page.Spacing;
                 page.Children.Add(current);
             } else if (current is not null) current.Body.Children.Add(item);

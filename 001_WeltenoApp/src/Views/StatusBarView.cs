@@ -50,7 +50,7 @@ public sealed class StatusBarView : Border
         ["Loading"] = Lang.T("chargement de la séance"),
     };
 
-    public StatusBarView(HostController host, bool compact)
+    public StatusBarView(HostController host, bool compact = false)
     {
         _compact = compact;
         Background = Ui.Bar;

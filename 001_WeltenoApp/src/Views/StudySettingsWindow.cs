@@ -489,6 +489,34 @@ public sealed partial class StudySettingsWindow : Window
         return panel;
     }
 
+    /// <summary>
+    /// The text of the study's labels: its own colour (ui.text, ui.textRgb) and a background of
+    /// chosen opacity (ui.textBack, ui.textBackRgb), each off by default.
+    /// </summary>
+    private Control TextStyleSection()
+    {
+        var panel = new StackPanel { Spacing = 4 };
+        var head = Ui.Label(Lang.T("Texte"), Ui.Dim, 12, FontWeight.Normal);
+        head.Margin = new(0, 10, 0, 2);
+        panel.Children.Add(head);
+
+        static Color Rgb(int rgb) => Color.FromRgb((byte)(rgb >> 16), (byte)(rgb >> 8), (byte)rgb);
+        static int Of(Color c) => c.R << 16 | c.G << 8 | c.B;
+
+        var ink = new CheckBox { Content = Lang.T("Couleur propre"), IsChecked = _study.TextColor is not null, FontSize = 12, Name = "study-text-on" };
+        ink.Click += (_, _) => SetInput("ui.text", ink.IsChecked == true ? 1 : 0);
+        var inkColor = new ColorPicker { Color = Rgb((int)_study.Input("ui.textRgb")), Name = "study-text-color" };
+        inkColor.ColorChanged += (_, e) => SetInput("ui.textRgb", Of(e.NewColor));
+        panel.Children.Add(Ui.Row(inkColor, ink));
+
+        var back = _study.TextBack;
+        var backColor = new ColorPicker { Color = Rgb(back?.Rgb ?? Study.DefaultTextBackRgb), Name = "study-text-back-color" };
+        backColor.ColorChanged += (_, e) => SetInput("ui.textBackRgb", Of(e.NewColor));
+        var opacity = new DecimalBox(0, 100, back?.Opacity ?? 0, v => SetInput("ui.textBack", Math.Round(v))) { Name = "study-text-back", Width = 90 };
+        panel.Children.Add(Line(Lang.T("Fond (opacité %)"), Ui.Row(backColor, opacity)));
+        return panel;
+    }
+
     /// <summary>True when the study draws at least one line or marker plot.</summary>
     private bool HasLines => Array.Exists(_def.Plots, d => d.Kind is PlotKind.Line or PlotKind.Markers);
 

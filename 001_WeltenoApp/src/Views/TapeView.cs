@@ -135,7 +135,7 @@ public sealed class TapeView : Avalonia.Controls.Control
             canvas.Save();
             // Rows scrolled partly above the first visible one are clipped so they never paint
             // over the header.
-            canvas.ClipRect(new SKRect(0, HeaderHeight, w, h), SKClipOperation.Intersect, doAntiAlias: false);
+            canvas.ClipRect(new SKRect(0, HeaderHeight, w, h), SKClipOperation.Intersect, antialias: false);
             var buy = Palette.Parse(look.BuyColor);
             var sell = Palette.Parse(look.SellColor);
             var buyDim = Palette.Lighten(buy, 0.6f);

@@ -86,8 +86,8 @@ public static class TradeMenu
 
 		var buyText = Lang.T($"Acheter {qty} à {text} ({Kind(OrderSide.Buy)})");
 		var sellText = Lang.T($"Vendre {qty} à {text} ({Kind(OrderSide.Sell)})");
-		items.Add(Item(buyText, () => host.PlaceOrder(product, OrderSide.Buy, rounded, initiator: onAccount, scope: scope, action: $"menu du clic droit {scope}, Acheter")));
-		items.Add(Item(sellText, () => host.PlaceOrder(product, OrderSide.Sell, rounded, initiator: onAccount, scope: scope, action: $"menu du clic droit {scope}, Vendre")));
+		items.Add(Item(buyText, () => host.PlaceOrder(product, OrderSide.Buy, rounded, onAccount: onAccount, scope: scope, origin: $"menu du clic droit {scope}, Acheter")));
+		items.Add(Item(sellText, () => host.PlaceOrder(product, OrderSide.Sell, rounded, onAccount: onAccount, scope: scope, origin: $"menu du clic droit {scope}, Vendre")));
 		items.Add(new Separator());
 		// A line counts as at this level when it lies within half a tick; with tick 0.25, lines at
 		// 100.10 and 100.24 both match a click rounded to 100.25. Lines without a basket cannot be

@@ -61,6 +61,7 @@ namespace Welteno.App.Views
 		public static readonly IBrush Bar = Brush("#141820");
 		public static readonly IBrush Head = Brush("#11151c");
 		public static readonly IBrush Accent = Brush("#4aa3ff");
+		public static readonly IBrush Red = Brush("#ef5350");
 
 		public static void AddStyles(Styles styles)
 		{
@@ -111,13 +112,24 @@ namespace Welteno.App.Views
 		public static TextBlock Label(string text, IBrush brush = null, double size = 11, FontWeight weight = FontWeight.Normal)
 			=> new() { Text = text, Foreground = brush ?? Text, FontSize = size, FontWeight = weight };
 
-		public static Button Btn(string text, string tip, System.Action click)
+		public static Button Btn(string text, string tip, System.Action onClick)
 		{
 			Button button = new() { Content = text };
 			if (tip is not null)
 				ToolTip.SetTip(button, tip);
-			button.Click += (_, _) => click();
+			button.Click += (_, _) => onClick();
 			return button;
+		}
+
+		public static Button Btn(string text, System.Action onClick) => Btn(text, null, onClick);
+
+		/// <summary>Un champ précédé de son libellé, l'un au-dessus de l'autre.</summary>
+		public static StackPanel Labelled(string label, Control field)
+		{
+			StackPanel panel = new() { Spacing = 3 };
+			panel.Children.Add(Label(label, Dim));
+			panel.Children.Add(field);
+			return panel;
 		}
 
 		public static StackPanel Row(params Control[] children)

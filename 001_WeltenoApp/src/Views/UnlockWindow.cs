@@ -3,7 +3,7 @@ using Avalonia.Controls;
 using Avalonia.Layout;
 using Welteno.Host;
 using Welteno.Protocol;
-using static Welteno.App.Ui;
+using static Welteno.App.Views.Ui;
 
 namespace Welteno.App.Views;
 

@@ -46,7 +46,7 @@ public sealed class UpdateSection : StackPanel
         var log = Ui.Btn(Lang.T("Journal des versions…"), null, () =>
         {
             var window = new ChangelogWindow();
-            if (GetTopLevel(this) is Window owner) window.Show(owner);
+            if (TopLevel.GetTopLevel(this) is Window owner) window.Show(owner);
             else window.Show();
         });
 

@@ -10,6 +10,7 @@ using Avalonia.Media;
 using Avalonia.VisualTree;
 using Welteno.App.Rendering;
 using Welteno.Host;
+using Panel = Avalonia.Controls.Panel;
 using Welteno.Protocol;
 
 namespace Welteno.App.Views;
@@ -323,7 +324,7 @@ public sealed class WorkspaceGridView : ContentControl
         _signature = Signature(workspace.Windows.GetValueOrDefault(_windowId));
         // persist: false only passes the new proportions on to the host; it is not a layout change
         // like a drop.
-        _host.ChangeWorkspace(workspace, persist: false);
+        _host.ChangeWorkspace(workspace, false);
     }
 
     private void SavePanels(Grid inner, int column)
@@ -334,7 +335,7 @@ public sealed class WorkspaceGridView : ContentControl
         var workspace = _host.Workspace.ResizePanels(_windowId, column, Scale(heights));
         // The signature is updated first so Sync skips the rebuild, as in SaveColumns.
         _signature = Signature(workspace.Windows.GetValueOrDefault(_windowId));
-        _host.ChangeWorkspace(workspace, persist: false);
+        _host.ChangeWorkspace(workspace, false);
     }
 
     /// <summary>Un séparateur dans une rangée : les tailles des panneaux côte à côte.</summary>
@@ -345,7 +346,7 @@ public sealed class WorkspaceGridView : ContentControl
             .Select(c => c.ActualWidth).ToList();
         var workspace = _host.Workspace.ResizeRow(_windowId, column, slot, Scale(widths));
         _signature = Signature(workspace.Windows.GetValueOrDefault(_windowId));
-        _host.ChangeWorkspace(workspace, persist: false);
+        _host.ChangeWorkspace(workspace, false);
     }
 
     /// <summary>

@@ -292,7 +292,7 @@ public sealed class MarketEngine
                 {
                     if (ReferenceEquals(_analytics[symbol], old) && old.Revision == raw.Revision)
                     {
-                        fresh.AdoptFrom(old, raw.Trades.Count);
+                        fresh.AdoptFrom(old, raw.Trades.Count, null);
                         _analytics[symbol] = fresh;
                         rebuilt = fresh.TradeCount;
                         // After a successful adoption the counter is reset and the loop restarts.
@@ -705,8 +705,8 @@ public sealed class MarketEngine
 
                 // A side that is absent or cleared is sent as a null price, but its size is kept.
                 if (book.LastBbo is { } top)
-                    bbo = new(top.HasBid && !top.BidCleared ? top.BidPrice : null, top.BidSize,
-                        top.HasAsk && !top.AskCleared ? top.AskPrice : null, top.AskSize);
+                    bbo = new(top.HasBidUpdate && !top.BidCleared ? top.BidPrice : null, top.BidSize ?? 0,
+                        top.HasAskUpdate && !top.AskCleared ? top.AskPrice : null, top.AskSize ?? 0);
             }
 
             return new("market", product, symbol, analytics?.TickSize ?? TickSizeFor(symbol),

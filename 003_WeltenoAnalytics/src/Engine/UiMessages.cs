@@ -38,3 +38,24 @@ public sealed record UiSnapshot(
     UiProfile? Profile,
     UiSession? Session,
     UiTrade[] Tape);
+
+/// <summary>
+/// The live market of a product: new tape prints, book, best bid/offer, session levels and, on
+/// request, the session profile. A null member leaves the previous value in place.
+/// </summary>
+public sealed record UiMarket(
+    string Type,
+    string Symbol,
+    string? Contract,
+    double TickSize,
+    UiTrade[] Trades,
+    UiBook? Book,
+    UiBbo? Bbo,
+    UiSession? Session,
+    UiProfile? Profile);
+
+/// <summary>The candles of a timeframe changed since the last message, oldest first.</summary>
+public sealed record UiCandles(string Type, string Symbol, int Timeframe, UiCandle[] Candles);
+
+/// <summary>The footprint candles of a timeframe over a time range, oldest first.</summary>
+public sealed record UiFootprint(string Type, string Symbol, int Timeframe, UiFootprintCandle[] Candles);

@@ -948,12 +948,12 @@ namespace Order2 {
     /// <summary>
     /// Null means absent. Merging and parsing fill an existing instance instead of replacing it.
     /// </summary>
-    private global::Compound1.CompoundOrderStructure compoundOrderStructure_;
+    private global::Order2.CompoundOrderStructure compoundOrderStructure_;
     /// <summary>
     /// Contains compound information.
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Compound1.CompoundOrderStructure CompoundOrderStructure {
+    public global::Order2.CompoundOrderStructure CompoundOrderStructure {
       get { return compoundOrderStructure_; }
       set {
         compoundOrderStructure_ = value;
@@ -2119,7 +2119,7 @@ namespace Order2 {
       }
       if (other.compoundOrderStructure_ != null) {
         if (compoundOrderStructure_ == null) {
-          CompoundOrderStructure = new global::Compound1.CompoundOrderStructure();
+          CompoundOrderStructure = new global::Order2.CompoundOrderStructure();
         }
         CompoundOrderStructure.MergeFrom(other.CompoundOrderStructure);
       }
@@ -2323,7 +2323,7 @@ namespace Order2 {
           }
           case 170: {
             if (compoundOrderStructure_ == null) {
-              CompoundOrderStructure = new global::Compound1.CompoundOrderStructure();
+              CompoundOrderStructure = new global::Order2.CompoundOrderStructure();
             }
             input.ReadMessage(CompoundOrderStructure);
             break;

@@ -42,7 +42,7 @@ public sealed class QuareviaClient : IAsyncDisposable
     private const uint ErrorMessageType = 1;
     // LoggedOff.logoffReason d'une déconnexion forcée
     private const uint LogoffReasonForced = 3;
-    private volatile ConnectionStatus _status = new ConnectionStatus(ConnectionState.Unknown, "", null);
+    private volatile ConnectionStatus _status = new ConnectionStatus(ConnectionState.Disconnected, "", null);
 
     /// <summary>
     /// Heure de base du protocole. Tous les <c>timestampUTC</c> de cotations, depth ou
@@ -63,7 +63,7 @@ public sealed class QuareviaClient : IAsyncDisposable
 
     public ProtocolMetrics Metrics { get; } = new();
 
-    /// <summary>État courant de la session. <see cref="ConnectionState.Unknown"/> tant que la
+    /// <summary>État courant de la session. <see cref="ConnectionState.Disconnected"/> tant que la
     /// session n'a pas démarré.</summary>
     public ConnectionStatus Status => _status;
 
@@ -124,7 +124,7 @@ public sealed class QuareviaClient : IAsyncDisposable
 
     /// <summary>Démarre la boucle de connexion/réception en arrière-plan et retourne tout de
     /// suite ; l'état passe par <see cref="StatusChanged"/> au fil de l'eau (Connecting →
-    /// Connected → LoggedIn).</summary>
+    /// LoggingIn → LoggedIn).</summary>
     public Task StartAsync(QuareviaCredentials credentials)
     {
         // Only one loop may run at a time. A second call before StopAsync throws.
@@ -136,14 +136,14 @@ public sealed class QuareviaClient : IAsyncDisposable
     }
 
     /// <summary>Signale qu'une donnée a fraîchement circulé : une session tout juste
-    /// loggée passe à <see cref="ConnectionState.Active"/>. Un no-op dans tout autre
+    /// loggée passe à <see cref="ConnectionState.Streaming"/>. Un no-op dans tout autre
     /// état.</summary>
     public void ReportStreamHealthy()
     {
         // Only LoggedIn moves to Active. Every other state, including Active itself, is left as it
         // is.
         if (_status.State == ConnectionState.LoggedIn)
-            SetStatus(ConnectionState.Active);
+            SetStatus(ConnectionState.Streaming);
     }
 
     /// <summary>Envoie un message déjà construit tel quel.
@@ -210,9 +210,9 @@ public sealed class QuareviaClient : IAsyncDisposable
     private void SetStatus(ConnectionState state, string detail = "")
     {
         // The detail defaults to empty, and the backend is always "QUAREVIA".
-        _status = new ConnectionStatus(state, detail, Backend: "QUAREVIA");
+        _status = new ConnectionStatus(state, detail, SystemName: "QUAREVIA");
         // TrimEnd drops the trailing space when the detail is empty.
-        _log.Log(state == ConnectionState.Error ? "error" : "info", $"[QUAREVIA] état {state} {detail}".TrimEnd());
+        _log.Log(state == ConnectionState.Failed ? "error" : "info", $"[QUAREVIA] état {state} {detail}".TrimEnd());
         StatusChanged?.Invoke(_status);
     }
 
@@ -252,13 +252,13 @@ public sealed class QuareviaClient : IAsyncDisposable
                                 $"pas de connexion à {_options.Uri.Host} en {_options.RequestTimeout.TotalSeconds:0} s"));
                         }
                     }
-                    SetStatus(ConnectionState.Connected);
+                    SetStatus(ConnectionState.LoggingIn);
 
                     error = await LogonAsync(transport, credentials, ct).ConfigureAwait(false);
                     if (error != null)
                     {
                         // login refusé : définitif, un nouvel essai serait refusé de même
-                        SetStatus(ConnectionState.Error, error);
+                        SetStatus(ConnectionState.Failed, error);
                         return;
                     }
                     else
@@ -278,7 +278,7 @@ public sealed class QuareviaClient : IAsyncDisposable
                             // déconnexion forcée par le serveur : pas de reconnexion, sinon
                             // le compte serait de nouveau déconnecté à l'infini
                             Drop(error.Substring(FatalPrefix.Length));
-                            SetStatus(ConnectionState.Error, error.Substring(FatalPrefix.Length));
+                            SetStatus(ConnectionState.Failed, error.Substring(FatalPrefix.Length));
                             return;
                         }
                     }

@@ -221,7 +221,7 @@ public sealed class QuareviaMarketFeed : IMarketFeed
         ContractReleased?.Invoke(entry.Contract);
     }
 
-    public Task<IReadOnlyList<(string Product, string Exchange, string Description)>> ListProductsAsync(
+    public Task<IReadOnlyList<(string Exchange, string Code, string Name)>> ListProductsAsync(
         string exchange, CancellationToken ct = default) => Task.FromResult<IReadOnlyList<(string, string, string)>>(Array.Empty<(string, string, string)>());
 
     public async Task ResubscribeAsync(string symbol, CancellationToken ct = default)
@@ -275,15 +275,13 @@ public sealed class QuareviaMarketFeed : IMarketFeed
     internal static TradeEvent? ToTrade(MarketData2.Quote q, string symbol, DateTimeOffset time, double scale, bool snapshot)
     {
         var volume = Volume(q);
-        // Zero volume, pre/post-market, simulated and replayed trades are dropped.
-        if (volume <= 0 || q.Indicators.Contains((uint)MarketData2.Quote.Types.Indicator.PrePostMarket)
-            || q.Indicators.Contains((uint)MarketData2.Quote.Types.Indicator.SimulatedTrade)
-            || q.Indicators.Contains((uint)MarketData2.Quote.Types.Indicator.HistoricalReplayTrade))
+        // Zero volume and off-market trades are dropped.
+        if (volume <= 0 || q.Indicators.Contains((uint)MarketData2.Quote.Types.Indicator.OffMarket))
             return null;
         var aggressor = ((MarketData2.Quote.Types.SalesCondition)(q.HasSalesCondition ? (int)q.SalesCondition : 0)) switch
         {
-            MarketData2.Quote.Types.SalesCondition.Take or MarketData2.Quote.Types.SalesCondition.BuySideAggressor => Aggressor.Buying,
-            MarketData2.Quote.Types.SalesCondition.Hit or MarketData2.Quote.Types.SalesCondition.SellSideAggressor => Aggressor.Selling,
+            MarketData2.Quote.Types.SalesCondition.Take or MarketData2.Quote.Types.SalesCondition.BuySideAggressor => Aggressor.Buy,
+            MarketData2.Quote.Types.SalesCondition.Hit or MarketData2.Quote.Types.SalesCondition.SellSideAggressor => Aggressor.Sell,
             _ => Aggressor.Unknown,
         };
         return new TradeEvent(symbol, time, q.ScaledPrice * scale, volume, aggressor, snapshot);
@@ -317,19 +315,19 @@ public sealed class QuareviaMarketFeed : IMarketFeed
             {
                 case MarketData2.Quote.Types.Type.Trade:
                     if (ToTrade(q, symbol, time, scale,
-                            snapshot || q.Indicators.Contains((uint)MarketData2.Quote.Types.Indicator.PrevDayClosePeriod)) is { } trade)
+                            snapshot || q.Indicators.Contains((uint)MarketData2.Quote.Types.Indicator.Past)) is { } trade)
                         yield return trade;
                     break;
                 case MarketData2.Quote.Types.Type.Bestbid:
                     // A volume of zero or less means the best bid has cleared.
-                    yield return new BboEvent(symbol, time, Bid: true, BidCleared: volume <= 0,
-                        BidPrice: price, BidSize: volume, BidOrders: 0, Ask: false, AskCleared: false,
-                        AskPrice: 0, AskSize: 0, AskOrders: 0, Snapshot: snapshot);
+                    yield return new BboEvent(symbol, time, HasBidUpdate: true, BidCleared: volume <= 0,
+                        BidPrice: price, BidSize: volume, BidOrders: 0, HasAskUpdate: false, AskCleared: false,
+                        AskPrice: 0, AskSize: 0, AskOrders: 0, IsSnapshot: snapshot);
                     break;
                 case MarketData2.Quote.Types.Type.Bestask:
-                    yield return new BboEvent(symbol, time, Bid: false, BidCleared: false, BidPrice: 0,
-                        BidSize: 0, BidOrders: 0, Ask: true, AskCleared: volume <= 0,
-                        AskPrice: price, AskSize: volume, AskOrders: 0, Snapshot: snapshot);
+                    yield return new BboEvent(symbol, time, HasBidUpdate: false, BidCleared: false, BidPrice: 0,
+                        BidSize: 0, BidOrders: 0, HasAskUpdate: true, AskCleared: volume <= 0,
+                        AskPrice: price, AskSize: volume, AskOrders: 0, IsSnapshot: snapshot);
                     break;
                 case MarketData2.Quote.Types.Type.Bid:
                     bids.Add(new BookLevel(price, volume, 0));
@@ -344,9 +342,9 @@ public sealed class QuareviaMarketFeed : IMarketFeed
         {
             var total = m.TotalVolume is { } d ? (long)Math.Round(d.Significand * Math.Pow(10, d.Exponent)) : (long?)null;
             yield return new SessionStatsEvent(symbol, entry.LastTime == default ? DateTimeOffset.UtcNow : entry.LastTime,
-                Reference: null, Open: m.HasScaledOpenPrice ? m.ScaledOpenPrice * scale : null,
-                High: m.HasScaledHighPrice ? m.ScaledHighPrice * scale : null,
-                Low: m.HasScaledLowPrice ? m.ScaledLowPrice * scale : null, Volume: total);
+                Vwap: null, SessionOpen: m.HasScaledOpenPrice ? m.ScaledOpenPrice * scale : null,
+                SessionHigh: m.HasScaledHighPrice ? m.ScaledHighPrice * scale : null,
+                SessionLow: m.HasScaledLowPrice ? m.ScaledLowPrice * scale : null, CumulativeVolume: total);
         }
         // A snapshot always yields a book event, even an empty one, so the consumer's book is
         // reset. Otherwise an event is sent only when there are levels.

@@ -75,8 +75,8 @@ namespace Quarevia.WebApi
                 var rc = (Historical2.TimeAndSalesReport.Types.ResultCode)report.ResultCode;
                 // Plage en dehors des données côté QUAREVIA : l'indisponibilité se voit dans le log.
                 bool outside = rc is Historical2.TimeAndSalesReport.Types.ResultCode
-                        .ResultNoDataFullyOutsideRequestedRange
-                        or Historical2.TimeAndSalesReport.Types.ResultCode.ResultNoDataInTimeIntervalRequested;
+                        .OutsideAllowedRange
+                        or Historical2.TimeAndSalesReport.Types.ResultCode.NotFound;
                 if (outside)
                 {
                     if (firstPage) _log.Log("info", $"historique QUAREVIA {contract.Symbol} : rien sur le serveur " +
@@ -85,7 +85,7 @@ namespace Quarevia.WebApi
                     // same answer held trades.
                     return (new List<TradeEvent>(), false);
                 }
-                if (rc != Historical2.TimeAndSalesReport.Types.ResultCode.ResultOk)
+                if (rc != Historical2.TimeAndSalesReport.Types.ResultCode.Success)
                 {
                     var detail = report.Details is { HasText_: true } d ? d.Text_ : Lang.T("sans précision");
                     throw new QuareviaException(Lang.T($"historique QUAREVIA {contract.Symbol} refusé (code {report.ResultCode}) : {detail}"));
@@ -138,8 +138,7 @@ namespace Quarevia.WebApi
             // last report that carries any.
             var last = res.LastOrDefault()
                 ?? throw new QuareviaException(Lang.T($"pas de réponse pour {asked}"));
-            if (last.StatusCode != (uint)InformationReport.Types.Status.Success
-                && last.StatusCode != (uint)InformationReport.Types.Status.SuccessArchived)
+            if (last.StatusCode != (uint)InformationReport.Types.StatusCode.Success)
                 throw new QuareviaException(Lang.T($"{asked} refusé par QUAREVIA (code {last.StatusCode}) : " +
                     $"{(last.HasTextMessage ? last.TextMessage : Lang.T("sans précision"))}"));
 
@@ -170,11 +169,11 @@ namespace Quarevia.WebApi
                         new TimeAndSalesRequest
                         {
                             RequestId = id,
-                            RequestType = (uint)TimeAndSalesRequest.Types.RequestType.NewQuerySubscribe,
+                            RequestType = (uint)TimeAndSalesRequest.Types.RequestType.Get,
                             TimeAndSalesParameters = new TimeAndSalesParameters
                             {
                                 ContractId = contractId,
-                                Level = (uint)TimeAndSalesParameters.Types.Level.LevelTrade,
+                                Level = (uint)TimeAndSalesParameters.Types.Level.Trades,
                                 FromUtcTime = _client.FromBase(from),
                                 ToUtcTime = _client.FromBase(to),
                             }
@@ -215,7 +214,7 @@ namespace Quarevia.WebApi
                         new TimeAndSalesRequest
                         {
                             RequestId = id,
-                            RequestType = (uint)TimeAndSalesRequest.Types.RequestType.Abort,
+                            RequestType = (uint)TimeAndSalesRequest.Types.RequestType.Drop,
                         }
                     }
                 }, default).ConfigureAwait(false);
@@ -238,7 +237,7 @@ namespace Quarevia.WebApi
                     // completion flag counts as the last one. Only OK reports with
                     // IsReportComplete false wait for more chunks. The list is copied under the
                     // lock, so the caller never shares it with a late report still being added.
-                    if (!report.HasIsReportComplete || report.IsReportComplete || report.ResultCode != (uint)Historical2.TimeAndSalesReport.Types.ResultCode.ResultOk)
+                    if (!report.HasIsReportComplete || report.IsReportComplete || report.ResultCode != (uint)Historical2.TimeAndSalesReport.Types.ResultCode.Success)
                         pending.Done.TrySetResult(pending.Reports.ToList());
                 }
             }

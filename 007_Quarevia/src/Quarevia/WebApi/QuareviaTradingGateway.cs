@@ -223,9 +223,9 @@ public sealed class QuareviaTradingGateway : ITradingGateway, IAsyncDisposable
     private string? NameOf(int accountId) { lock (_gate) return _accountNames.GetValueOrDefault(accountId); }
 
     /// <summary>Un décimal QUAREVIA vaut Significand × 10^Exponent.</summary>
-    private static long Quantity(global::Decimal d) =>
+    private static long Quantity(Quarevia.Decimal d) =>
         d is null ? 0 : (long)Math.Round(d.Significand * Math.Pow(10, d.Exponent));
-    private static global::Decimal Quantity(long q) => new() { Significand = q, Exponent = 0 };
+    private static Quarevia.Decimal Quantity(long q) => new() { Significand = q, Exponent = 0 };
 
     /// <summary>
     /// Contracts are cached by id and never refreshed, so the first metadata seen for an id wins.
@@ -334,10 +334,10 @@ public sealed class QuareviaTradingGateway : ITradingGateway, IAsyncDisposable
                 Book.EndOrder(basket, null, snapshot);
                 break;
             case Shared1.OrderStatus.Types.Status.Cancelled or Shared1.OrderStatus.Types.Status.Expired:
-                Book.EndOrder(basket, OrderSignal.Cancelled, snapshot);
+                Book.EndOrder(basket, OrderSignal.Canceled, snapshot);
                 break;
             case Shared1.OrderStatus.Types.Status.Rejected:
-                Book.EndOrder(basket, OrderSignal.Declined, snapshot);
+                Book.EndOrder(basket, OrderSignal.Rejected, snapshot);
                 if (snapshot) break;
                 var why = Lang.T($"Ordre refusé par QUAREVIA : {(status.HasRejectMessage ? status.RejectMessage : Lang.T("sans précision"))}");
                 _log.Log("warn", why);

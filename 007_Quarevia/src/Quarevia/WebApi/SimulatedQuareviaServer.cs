@@ -251,7 +251,7 @@ public sealed class SimulatedQuareviaServer
         long scaledPrice, long size, MarketData2.Quote.Types.SalesCondition condition, long? time = null) =>
         Stamp(new()
         {
-            Type = (uint)MarketData2.Quote.Types.Type.TradeExecuted,
+            Type = (uint)MarketData2.Quote.Types.Type.Trade,
             ScaledPrice = scaledPrice,
             Volume = new Decimal { Significand = size },
             SalesCondition = (uint)condition,
@@ -261,7 +261,7 @@ public sealed class SimulatedQuareviaServer
     public static MarketData2.Quote Level(bool bid, long scaledPrice, long size, long? time = null) =>
         Stamp(new()
         {
-            Type = (uint)(bid ? MarketData2.Quote.Types.Type.LevelBid : MarketData2.Quote.Types.Type.LevelAsk),
+            Type = (uint)(bid ? MarketData2.Quote.Types.Type.Bid : MarketData2.Quote.Types.Type.Ask),
             ScaledPrice = scaledPrice,
             Volume = new Decimal { Significand = size },
         }, time);
@@ -270,7 +270,7 @@ public sealed class SimulatedQuareviaServer
     public static MarketData2.Quote Best(bool bid, long scaledPrice, long size, long? time = null) =>
         Stamp(new()
         {
-            Type = (uint)(bid ? MarketData2.Quote.Types.Type.BestBid : MarketData2.Quote.Types.Type.BestAsk),
+            Type = (uint)(bid ? MarketData2.Quote.Types.Type.Bestbid : MarketData2.Quote.Types.Type.Bestask),
             ScaledPrice = scaledPrice,
             Volume = new Decimal { Significand = size },
         }, time);
@@ -351,7 +351,7 @@ public sealed class SimulatedQuareviaServer
             lock (_gate)
                 TimeAndSalesRequests.Add(request);
             // Cancels are recorded but never answered.
-            if (request.RequestType == (uint)Historical2.TimeAndSalesRequest.Types.RequestType.Cancel)
+            if (request.RequestType == (uint)Historical2.TimeAndSalesRequest.Types.RequestType.Drop)
                 continue;
             if (request.TimeAndSalesParameters is not { } query)
                 continue;
@@ -611,7 +611,7 @@ public sealed class SimulatedQuareviaServer
         });
 
         // Into the book: a buy adds, a sell takes.
-        var signed = o.Side == (uint)Order2.Order.Types.Side.Buy ? qty : -qty;
+        var signed = o.Side == (uint)OrderSide2.OrderSide.Buy ? qty : -qty;
         var (current, avg) = _positions.GetValueOrDefault((o.AccountId, o.ContractId));
         var net = current + signed;
         var avgCorrect = price * contract.PriceScale;
@@ -640,7 +640,7 @@ public sealed class SimulatedQuareviaServer
             // from the fill. The sign comes from OffsetTicks, which PlaceCompound sets.
             var offset = (long)Math.Round(leg.OffsetTicks * contract.TickSize / contract.PriceScale);
             var stop = price + offset;
-            if (leg.Type == (uint)Order2.Order.Types.Type.Limit)
+            if (leg.Type == (uint)Order2.Order.Types.OrderType.Lmt)
                 leg.Limit = stop;
             else
                 leg.Stop = stop;
@@ -693,7 +693,7 @@ public sealed class SimulatedQuareviaServer
             ? new List<Order2.Order> { single }
             : compound.CompoundOrderEntries[1].CompoundOrder.CompoundOrderEntries.Select(e => e.Order).ToList();
         var legs = children.Select(l => NewSimOrder(l, 9u /* pending */)).ToList();
-        var direction = entry.Side == (uint)Order2.Order.Types.Side.Buy ? 1 : -1;
+        var direction = entry.Side == (uint)OrderSide2.OrderSide.Buy ? 1 : -1;
         foreach (var leg in legs)
         {
             leg.Parent = entry.ChainId;
@@ -703,7 +703,7 @@ public sealed class SimulatedQuareviaServer
             // The profit leg (limit) goes in the entry's direction and the loss leg (stop) goes
             // against it. For a buy with ProfitTickOffset 10 and LossTickOffset 6, the legs get
             // +10 and -6. For a sell they get -10 and +6.
-            leg.OffsetTicks = leg.Type == (uint)Order2.Order.Types.Type.Limit
+            leg.OffsetTicks = leg.Type == (uint)Order2.Order.Types.OrderType.Lmt
                 ? direction * compound.ProfitTickOffset
                 : -direction * compound.LossTickOffset;
         }
@@ -712,7 +712,7 @@ public sealed class SimulatedQuareviaServer
         message.OrderStatuses.AddRange(legs.Select(l => StatusOf(l, false)));
         // A market entry fills in the same reply. Its children therefore go live in the same
         // message, after the pending statuses listed above.
-        if (entry.Type == (uint)Order2.Order.Types.Type.Market)
+        if (entry.Type == (uint)Order2.Order.Types.OrderType.Mkt)
         {
             var filled = Execute(entry, MarketPrice);
             message.OrderStatuses.AddRange(filled.OrderStatuses);
@@ -812,7 +812,7 @@ public sealed class SimulatedQuareviaServer
                         rejected.RejectMessage = why;
                         reply = new() { OrderStatuses = { rejected } };
                     }
-                    else if (order.OrderType == (uint)Order2.Order.Types.Type.Market)
+                    else if (order.OrderType == (uint)Order2.Order.Types.OrderType.Mkt)
                     {
                         reply = Execute(so, MarketPrice);
                         // Puts a working-status acknowledgement in front of the fill, so the

@@ -57,3 +57,7 @@ public sealed class ProtocolMetrics
     public MetricsSnapshot Snapshot() =>
         new(Received, Processed, Rejected, AverageProcessingMicros, MaxProcessingMicros, Reconnects);
 }
+
+/// <summary>Relevé des compteurs de <see cref="ProtocolMetrics"/> à un instant.</summary>
+public sealed record MetricsSnapshot(long Received, long Processed, long Rejected,
+    double AvgProcessingMicros, double MaxProcessingMicros, long Reconnects);

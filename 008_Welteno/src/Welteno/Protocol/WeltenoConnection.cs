@@ -78,19 +78,19 @@ namespace Welteno.Protocol
         /// Envoie une requête et attend le lot de réponses qu'elle déclenche.
         ///
         /// Termine quand la première trame parvient (requêtes-réponses, détectées à
-        /// leur rp_code), quand `done` juge le lot complet, ou
+        /// leur rp_code), quand `until` juge le lot complet, ou
         /// quand `idle` s'écoule sans nouvelle réponse : le lot est alors rendu,
         /// ce qui évite d'attendre jusqu'au délai complet quand le serveur, lui,
         /// n'émet aucun signal de fin.
         public async Task<IReadOnlyList<IMessage>> RequestAsync(
             IMessage request, TimeSpan timeout, CancellationToken ct = default,
-            Func<IMessage, bool>? done = null, TimeSpan? idle = null)
+            Func<IMessage, bool>? until = null, TimeSpan? idle = null)
         {
             // The id is added to user_msg and echoed back by replies; the counter starts at 1,
             // giving "sxc:1", "sxc:2", and so on.
             var id = CorrelationPrefix + Interlocked.Increment(ref _nextCorrelation);
             GetRepeated(request, UserMsgField).Add(id);
-            var pending = new PendingRequest { Done = done };
+            var pending = new PendingRequest { Done = until };
             // Registered before sending so a reply that arrives quickly still finds its entry.
             _pending[id] = pending;
             try

@@ -1,0 +1,87 @@
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Layout;
+using Avalonia.Media;
+using Welteno.Host;
+using Welteno.Protocol;
+
+namespace Welteno.App.Views;
+
+/// <summary>
+/// La liste des comptes : une ligne par compte (état, position, ordres, P&amp;L du jour, frais, net,
+/// solde, connexion), puis les totaux. Les colonnes de droite tombent quand la place manque.
+/// </summary>
+public sealed class AccountsView : Border
+{
+    private readonly HostController _host;
+    private readonly StackPanel _rows = new() { Spacing = 2, Name = "accounts-rows" };
+    private readonly TextBlock _totals = Ui.Label("", Ui.Dim, 12);
+    private double _available = double.PositiveInfinity;
+
+    private static readonly (string Title, double Width)[] Columns =
+    [
+        (Lang.T("Compte"), 190), (Lang.T("État"), 110), (Lang.T("Net"), 50), (Lang.T("Ordres"), 60),
+        (Lang.T("P&L ouvert"), 100), (Lang.T("P&L jour"), 100), (Lang.T("Frais"), 80),
+        (Lang.T("Net jour"), 100), (Lang.T("Solde"), 110), (Lang.T("Connexion"), 120),
+    ];
+
+    public AccountsView(HostController host)
+    {
+        _host = host;
+        Padding = new Thickness(12, 8);
+        Child = new StackPanel { Spacing = 6, Children = { _rows, _totals } };
+        AttachedToVisualTree += (_, _) => { host.TradingChanged += Refresh; Refresh(); };
+        DetachedFromVisualTree += (_, _) => host.TradingChanged -= Refresh;
+    }
+
+    /// <summary>La largeur offerte par le conteneur : seules les colonnes qui y tiennent sont montrées.</summary>
+    public double Available
+    {
+        get => _available;
+        set { if (value == _available) return; _available = value; Refresh(); }
+    }
+
+    public void Refresh()
+    {
+        var summary = _host.Accounts();
+        var shown = 0;
+        for (double used = 0; shown < Columns.Length && used + Columns[shown].Width <= Math.Max(_available - 24, Columns[0].Width); shown++)
+            used += Columns[shown].Width;
+
+        _rows.Children.Clear();
+        _rows.Children.Add(Line(shown, Columns.Select(c => c.Title).ToArray(), Ui.Dim, null));
+        foreach (var row in summary.Rows)
+        {
+            string[] cells =
+            [
+                row.IsDemo ? $"{row.Name} · {Lang.T("démo")}" : row.Name, row.Status, row.Net.ToString(Ui.French),
+                row.Orders.ToString(Ui.French), Pnl(row.OpenPnl), Pnl(row.DayPnl), Ui.Money(-row.Fees),
+                Pnl(row.NetPnl), Pnl(row.Balance), row.Connection,
+            ];
+            _rows.Children.Add(Line(shown, cells, Ui.Text, row.NetPnl ?? row.DayPnl));
+        }
+        _totals.Text = summary.Rows.Count == 0
+            ? Lang.T("Aucun compte connecté.")
+            : Lang.T($"Jour {Ui.Money(summary.DayPnl)} · frais {Ui.Money(-summary.Fees)} · net {Ui.Money(summary.NetPnl)}");
+    }
+
+    private static string Pnl(double? value) => value is { } v ? Ui.Money(v) : "—";
+
+    /// <summary>Une ligne du tableau ; le net est teinté selon son signe.</summary>
+    private static Grid Line(int shown, string[] cells, IBrush brush, double? tone)
+    {
+        var grid = new Grid { MinHeight = 24 };
+        for (var c = 0; c < shown; c++)
+        {
+            grid.ColumnDefinitions.Add(new ColumnDefinition(Columns[c].Width, GridUnitType.Pixel));
+            var net = c == 7 && tone is { } t && t != 0;
+            var text = Ui.Label(cells[c], net ? Ui.Brush(tone > 0 ? "#26a69a" : "#ef5350") : brush, 12);
+            text.TextTrimming = TextTrimming.CharacterEllipsis;
+            text.HorizontalAlignment = c == 0 ? HorizontalAlignment.Left : HorizontalAlignment.Right;
+            text.Margin = new Thickness(0, 0, 10, 0);
+            Grid.SetColumn(text, c);
+            grid.Children.Add(text);
+        }
+        return grid;
+    }
+}

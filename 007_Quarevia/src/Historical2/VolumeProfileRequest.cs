@@ -1,0 +1,236 @@
+#pragma warning disable 1591, 0612, 3021, 8981
+#region Designer generated code
+
+using pb = global::Google.Protobuf;
+using pbc = global::Google.Protobuf.Collections;
+using pbr = global::Google.Protobuf.Reflection;
+using scg = global::System.Collections.Generic;
+namespace Historical2 {
+
+[global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+public sealed partial class VolumeProfileRequest : pb::IMessage<VolumeProfileRequest>
+    , pb::IBufferMessage
+{
+  private static readonly pb::MessageParser<VolumeProfileRequest> _parser = new pb::MessageParser<VolumeProfileRequest>(() => new VolumeProfileRequest());
+  private pb::UnknownFieldSet _unknownFields;
+  private int _hasBits0;
+  public static pb::MessageParser<VolumeProfileRequest> Parser { get { return _parser; } }
+
+  public static pbr::MessageDescriptor Descriptor {
+    get { return global::Historical2.Historical2Reflection.Descriptor.MessageTypes[22]; }
+  }
+
+  pbr::MessageDescriptor pb::IMessage.Descriptor {
+    get { return Descriptor; }
+  }
+
+  public VolumeProfileRequest() {
+    OnConstruction();
+  }
+
+  partial void OnConstruction();
+
+  public VolumeProfileRequest(VolumeProfileRequest other) : this() {
+    _hasBits0 = other._hasBits0;
+    requestId_ = other.requestId_;
+    volumeProfileParameters_ = other.volumeProfileParameters_ != null ? other.volumeProfileParameters_.Clone() : null;
+    requestType_ = other.requestType_;
+    _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+  }
+
+  public VolumeProfileRequest Clone() {
+    return new VolumeProfileRequest(this);
+  }
+
+  /// <summary>Field number for the "request_id" field.</summary>
+  public const int RequestIdFieldNumber = 1;
+  private readonly static uint RequestIdDefaultValue = 0;
+
+  private uint requestId_;
+  public uint RequestId {
+    get { if ((_hasBits0 & 1) != 0) { return requestId_; } else { return RequestIdDefaultValue; } }
+    set {
+      _hasBits0 |= 1;
+      requestId_ = value;
+    }
+  }
+  /// <summary>Gets whether the "request_id" field is set</summary>
+  public bool HasRequestId {
+    get { return (_hasBits0 & 1) != 0; }
+  }
+  /// <summary>Clears the value of the "request_id" field</summary>
+  public void ClearRequestId() {
+    _hasBits0 &= ~1;
+  }
+
+  /// <summary>Field number for the "volume_profile_parameters" field.</summary>
+  public const int VolumeProfileParametersFieldNumber = 2;
+  private global::Historical2.VolumeProfileParameters volumeProfileParameters_;
+  public global::Historical2.VolumeProfileParameters VolumeProfileParameters {
+    get { return volumeProfileParameters_; }
+    set {
+      volumeProfileParameters_ = value;
+    }
+  }
+
+  /// <summary>Field number for the "request_type" field.</summary>
+  public const int RequestTypeFieldNumber = 3;
+  private readonly static uint RequestTypeDefaultValue = 0;
+
+  private uint requestType_;
+  public uint RequestType {
+    get { if ((_hasBits0 & 2) != 0) { return requestType_; } else { return RequestTypeDefaultValue; } }
+    set {
+      _hasBits0 |= 2;
+      requestType_ = value;
+    }
+  }
+  /// <summary>Gets whether the "request_type" field is set</summary>
+  public bool HasRequestType {
+    get { return (_hasBits0 & 2) != 0; }
+  }
+  /// <summary>Clears the value of the "request_type" field</summary>
+  public void ClearRequestType() {
+    _hasBits0 &= ~2;
+  }
+
+  public override bool Equals(object other) {
+    return Equals(other as VolumeProfileRequest);
+  }
+
+  public bool Equals(VolumeProfileRequest other) {
+    if (ReferenceEquals(other, null)) {
+      return false;
+    }
+    if (ReferenceEquals(other, this)) {
+      return true;
+    }
+    if (RequestId != other.RequestId) return false;
+    if (!object.Equals(VolumeProfileParameters, other.VolumeProfileParameters)) return false;
+    if (RequestType != other.RequestType) return false;
+    return Equals(_unknownFields, other._unknownFields);
+  }
+
+  public override int GetHashCode() {
+    int hash = 1;
+    if (HasRequestId) hash ^= RequestId.GetHashCode();
+    if (volumeProfileParameters_ != null) hash ^= VolumeProfileParameters.GetHashCode();
+    if (HasRequestType) hash ^= RequestType.GetHashCode();
+    if (_unknownFields != null) {
+      hash ^= _unknownFields.GetHashCode();
+    }
+    return hash;
+  }
+
+  public override string ToString() {
+    return pb::JsonFormatter.ToDiagnosticString(this);
+  }
+
+  public void WriteTo(pb::CodedOutputStream output) {
+    output.WriteRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+    if (HasRequestId) {
+      output.WriteRawTag(8);
+      output.WriteUInt32(RequestId);
+    }
+    if (volumeProfileParameters_ != null) {
+      output.WriteRawTag(18);
+      output.WriteMessage(VolumeProfileParameters);
+    }
+    if (HasRequestType) {
+      output.WriteRawTag(24);
+      output.WriteUInt32(RequestType);
+    }
+    if (_unknownFields != null) {
+      _unknownFields.WriteTo(ref output);
+    }
+  }
+
+  public int CalculateSize() {
+    int size = 0;
+    if (HasRequestId) {
+      size += 1 + pb::CodedOutputStream.ComputeUInt32Size(RequestId);
+    }
+    if (volumeProfileParameters_ != null) {
+      size += 1 + pb::CodedOutputStream.ComputeMessageSize(VolumeProfileParameters);
+    }
+    if (HasRequestType) {
+      size += 1 + pb::CodedOutputStream.ComputeUInt32Size(RequestType);
+    }
+    if (_unknownFields != null) {
+      size += _unknownFields.CalculateSize();
+    }
+    return size;
+  }
+
+  public void MergeFrom(VolumeProfileRequest other) {
+    if (other == null) {
+      return;
+    }
+    if (other.HasRequestId) {
+      RequestId = other.RequestId;
+    }
+    if (other.volumeProfileParameters_ != null) {
+      if (volumeProfileParameters_ == null) {
+        VolumeProfileParameters = new global::Historical2.VolumeProfileParameters();
+      }
+      VolumeProfileParameters.MergeFrom(other.VolumeProfileParameters);
+    }
+    if (other.HasRequestType) {
+      RequestType = other.RequestType;
+    }
+    _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+  }
+
+  public void MergeFrom(pb::CodedInputStream input) {
+    input.ReadRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+    uint tag;
+    while ((tag = input.ReadTag()) != 0) {
+    if ((tag & 7) == 4) {
+      // Abort on any end group tag.
+      return;
+    }
+    switch(tag) {
+        default:
+          _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+          break;
+        case 8: {
+          RequestId = input.ReadUInt32();
+          break;
+        }
+        case 18: {
+          if (volumeProfileParameters_ == null) {
+            VolumeProfileParameters = new global::Historical2.VolumeProfileParameters();
+          }
+          input.ReadMessage(VolumeProfileParameters);
+          break;
+        }
+        case 24: {
+          RequestType = input.ReadUInt32();
+          break;
+        }
+      }
+    }
+  }
+
+  #region Nested types
+  /// <summary>Container for nested types declared in the VolumeProfileRequest message type.</summary>
+  public static partial class Types {
+    public enum RequestType {
+      [pbr::OriginalName("REQUEST_TYPE_GET")] Get = 1,
+      [pbr::OriginalName("REQUEST_TYPE_DROP")] Drop = 3,
+    }
+
+  }
+  #endregion
+
+}
+
+}
+
+#endregion Designer generated code

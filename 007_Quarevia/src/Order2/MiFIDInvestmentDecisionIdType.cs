@@ -1,0 +1,15 @@
+#pragma warning disable 1591, 0612, 3021, 8981
+#region Designer generated code
+
+using pbr = global::Google.Protobuf.Reflection;
+namespace Order2 {
+
+public enum MiFIDInvestmentDecisionIdType {
+  [pbr::OriginalName("MIFID_INVESTMENT_DECISION_ID_TYPE_EXTERNAL_TRADER_ID")] ExternalTraderId = 1,
+  [pbr::OriginalName("MIFID_INVESTMENT_DECISION_ID_TYPE_EXTERNAL_ALGO_ID")] ExternalAlgoId = 2,
+  [pbr::OriginalName("MIFID_INVESTMENT_DECISION_ID_TYPE_QUAREVIA_ALGO_ID")] QuareviaAlgoId = 3,
+}
+
+}
+
+#endregion Designer generated code

@@ -1,0 +1,295 @@
+#pragma warning disable 1591, 0612, 3021, 8981
+#region Designer generated code
+
+using pb = global::Google.Protobuf;
+using pbc = global::Google.Protobuf.Collections;
+using pbr = global::Google.Protobuf.Reflection;
+using scg = global::System.Collections.Generic;
+namespace Otc1 {
+
+[global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+public sealed partial class HedgeBookDetailsSubscription : pb::IMessage<HedgeBookDetailsSubscription>
+    , pb::IBufferMessage
+{
+  private static readonly pb::MessageParser<HedgeBookDetailsSubscription> _parser = new pb::MessageParser<HedgeBookDetailsSubscription>(() => new HedgeBookDetailsSubscription());
+  private pb::UnknownFieldSet _unknownFields;
+  private int _hasBits0;
+  public static pb::MessageParser<HedgeBookDetailsSubscription> Parser { get { return _parser; } }
+
+  public static pbr::MessageDescriptor Descriptor {
+    get { return global::Otc1.Otc1Reflection.Descriptor.MessageTypes[11]; }
+  }
+
+  pbr::MessageDescriptor pb::IMessage.Descriptor {
+    get { return Descriptor; }
+  }
+
+  public HedgeBookDetailsSubscription() {
+    OnConstruction();
+  }
+
+  partial void OnConstruction();
+
+  public HedgeBookDetailsSubscription(HedgeBookDetailsSubscription other) : this() {
+    _hasBits0 = other._hasBits0;
+    subscribe_ = other.subscribe_;
+    otcInstanceId_ = other.otcInstanceId_;
+    hedgeBalanceKey_ = other.hedgeBalanceKey_ != null ? other.hedgeBalanceKey_.Clone() : null;
+    fromUtcTimestamp_ = other.fromUtcTimestamp_ != null ? other.fromUtcTimestamp_.Clone() : null;
+    archiveId_ = other.archiveId_;
+    _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+  }
+
+  public HedgeBookDetailsSubscription Clone() {
+    return new HedgeBookDetailsSubscription(this);
+  }
+
+  /// <summary>Field number for the "subscribe" field.</summary>
+  public const int SubscribeFieldNumber = 1;
+  private readonly static bool SubscribeDefaultValue = true;
+
+  private bool subscribe_;
+  public bool Subscribe {
+    get { if ((_hasBits0 & 1) != 0) { return subscribe_; } else { return SubscribeDefaultValue; } }
+    set {
+      _hasBits0 |= 1;
+      subscribe_ = value;
+    }
+  }
+  /// <summary>Gets whether the "subscribe" field is set</summary>
+  public bool HasSubscribe {
+    get { return (_hasBits0 & 1) != 0; }
+  }
+  /// <summary>Clears the value of the "subscribe" field</summary>
+  public void ClearSubscribe() {
+    _hasBits0 &= ~1;
+  }
+
+  /// <summary>Field number for the "otc_instance_id" field.</summary>
+  public const int OtcInstanceIdFieldNumber = 2;
+  private readonly static uint OtcInstanceIdDefaultValue = 0;
+
+  private uint otcInstanceId_;
+  public uint OtcInstanceId {
+    get { if ((_hasBits0 & 2) != 0) { return otcInstanceId_; } else { return OtcInstanceIdDefaultValue; } }
+    set {
+      _hasBits0 |= 2;
+      otcInstanceId_ = value;
+    }
+  }
+  /// <summary>Gets whether the "otc_instance_id" field is set</summary>
+  public bool HasOtcInstanceId {
+    get { return (_hasBits0 & 2) != 0; }
+  }
+  /// <summary>Clears the value of the "otc_instance_id" field</summary>
+  public void ClearOtcInstanceId() {
+    _hasBits0 &= ~2;
+  }
+
+  /// <summary>Field number for the "hedge_balance_key" field.</summary>
+  public const int HedgeBalanceKeyFieldNumber = 3;
+  private global::Otc1.HedgeBalanceKey hedgeBalanceKey_;
+  public global::Otc1.HedgeBalanceKey HedgeBalanceKey {
+    get { return hedgeBalanceKey_; }
+    set {
+      hedgeBalanceKey_ = value;
+    }
+  }
+
+  /// <summary>Field number for the "from_utc_timestamp" field.</summary>
+  public const int FromUtcTimestampFieldNumber = 4;
+  private global::Google.Protobuf.WellKnownTypes.Timestamp fromUtcTimestamp_;
+  public global::Google.Protobuf.WellKnownTypes.Timestamp FromUtcTimestamp {
+    get { return fromUtcTimestamp_; }
+    set {
+      fromUtcTimestamp_ = value;
+    }
+  }
+
+  /// <summary>Field number for the "archive_id" field.</summary>
+  public const int ArchiveIdFieldNumber = 5;
+  private readonly static string ArchiveIdDefaultValue = "";
+
+  private string archiveId_;
+  public string ArchiveId {
+    get { return archiveId_ ?? ArchiveIdDefaultValue; }
+    set {
+      archiveId_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+    }
+  }
+  /// <summary>Gets whether the "archive_id" field is set</summary>
+  public bool HasArchiveId {
+    get { return archiveId_ != null; }
+  }
+  /// <summary>Clears the value of the "archive_id" field</summary>
+  public void ClearArchiveId() {
+    archiveId_ = null;
+  }
+
+  public override bool Equals(object other) {
+    return Equals(other as HedgeBookDetailsSubscription);
+  }
+
+  public bool Equals(HedgeBookDetailsSubscription other) {
+    if (ReferenceEquals(other, null)) {
+      return false;
+    }
+    if (ReferenceEquals(other, this)) {
+      return true;
+    }
+    if (Subscribe != other.Subscribe) return false;
+    if (OtcInstanceId != other.OtcInstanceId) return false;
+    if (!object.Equals(HedgeBalanceKey, other.HedgeBalanceKey)) return false;
+    if (!object.Equals(FromUtcTimestamp, other.FromUtcTimestamp)) return false;
+    if (ArchiveId != other.ArchiveId) return false;
+    return Equals(_unknownFields, other._unknownFields);
+  }
+
+  public override int GetHashCode() {
+    int hash = 1;
+    if (HasSubscribe) hash ^= Subscribe.GetHashCode();
+    if (HasOtcInstanceId) hash ^= OtcInstanceId.GetHashCode();
+    if (hedgeBalanceKey_ != null) hash ^= HedgeBalanceKey.GetHashCode();
+    if (fromUtcTimestamp_ != null) hash ^= FromUtcTimestamp.GetHashCode();
+    if (HasArchiveId) hash ^= ArchiveId.GetHashCode();
+    if (_unknownFields != null) {
+      hash ^= _unknownFields.GetHashCode();
+    }
+    return hash;
+  }
+
+  public override string ToString() {
+    return pb::JsonFormatter.ToDiagnosticString(this);
+  }
+
+  public void WriteTo(pb::CodedOutputStream output) {
+    output.WriteRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+    if (HasSubscribe) {
+      output.WriteRawTag(8);
+      output.WriteBool(Subscribe);
+    }
+    if (HasOtcInstanceId) {
+      output.WriteRawTag(16);
+      output.WriteUInt32(OtcInstanceId);
+    }
+    if (hedgeBalanceKey_ != null) {
+      output.WriteRawTag(26);
+      output.WriteMessage(HedgeBalanceKey);
+    }
+    if (fromUtcTimestamp_ != null) {
+      output.WriteRawTag(34);
+      output.WriteMessage(FromUtcTimestamp);
+    }
+    if (HasArchiveId) {
+      output.WriteRawTag(42);
+      output.WriteString(ArchiveId);
+    }
+    if (_unknownFields != null) {
+      _unknownFields.WriteTo(ref output);
+    }
+  }
+
+  public int CalculateSize() {
+    int size = 0;
+    if (HasSubscribe) {
+      size += 1 + 1;
+    }
+    if (HasOtcInstanceId) {
+      size += 1 + pb::CodedOutputStream.ComputeUInt32Size(OtcInstanceId);
+    }
+    if (hedgeBalanceKey_ != null) {
+      size += 1 + pb::CodedOutputStream.ComputeMessageSize(HedgeBalanceKey);
+    }
+    if (fromUtcTimestamp_ != null) {
+      size += 1 + pb::CodedOutputStream.ComputeMessageSize(FromUtcTimestamp);
+    }
+    if (HasArchiveId) {
+      size += 1 + pb::CodedOutputStream.ComputeStringSize(ArchiveId);
+    }
+    if (_unknownFields != null) {
+      size += _unknownFields.CalculateSize();
+    }
+    return size;
+  }
+
+  public void MergeFrom(HedgeBookDetailsSubscription other) {
+    if (other == null) {
+      return;
+    }
+    if (other.HasSubscribe) {
+      Subscribe = other.Subscribe;
+    }
+    if (other.HasOtcInstanceId) {
+      OtcInstanceId = other.OtcInstanceId;
+    }
+    if (other.hedgeBalanceKey_ != null) {
+      if (hedgeBalanceKey_ == null) {
+        HedgeBalanceKey = new global::Otc1.HedgeBalanceKey();
+      }
+      HedgeBalanceKey.MergeFrom(other.HedgeBalanceKey);
+    }
+    if (other.fromUtcTimestamp_ != null) {
+      if (fromUtcTimestamp_ == null) {
+        FromUtcTimestamp = new global::Google.Protobuf.WellKnownTypes.Timestamp();
+      }
+      FromUtcTimestamp.MergeFrom(other.FromUtcTimestamp);
+    }
+    if (other.HasArchiveId) {
+      ArchiveId = other.ArchiveId;
+    }
+    _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+  }
+
+  public void MergeFrom(pb::CodedInputStream input) {
+    input.ReadRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+    uint tag;
+    while ((tag = input.ReadTag()) != 0) {
+    if ((tag & 7) == 4) {
+      // Abort on any end group tag.
+      return;
+    }
+    switch(tag) {
+        default:
+          _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+          break;
+        case 8: {
+          Subscribe = input.ReadBool();
+          break;
+        }
+        case 16: {
+          OtcInstanceId = input.ReadUInt32();
+          break;
+        }
+        case 26: {
+          if (hedgeBalanceKey_ == null) {
+            HedgeBalanceKey = new global::Otc1.HedgeBalanceKey();
+          }
+          input.ReadMessage(HedgeBalanceKey);
+          break;
+        }
+        case 34: {
+          if (fromUtcTimestamp_ == null) {
+            FromUtcTimestamp = new global::Google.Protobuf.WellKnownTypes.Timestamp();
+          }
+          input.ReadMessage(FromUtcTimestamp);
+          break;
+        }
+        case 42: {
+          ArchiveId = input.ReadString();
+          break;
+        }
+      }
+    }
+  }
+
+}
+
+}
+
+#endregion Designer generated code

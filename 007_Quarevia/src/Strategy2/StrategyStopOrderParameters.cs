@@ -1,0 +1,278 @@
+#pragma warning disable 1591, 0612, 3021, 8981
+#region Designer generated code
+
+using pb = global::Google.Protobuf;
+using pbc = global::Google.Protobuf.Collections;
+using pbr = global::Google.Protobuf.Reflection;
+using scg = global::System.Collections.Generic;
+namespace Strategy2 {
+
+[global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
+public sealed partial class StrategyStopOrderParameters : pb::IMessage<StrategyStopOrderParameters>
+    , pb::IBufferMessage
+{
+  private static readonly pb::MessageParser<StrategyStopOrderParameters> _parser = new pb::MessageParser<StrategyStopOrderParameters>(() => new StrategyStopOrderParameters());
+  private pb::UnknownFieldSet _unknownFields;
+  private int _hasBits0;
+  public static pb::MessageParser<StrategyStopOrderParameters> Parser { get { return _parser; } }
+
+  public static pbr::MessageDescriptor Descriptor {
+    get { return global::Strategy2.Strategy2Reflection.Descriptor.MessageTypes[11]; }
+  }
+
+  pbr::MessageDescriptor pb::IMessage.Descriptor {
+    get { return Descriptor; }
+  }
+
+  public StrategyStopOrderParameters() {
+    OnConstruction();
+  }
+
+  partial void OnConstruction();
+
+  public StrategyStopOrderParameters(StrategyStopOrderParameters other) : this() {
+    _hasBits0 = other._hasBits0;
+    nodePath_ = other.nodePath_;
+    stopSide_ = other.stopSide_;
+    replenishOnPrimaryFill_ = other.replenishOnPrimaryFill_;
+    reserved1_ = other.reserved1_;
+    _unknownFields = pb::UnknownFieldSet.Clone(other._unknownFields);
+  }
+
+  public StrategyStopOrderParameters Clone() {
+    return new StrategyStopOrderParameters(this);
+  }
+
+  /// <summary>Field number for the "node_path" field.</summary>
+  public const int NodePathFieldNumber = 4;
+  private readonly static string NodePathDefaultValue = "";
+
+  private string nodePath_;
+  public string NodePath {
+    get { return nodePath_ ?? NodePathDefaultValue; }
+    set {
+      nodePath_ = pb::ProtoPreconditions.CheckNotNull(value, "value");
+    }
+  }
+  /// <summary>Gets whether the "node_path" field is set</summary>
+  public bool HasNodePath {
+    get { return nodePath_ != null; }
+  }
+  /// <summary>Clears the value of the "node_path" field</summary>
+  public void ClearNodePath() {
+    nodePath_ = null;
+  }
+
+  /// <summary>Field number for the "stop_side" field.</summary>
+  public const int StopSideFieldNumber = 2;
+  private readonly static uint StopSideDefaultValue = 0;
+
+  private uint stopSide_;
+  public uint StopSide {
+    get { if ((_hasBits0 & 2) != 0) { return stopSide_; } else { return StopSideDefaultValue; } }
+    set {
+      _hasBits0 |= 2;
+      stopSide_ = value;
+    }
+  }
+  /// <summary>Gets whether the "stop_side" field is set</summary>
+  public bool HasStopSide {
+    get { return (_hasBits0 & 2) != 0; }
+  }
+  /// <summary>Clears the value of the "stop_side" field</summary>
+  public void ClearStopSide() {
+    _hasBits0 &= ~2;
+  }
+
+  /// <summary>Field number for the "replenish_on_primary_fill" field.</summary>
+  public const int ReplenishOnPrimaryFillFieldNumber = 3;
+  private readonly static bool ReplenishOnPrimaryFillDefaultValue = false;
+
+  private bool replenishOnPrimaryFill_;
+  public bool ReplenishOnPrimaryFill {
+    get { if ((_hasBits0 & 4) != 0) { return replenishOnPrimaryFill_; } else { return ReplenishOnPrimaryFillDefaultValue; } }
+    set {
+      _hasBits0 |= 4;
+      replenishOnPrimaryFill_ = value;
+    }
+  }
+  /// <summary>Gets whether the "replenish_on_primary_fill" field is set</summary>
+  public bool HasReplenishOnPrimaryFill {
+    get { return (_hasBits0 & 4) != 0; }
+  }
+  /// <summary>Clears the value of the "replenish_on_primary_fill" field</summary>
+  public void ClearReplenishOnPrimaryFill() {
+    _hasBits0 &= ~4;
+  }
+
+  /// <summary>Field number for the "reserved1" field.</summary>
+  public const int Reserved1FieldNumber = 1;
+  private readonly static uint Reserved1DefaultValue = 0;
+
+  private uint reserved1_;
+  public uint Reserved1 {
+    get { if ((_hasBits0 & 1) != 0) { return reserved1_; } else { return Reserved1DefaultValue; } }
+    set {
+      _hasBits0 |= 1;
+      reserved1_ = value;
+    }
+  }
+  /// <summary>Gets whether the "reserved1" field is set</summary>
+  public bool HasReserved1 {
+    get { return (_hasBits0 & 1) != 0; }
+  }
+  /// <summary>Clears the value of the "reserved1" field</summary>
+  public void ClearReserved1() {
+    _hasBits0 &= ~1;
+  }
+
+  public override bool Equals(object other) {
+    return Equals(other as StrategyStopOrderParameters);
+  }
+
+  public bool Equals(StrategyStopOrderParameters other) {
+    if (ReferenceEquals(other, null)) {
+      return false;
+    }
+    if (ReferenceEquals(other, this)) {
+      return true;
+    }
+    if (NodePath != other.NodePath) return false;
+    if (StopSide != other.StopSide) return false;
+    if (ReplenishOnPrimaryFill != other.ReplenishOnPrimaryFill) return false;
+    if (Reserved1 != other.Reserved1) return false;
+    return Equals(_unknownFields, other._unknownFields);
+  }
+
+  public override int GetHashCode() {
+    int hash = 1;
+    if (HasNodePath) hash ^= NodePath.GetHashCode();
+    if (HasStopSide) hash ^= StopSide.GetHashCode();
+    if (HasReplenishOnPrimaryFill) hash ^= ReplenishOnPrimaryFill.GetHashCode();
+    if (HasReserved1) hash ^= Reserved1.GetHashCode();
+    if (_unknownFields != null) {
+      hash ^= _unknownFields.GetHashCode();
+    }
+    return hash;
+  }
+
+  public override string ToString() {
+    return pb::JsonFormatter.ToDiagnosticString(this);
+  }
+
+  public void WriteTo(pb::CodedOutputStream output) {
+    output.WriteRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalWriteTo(ref pb::WriteContext output) {
+    if (HasReserved1) {
+      output.WriteRawTag(8);
+      output.WriteUInt32(Reserved1);
+    }
+    if (HasStopSide) {
+      output.WriteRawTag(16);
+      output.WriteUInt32(StopSide);
+    }
+    if (HasReplenishOnPrimaryFill) {
+      output.WriteRawTag(24);
+      output.WriteBool(ReplenishOnPrimaryFill);
+    }
+    if (HasNodePath) {
+      output.WriteRawTag(34);
+      output.WriteString(NodePath);
+    }
+    if (_unknownFields != null) {
+      _unknownFields.WriteTo(ref output);
+    }
+  }
+
+  public int CalculateSize() {
+    int size = 0;
+    if (HasNodePath) {
+      size += 1 + pb::CodedOutputStream.ComputeStringSize(NodePath);
+    }
+    if (HasStopSide) {
+      size += 1 + pb::CodedOutputStream.ComputeUInt32Size(StopSide);
+    }
+    if (HasReplenishOnPrimaryFill) {
+      size += 1 + 1;
+    }
+    if (HasReserved1) {
+      size += 1 + pb::CodedOutputStream.ComputeUInt32Size(Reserved1);
+    }
+    if (_unknownFields != null) {
+      size += _unknownFields.CalculateSize();
+    }
+    return size;
+  }
+
+  public void MergeFrom(StrategyStopOrderParameters other) {
+    if (other == null) {
+      return;
+    }
+    if (other.HasNodePath) {
+      NodePath = other.NodePath;
+    }
+    if (other.HasStopSide) {
+      StopSide = other.StopSide;
+    }
+    if (other.HasReplenishOnPrimaryFill) {
+      ReplenishOnPrimaryFill = other.ReplenishOnPrimaryFill;
+    }
+    if (other.HasReserved1) {
+      Reserved1 = other.Reserved1;
+    }
+    _unknownFields = pb::UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+  }
+
+  public void MergeFrom(pb::CodedInputStream input) {
+    input.ReadRawMessage(this);
+  }
+
+  void pb::IBufferMessage.InternalMergeFrom(ref pb::ParseContext input) {
+    uint tag;
+    while ((tag = input.ReadTag()) != 0) {
+    if ((tag & 7) == 4) {
+      // Abort on any end group tag.
+      return;
+    }
+    switch(tag) {
+        default:
+          _unknownFields = pb::UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+          break;
+        case 8: {
+          Reserved1 = input.ReadUInt32();
+          break;
+        }
+        case 16: {
+          StopSide = input.ReadUInt32();
+          break;
+        }
+        case 24: {
+          ReplenishOnPrimaryFill = input.ReadBool();
+          break;
+        }
+        case 34: {
+          NodePath = input.ReadString();
+          break;
+        }
+      }
+    }
+  }
+
+  #region Nested types
+  /// <summary>Container for nested types declared in the StrategyStopOrderParameters message type.</summary>
+  public static partial class Types {
+    public enum StopSide {
+      [pbr::OriginalName("STOP_SIDE_BID")] Bid = 1,
+      [pbr::OriginalName("STOP_SIDE_ASK")] Ask = 2,
+    }
+
+  }
+  #endregion
+
+}
+
+}
+
+#endregion Designer generated code
