@@ -97,7 +97,7 @@ public sealed class AppShell : IShell
 
     /// <summary>Window closed while connected: asks whether to disconnect the accounts.</summary>
     public async Task<DisconnectChoice> AskDisconnectAsync(IReadOnlyList<string> accounts)
-        => Main == null ? DisconnectChoice.Disconnect : await Dialogs.AskDisconnectAsync(Main, accounts);
+        => Main == null ? DisconnectChoice.Everything : await Dialogs.AskDisconnectAsync(Main, accounts);
 
     /// <summary>Feed retry under way on an account: one window per account, refreshed with each status.</summary>
     public void ShowFeedRetry(FeedRetryStatus status)

@@ -242,7 +242,7 @@ public sealed class SxcApp : Application
         shell.Attach(host);
         host.LogUpload = uploader;
         crashes.Notify = host.ShowNotice;
-        host.AlertTriggered += () => host.PlaySound(SoundEvent.AlertTriggered);
+        host.AlertTriggered += () => host.PlaySound(SoundEvent.PriceAlert);
 
         // The colours follow the operating system and the user's choices.
         Welteno.App.Rendering.Theme.Follow(this);
@@ -272,7 +272,7 @@ public sealed class SxcApp : Application
             }
 
             // The consent question, as long as it has not been answered.
-            if (!uploader.Asked && main.IsVisible)
+            if (uploader.Consent is null && main.IsVisible)
             {
                 consentDialog = new LogConsentDialog(uploader);
                 // This reset lets CloseUnanswered at close time skip a dialog that has already

@@ -10,8 +10,8 @@ public readonly record struct TradePrint(
 public sealed class Candle
 {
     /// <summary>
-    /// Start of the bar in the same units as the trade prints' time; this value is also the
-    /// footprint dictionary key for the bar.
+    /// Start of the bar in Unix seconds; this value is also the footprint dictionary key for the
+    /// bar.
     /// </summary>
     public long Time { get; init; }              // bar start
     public double Open { get; set; }

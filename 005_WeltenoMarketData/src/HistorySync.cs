@@ -98,21 +98,24 @@ namespace Welteno.MarketData
                 else
                 {
                     // Pages come newest first; they are staged with rising numbers, so the stage
-                    // commits oldest first onto the cache's newer edge.
-                    var floor = index.Newest ?? windowStart;
+                    // commits oldest first onto the cache's newer edge. What lies between a stale
+                    // cache and the window is not fetched now: it is recorded as a hole.
                     _cache.ClearStage(symbol);
                     long seq = 0, staged = 0;
-                    await foreach (var page in _service.BackwardAsync(contract, now, floor, pageSize: _pageSize, ct: ct)
+                    await foreach (var page in _service.BackwardAsync(contract, now, windowStart, pageSize: _pageSize, ct: ct)
                                        .ConfigureAwait(false))
                     {
                         var fresh = index.Newest is { } edge ? page.Where(t => t.Time > edge).ToList() : page;
                         _cache.Stage(symbol, ++seq, fresh);
                         staged += fresh.Count;
+                        // Past MaxBufferedTrades the walk still fills the cache but no longer the memory.
                         if (inMemory < MaxBufferedTrades)
                             await Merge(fresh).ConfigureAwait(false);
                         Report("fenêtre", false);
                     }
                     _log.Log("info", $"historique {symbol} : {_cache.CommitStage(symbol, _mergeBatch)} trades rangés sur {staged} reçus");
+                    if (index.Newest is { } stale)
+                        _cache.AddHole(symbol, stale, windowStart);
                 }
             }
             catch (WeltenoException ex) when (ex.RpCode == "13")

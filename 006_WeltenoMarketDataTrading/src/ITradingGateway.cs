@@ -38,6 +38,12 @@ public interface ITradingGateway : IAsyncDisposable
 
     Task StartAsync();
 
+    /// <summary>
+    /// Relit les positions de chaque compte auprès de la plate-forme, au plus pendant
+    /// <paramref name="timeout"/> ; au-delà, on continue avec les positions connues.
+    /// </summary>
+    Task RefreshAsync(TimeSpan timeout);
+
     void SelectAccount(string accountId);
 
     void SetLimits(RiskLimits limits);

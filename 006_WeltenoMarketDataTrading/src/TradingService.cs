@@ -159,6 +159,21 @@ public sealed partial class TradingService : ITradingGateway, IAsyncDisposable
         await _pnlClient.StartAsync(_credentials).ConfigureAwait(false);
     }
 
+    /// <summary>Reads every account's positions again, for at most <paramref name="timeout"/>.</summary>
+    public async Task RefreshAsync(TimeSpan timeout)
+    {
+        using var cts = new CancellationTokenSource(timeout);
+        try
+        {
+            await Task.WhenAll(Accounts.Select(account => RefreshPositionsAsync(account, cts.Token))).ConfigureAwait(false);
+        }
+        // Past the timeout the caller goes on with the positions as they stand.
+        catch (OperationCanceledException) when (cts.IsCancellationRequested)
+        {
+            _log.Log("warn", $"positions non relues en {timeout.TotalSeconds:0} s");
+        }
+    }
+
     public void SelectAccount(string accountId)
     {
         // An unknown id keeps the current selection rather than clearing it.

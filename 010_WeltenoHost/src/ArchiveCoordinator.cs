@@ -187,7 +187,7 @@ public sealed class ArchiveCoordinator
             || _host.MarketData is not { } feed) return null;
         _log.Log("info", "séances anciennes : aucune source DxFeed, lues sur Welteno à la demande");
         return new WeltenoTickSource(history, cache, p => feed.Contracts.FirstOrDefault(c => c.Product == p), _log,
-            maxDays: 10_000, store: _host.WeltenoSessions);
+            kept: _host.WeltenoSessions);
     }
 
     async Task<ITickSource> LongestSourceAsync(string product, CancellationToken ct)
@@ -568,7 +568,7 @@ public sealed class ArchiveCoordinator
         {
             var previous = SessionProfileRules.PreviousSession(end);
             end = previous.Start;
-            var range = rth ? VolumeNodeRules.Cash(previous.Start, open, close) : (previous.Start, previous.End);
+            (long Start, long End) range = rth ? VolumeNodeRules.Cash(previous.Start, open, close) : (previous.Start, previous.End);
             var p = SessionProfile(product, range.Start, range.End);
             return (p.Profile == null ? null
                 : new VolumeNodeSession(range.Start, range.End, false, Detect(p.Profile)), p.Pending);

@@ -109,7 +109,7 @@ internal sealed class DxFeedRelay
         var down = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
         void OnStatus(ConnectionStatus s)
         {
-            if (s.State is ConnectionState.Error or ConnectionState.Disconnected)
+            if (s.State is ConnectionState.Failed or ConnectionState.Disconnected)
             {
                 down.TrySetResult();
             }
@@ -171,7 +171,7 @@ internal sealed class DxFeedRelay
                     await CoverStartAsync(product, down.Task, engine,
                         // Welteno connected and reporting no problem for
                         // this product: keep waiting up to StartPatience.
-                        () => client.Status.State is ConnectionState.Connected or ConnectionState.Loading
+                        () => client.Status.State is ConnectionState.LoggedIn or ConnectionState.Streaming
                             && md.ProblemOf(product) is null,
                         resolved.Token);
                 }
@@ -260,9 +260,9 @@ internal sealed class DxFeedRelay
             await fill.RunAsync(
                 product, symbol,
                 DateTimeOffset.UtcNow - _config.HistoryMemory(DateTimeOffset.UtcNow),
-                restored: () => null,
+                restoredAt: () => null,
                 merge: batch => Task.Run(
-                    () => engine.MergeHistory(symbol, batch, deferLive: true),
+                    () => engine.MergeHistory(symbol, batch, duringLive: true),
                     CancellationToken.None),
                 progress: count => _status(key, Lang.T($"Welteno absent, DxFeed en repli ({count} trades)")),
                 ct: ct);
@@ -313,7 +313,7 @@ internal sealed class DxFeedRelay
 
             // The down flag makes repeated Error or Disconnected events start only one set of
             // fills per outage.
-            if (s.State is ConnectionState.Error or ConnectionState.Disconnected && !down)
+            if (s.State is ConnectionState.Failed or ConnectionState.Disconnected && !down)
             {
                 down = true;
                 // Each outage gets its own record, so fills of an earlier outage keep their own
@@ -329,7 +329,7 @@ internal sealed class DxFeedRelay
                         current, ct), ct));
                 }
             }
-            else if (s.State == ConnectionState.Connected && down)
+            else if (s.State is ConnectionState.LoggedIn or ConnectionState.Streaming && down)
             {
                 // The coverage tasks are still awaiting their own feeds;
                 // only this side decides that their outages ended.
@@ -411,9 +411,9 @@ internal sealed class DxFeedRelay
             await fill.RunAsync(
                 contract.Product, contract.Symbol, since,
                 // The outage ends when Welteno connects again.
-                restored: () => outage.RestoredAt,
+                restoredAt: () => outage.RestoredAt,
                 merge: batch => Task.Run(
-                    () => engine.MergeHistory(contract.Symbol, batch, deferLive: true),
+                    () => engine.MergeHistory(contract.Symbol, batch, duringLive: true),
                     ct),
                 progress: count => _status(key, Lang.T($"Welteno coupé, DxFeed en repli ({count} trades)")),
                 ct: ct);

@@ -46,10 +46,11 @@ public sealed class FileLogSink(string folder) : ILogSink, IDisposable
 
     private void Prune(DateTime today)
     {
-        foreach (var f in Directory.EnumerateFiles(Folder, "app-????????.log"))
+        foreach (var f in Directory.GetFiles(Folder, "app-????????.log"))
             if (DateTime.TryParseExact(Path.GetFileNameWithoutExtension(f)[4..], "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d)
                 && today - d > TimeSpan.FromDays(KeptDays))
-                File.Delete(f);
+                try { File.Delete(f); }
+                catch (Exception e) when (e is IOException or UnauthorizedAccessException) { }   // kept until the next day's try
     }
 
     public void Dispose()

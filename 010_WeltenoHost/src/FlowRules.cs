@@ -61,11 +61,11 @@ public static class FlowRules
 
     /// <summary>Les réglages du Deep Trade, lus dans les entrées de l'étude.</summary>
     public static DeepTradeSettings DeepSettings(Study s) => new(
-        Filter: s.Input("filter") == 1 ? 0 : (long)Math.Max(1, s.Input("minSize")),
+        MinSize: s.Input("filter") == 1 ? 0 : (long)Math.Max(1, s.Input("minSize")),
         MaxSize: (long)Math.Max(0, s.Input("maxSize")),
-        LotSize: (long)Math.Max(0, s.Input("lot")),
-        Window: (int)System.Math.Clamp(s.Input("window"), 0, 10000),
-        Spread: (int)System.Math.Clamp(s.Input("spread"), 0, 100),
+        Lot: (long)Math.Max(0, s.Input("lot")),
+        WindowMs: (int)System.Math.Clamp(s.Input("window"), 0, 10000),
+        SpreadTicks: (int)System.Math.Clamp(s.Input("spread"), 0, 100),
         Intensity: (int)s.Input("intensity"),
         (int)System.Math.Clamp(s.Input("max"), 10, 5000));
 

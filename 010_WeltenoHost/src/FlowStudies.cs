@@ -194,7 +194,7 @@ public sealed class FlowStudies
                 {
                     List<T> kept = [];
                     kept.AddRange(joined.Where(t => timeOf(t) < settledTo));
-                    full = new Archive<T>(kept);
+                    full = kept;
                     tailFrom = settledTo;
                 }
             }

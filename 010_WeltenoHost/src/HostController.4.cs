@@ -157,7 +157,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         // Outside live mode, or with no client, the memory is cleared so that returning to live
         // starts again as a first pass.
         if (_mode != "live" || status is null) { _feedUp = null; return; }   // live seulement
-        bool up = status.State == ConnectionState.Connected;                  // Disconnected et Error comptent
+        bool up = status.State is ConnectionState.LoggedIn or ConnectionState.Streaming;                  // Disconnected et Error comptent
         // With no previous state, a first reading of "down" stays silent; only a change from a
         // known state plays a sound.
         if (_feedUp is null && !up) return;                                   // premier passage : pas de son
@@ -466,7 +466,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
     public bool HistoryLoading(string product)
     {
         bool online = _mode == "live" && (_liveLogin is not null || History.Service is not null)
-            && _client?.Status.State != ConnectionState.Error;
+            && _client?.Status.State != ConnectionState.Failed;
         return online && !History.IsDone(product);
     }
 

@@ -432,7 +432,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IEconHo
     public AccountProfile ProfileOf(string account)
         => AccountProfile.Parse(_store.GetAccountProfile(account))
             ?? new AccountProfile(account, AccountLabel(account),
-                account == DemoAccount ? AccountKind.Default : AccountKind.Master, AccountState.Active, null, null, null, null, null, null,
+                account == DemoAccount ? AccountKind.Demo : AccountKind.Funded, AccountState.Active, null, null, null, null, null, null,
                 false, null, 0, "", "", null, null);
 
     /// <summary>Enregistre une fiche et signale le changement.</summary>

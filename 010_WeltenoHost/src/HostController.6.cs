@@ -12,7 +12,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
     private void OnFeedStatus(IMarketConnection client, ConnectionStatus status)
     {
         if (_mode != "live" || _feed is null || _client != client || _feedWatch is not null) return;
-        if (status.State is not (ConnectionState.Faulted or ConnectionState.Disconnected)) return;
+        if (status.State is not (ConnectionState.Failed or ConnectionState.Disconnected)) return;
         // The source is stored before the watcher starts, so a second fault arriving meanwhile
         // sees it non-null and is ignored; only one loss watcher runs at a time.
         var watch = _feedWatch = new CancellationTokenSource();

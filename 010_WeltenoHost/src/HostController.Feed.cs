@@ -50,7 +50,7 @@ public sealed partial class HostController
 
             // A closed market session counts as a recovery too, since the home connection itself
             // answers.
-            if (latest.State is ConnectionState.Connected or ConnectionState.MarketSessionClosed)
+            if (latest.State is ConnectionState.LoggedIn or ConnectionState.Streaming)
             {
                 _log.Log("info", $"flux de marché revenu sur {homeName} après {dropped.Elapsed.TotalSeconds:0} s : aucun changement de compte");
                 return;

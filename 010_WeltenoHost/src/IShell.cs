@@ -62,7 +62,7 @@ public interface IShell
         // this.
         var path = await PickRecordingAsync(directory, extension);
         // A cancelled pick gives null, never a ReplayChoice with an empty path.
-        return path is null ? null : new ReplayChoice(path);
+        return path is null ? null : new ReplayChoice(path, null, null);
     }
 
     /// <summary>

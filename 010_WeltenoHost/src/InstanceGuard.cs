@@ -125,6 +125,33 @@ public sealed partial class InstanceGuard : IDisposable
         }
     }
 
+    /// <summary>
+    /// The other instance recorded in the data directory, while it still runs: the recorded pid,
+    /// started at the recorded time (a reused pid is someone else), and not this process. Null
+    /// when there is none or the file cannot be read.
+    /// </summary>
+    public static Process? Other(string dataDirectory)
+    {
+        try
+        {
+            string path = Path.Combine(dataDirectory, FileName);
+            if (!File.Exists(path)) return null;
+            string[] parts = File.ReadAllText(path).Trim().Split(';');
+            if (parts.Length < 2 || !int.TryParse(parts[0], NumberStyles.None, CultureInfo.InvariantCulture, out int pid)
+                || pid == Environment.ProcessId) return null;
+            Process process;
+            try { process = Process.GetProcessById(pid); }
+            catch (ArgumentException) { return null; }                                  // not running
+            if (!process.HasExited && Mark(process) == parts[0] + ";" + parts[1]) return process;
+            process.Dispose();
+            return null;
+        }
+        catch (Exception e) when (e is IOException or UnauthorizedAccessException or InvalidOperationException or Win32Exception or NotSupportedException)
+        {
+            return null;
+        }
+    }
+
     /// <summary>Pid and start time together, since pids are reused.</summary>
     private static string Mark(Process process) =>
         process.Id.ToString(CultureInfo.InvariantCulture) + ";" +

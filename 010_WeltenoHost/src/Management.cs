@@ -105,7 +105,7 @@ public static class Management
         var cycles = accounts.GroupBy(a => a.Cycle, StringComparer.OrdinalIgnoreCase)
             .Select(g => new CycleReport(
                 g.First().Cycle,
-                g.OrderBy(a => a.State is AccountState.Blown or AccountState.Closed ? 1 : 0) // what is running ahead of what died
+                g.OrderBy(a => a.State is AccountState.Breached or AccountState.Closed ? 1 : 0) // what is running ahead of what died
                     .ThenBy(a => a.Name, StringComparer.Ordinal)
                     .ToList(),
                 starts[g.Key]))

@@ -27,5 +27,5 @@ public sealed record CycleReport(string Name, IReadOnlyList<ManagementAccount> A
     /// An empty cycle is never over. Otherwise every account must be breached or pending breach.
     /// </summary>
     public bool Over => Accounts.Count > 0 && Accounts.All(a =>
-        a.State is AccountState.Breached or AccountState.PendingBreach);
+        a.State is AccountState.Breached);
 }

@@ -4,4 +4,4 @@ namespace Welteno.Host;
 /// Day and StartAt are optional, letting the replay choose a session file without a specific day or
 /// start time.
 /// </summary>
-public sealed record ReplayChoice(string File, DateOnly? Day, TimeSpan? StartAt);
+public sealed record ReplayChoice(string File, DateOnly? Day = null, TimeSpan? StartAt = null);

@@ -48,7 +48,7 @@ public static partial class TradeLog
                 return new FillInfo(r.Account, r.Symbol,
                     r.Side == "Achat" ? OrderSide.Buy : OrderSide.Sell, r.Quantity, r.Price!.Value,
                     at, r.Key, r.Fee is > 0 ? r.Fee.Value : fallback * r.Quantity,
-                    originalAt: old, originalAtReliable: ok);
+                    WallClock: old, Reliable: ok);
             }).ToList();
 
             foreach (var rt in TradeHistory.Build(fills_))
@@ -65,8 +65,8 @@ public static partial class TradeLog
                     group.Key.Account, demo, rt.Symbol, rt.Long, rt.Quantity,
                     rt.EntryAt, rt.EntryPrice, rt.ExitAt, rt.ExitPrice,
                     points, gross, fees,
-                    Estimated: rt.EntryFee > 0 && (rt.ExitAt is null || rt.ExitFee > 0),
-                    EntryId: rt.EntryId ?? "", ExitId: rt.ExitId));
+                    FeesKnown: rt.EntryFee > 0 && (rt.ExitAt is null || rt.ExitFee > 0),
+                    EntryKey: rt.EntryId ?? "", ExitKey: rt.ExitId));
             }
         }
         // Open trades sort ahead of closed ones, and within each set the most recent exit (or

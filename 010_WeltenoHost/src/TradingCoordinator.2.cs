@@ -304,7 +304,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
 
         // A feed that is reconnecting still counts as live, so the row does not drop back to
         // Connecting during a short outage.
-        var feedLive = _host.Client?.Status.State is ConnectionState.Connected or ConnectionState.Reconnecting;
+        var feedLive = _host.Client?.Status.State is ConnectionState.LoggedIn or ConnectionState.Streaming or ConnectionState.Reconnecting;
         var rows = new List<WeltenoLoginRow>();
         if (main is not null)
         {
@@ -371,7 +371,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         var client = _host.Client;
         if (key == "main")
         {
-            if (client is { Status.State: ConnectionState.Connected })
+            if (client is { Status.State: ConnectionState.LoggedIn or ConnectionState.Streaming })
             {
                 await _host.DisconnectAsync();
             }

@@ -1,13 +1,10 @@
 using Avalonia;
-using Welteno.Analytics.Setups;
-using Welteno.Analytics.Trades;
 
 namespace Welteno.App.Rendering;
 
 using System.Collections.Generic;
 using System.Linq;
 using Welteno.Analytics.Engine;
-using Welteno.Analytics.Market;
 using Welteno.App.Views;
 using Welteno.Host;
 using System;

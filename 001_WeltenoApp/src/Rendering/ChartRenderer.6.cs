@@ -230,8 +230,8 @@ public sealed partial class ChartRenderer
             c.DrawLine(x0, y, x1, y, _kit.Dashed);
             var price = Format.Price(level, f.Tick);
             var sessionLabel = key == "poc"
-                ? s.Study.InputOn("pocCurrentSession")
-                : s.Study.InputOn("vaCurrentSession", true);
+                ? s.Study.Input("pocCurrentSession") == 1
+                : !s.Study.Inputs.TryGetValue("vaCurrentSession", out var current) || current == 1;
             if (sessionLabel) {
                 _kit.Text(c, price, Math.Max(x0 + 2, sessionX), y - 3, SKTextAlign.Left, _kit.MonoFont, _kit.Text50);
             }

@@ -77,31 +77,31 @@ public sealed partial class ChartRenderer
                         // only for alignment 0.
                         bool left = o.Align == 2 && o.DeltaBothSides ? d < 0 : o.Align == 0;
                         _kit.Rect(c, left ? x - width : x, y - th / 2, width, th,
-                            Mix(color, o.Opacity, inVa, poc, o, f.Look.Accent));
+                            ProfileTone(color, inVa, poc, o));
                         break;
                     }
                 case 2: // bid x ask - sides out from the axis
                     {
                         float b = (float)(lv.B / peak * w), a = (float)(lv.S / peak * w);
-                        _kit.Rect(c, x, y - th / 2, b, th, Mix(buy.WithAlpha(140), o.Opacity, inVa, poc, o, f.Look.Accent));
-                        _kit.Rect(c, x - a, y - th / 2, a, th, Mix(sell.WithAlpha(140), o.Opacity, inVa, poc, o, f.Look.Accent));
+                        _kit.Rect(c, x, y - th / 2, b, th, ProfileTone(buy.WithAlpha(140), inVa, poc, o));
+                        _kit.Rect(c, x - a, y - th / 2, a, th, ProfileTone(sell.WithAlpha(140), inVa, poc, o));
                         break;
                     }
                 case 3: // bidask - two sides on one scale
                     {
                         float sw = (float)(lv.S / max * w), bw = (float)(lv.B / max * w);
                         bool left = o.Align == 0;
-                        _kit.Rect(c, left ? x - sw : x, y - th / 2, sw, th, Mix(sell.WithAlpha(150), o.Opacity, inVa, poc, o, f.Look.Accent));
+                        _kit.Rect(c, left ? x - sw : x, y - th / 2, sw, th, ProfileTone(sell.WithAlpha(150), inVa, poc, o));
                         // The buy bar starts where the sell bar ends, so the two sides stack into
                         // one bar whose length is the level's total on the shared scale.
-                        _kit.Rect(c, left ? x - sw - bw : x + sw, y - th / 2, bw, th, Mix(buy.WithAlpha(150), o.Opacity, inVa, poc, o, f.Look.Accent));
+                        _kit.Rect(c, left ? x - sw - bw : x + sw, y - th / 2, bw, th, ProfileTone(buy.WithAlpha(150), inVa, poc, o));
                         break;
                     }
                 default: // total
                     {
                         float width = (float)(lv.V / max * w);
                         _kit.Rect(c, o.Align == 0 ? x - width : x, y - th / 2, width, th,
-                            Mix(o.Bar, o.Opacity, inVa, poc, o, f.Look.Accent));
+                            ProfileTone(o.Bar, inVa, poc, o));
                         break;
                     }
             }
@@ -116,9 +116,10 @@ public sealed partial class ChartRenderer
         Level("VAH", va.VAH, o.ValueArea);
         Level("VAL", va.VAL, o.ValueArea);
         _kit.SansFont.Size = prev;
-        void Level(string name, double? v, SKColor tint)
+        void Level(string name, double? v, SKColor? color)
         {
-            if (v is not { } price) return;
+            // A level without a colour is one the options leave out.
+            if (v is not { } price || color is not { } tint) return;
             float y = (float)g.PriceY(price);
             // Labels are dropped once their price leaves the main pane, unlike bars, which keep a
             // margin.
@@ -259,9 +260,9 @@ public sealed partial class ChartRenderer
             var style = s.Study.Plots[plot.Key];
             int soon = Studies.ShiftOf(s.Study, s.Def, p);
             // Level and data plots carry no drawn trace of their own here.
-            if (!style.Visible || plot.Kind is PlotKind.Level or PlotKind.Data) continue;
-            if (plot.Kind is PlotKind.FlowMarker or PlotKind.Marker)
-                DrawMarkers(c, f, s.Values[p], Palette.Parse(style.Color).WithAlpha(alpha), plot.Kind == PlotKind.FlowMarker,
+            if (!style.Visible || plot.Kind is PlotKind.Level or PlotKind.Swatch) continue;
+            if (plot.Kind is PlotKind.BuyMarker or PlotKind.SellMarker)
+                DrawMarkers(c, f, s.Values[p], Palette.Parse(style.Color).WithAlpha(alpha), plot.Kind == PlotKind.BuyMarker,
                     s.Study.Inputs.TryGetValue("arrow", out var scale) ? (float)scale : 1, soon);
             else DrawSeries(c, f, s.Values[p], g.Main, g.Lo, g.Hi, style, soon, alpha,
                     ma && p < 8 && s.Study.Input(MovingAverages.Key("slope", p + 1)) == 1 ? (Swatch(s, "up", f.Look.Up), Swatch(s, "down", f.Look.Down)) : null);
@@ -284,7 +285,7 @@ public sealed partial class ChartRenderer
             {
                 var plot = s.Def.Plots[p];
                 var style = s.Study.Plots[plot.Key];
-                if (!style.Visible || plot.Kind != PlotKind.Lines) continue;
+                if (!style.Visible || plot.Kind != PlotKind.Line) continue;
                 // Tags read the last bar of the series, not the last visible one, so a tag shows
                 // the latest value even when scrolled back.
                 double v = s.Values[p][g.Count - 1];
@@ -466,7 +467,7 @@ public sealed partial class ChartRenderer
         {
             var plot = s.Def.Plots[p];
             var style = s.Study.Plots[plot.Key];
-            if (!style.Visible || plot.Kind == PlotKind.Data) continue;
+            if (!style.Visible || plot.Kind == PlotKind.Swatch) continue;
             // CVD's value plot is drawn as the candles above.
             if (bodies && p == 0) continue;
             if (plot.Kind is PlotKind.Histogram)

@@ -44,16 +44,16 @@ public sealed class AppearanceEditor : StackPanel
         _look = host.Appearance;
         Spacing = 4;
 
-        _theme.ItemsSource = ThemeNames.All.Select(t => t.Name).ToList();
+        _theme.ItemsSource = ThemeNames.All.Select(t => t.Label).ToList();
         // An unknown theme id yields -1; Math.Max falls back to the first entry so the combo never
         // starts empty.
-        _theme.SelectedIndex = Math.Max(0, Array.FindIndex(ThemeNames.All, t => t.Id == _look.Theme));
+        _theme.SelectedIndex = Math.Max(0, Array.FindIndex(ThemeNames.All, t => t.Key == _look.Theme));
         _theme.SelectionChanged += (_, _) =>
         {
             // Show sets SelectedIndex itself; _syncing stops that echo from calling Change again
             // and looping.
             if (_syncing || _theme.SelectedIndex < 0) return;
-            var id = ThemeNames.All[_theme.SelectedIndex].Id;
+            var id = ThemeNames.All[_theme.SelectedIndex].Key;
             // Choisir un thème intégré ramène ses coins par défaut ; « personnalisé » garde les siens.
             Change(_look with { Theme = id, Radius = id == "custom" ? _look.Radius : Themes.RadiusOf(id) });
         };
@@ -155,11 +155,11 @@ public sealed class AppearanceEditor : StackPanel
         _customPanel.IsVisible = custom;
         // Le bouton d'aide disparaît sur « personnalisé » : il n'y aurait rien à personnaliser, déjà fait.
         _customize!.IsVisible = !custom;
-        var selected = Array.FindIndex(ThemeNames.All, t => t.Id == _look.Theme);
+        var selected = Array.FindIndex(ThemeNames.All, t => t.Key == _look.Theme);
         // Only assigned when it differs, to avoid a needless selection event.
         if (selected >= 0 && _theme.SelectedIndex != selected) _theme.SelectedIndex = selected;
         // First throws if the theme id is not in ThemeNames.All, unlike the FindIndex just above.
-        _description.Text = ThemeNames.All.First(t => t.Id == _look.Theme).Description;
+        _description.Text = ThemeNames.All.First(t => t.Key == _look.Theme).Sub;
         // Le titre annonce toujours l'affichage en cours : ce sont bien ces couleurs qui s'appliquent.
         _custom.Text = _light ? Lang.T("Votre thème · affichage clair") : Lang.T("Votre thème · affichage sombre");
         var p = EditedPalette;

@@ -82,7 +82,7 @@ public sealed class BookmapPanelView : PanelView
         var state = Host.Store.Product(Model.Product);
         SetContract(state.Contract);
         // The indicators drawn on the map: only the ones anchored on the map's own instrument, or on the macro index it follows.
-        var chartOverlays = Host.Overlays.For(Model.Product, ViewTarget.Map);
+        var chartOverlays = Host.Overlays.For(Model.Product, ViewTarget.Bookmap);
         _map.SetOverlays(chartOverlays, StudyOverlays.Markers(chartOverlays, state,
             study => Host.BookActsFor(Studies.SourceOf(study, Model.Product), study),
             overlay => Host.StackedFor(Studies.SourceOf(overlay.Study, Model.Product), overlay.Timeframe, overlay.Study),

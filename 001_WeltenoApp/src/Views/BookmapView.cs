@@ -1363,8 +1363,8 @@ public sealed partial class BookmapView : Control, IDisposable
         {
             var def = s.Def.Plots[i];
             var style = s.Study.Plots[def.Key];
-            if (!style.Visible || def.Kind == PlotKind.Fill || def.Kind == PlotKind.Band) continue;
-            bool arrows = def.Kind is PlotKind.BuyArrow or PlotKind.SellArrow;
+            if (!style.Visible || def.Kind == PlotKind.Swatch) continue;
+            bool arrows = def.Kind is PlotKind.BuyMarker or PlotKind.SellMarker;
             int shift = Studies.ShiftOf(s.Study, s.Def, i);
             _path.Reset();
             bool drawing = false;
@@ -1380,7 +1380,7 @@ public sealed partial class BookmapView : Control, IDisposable
                     // One arrow per candle, on its newest column.
                     int next = u + 1 < times.Length ? StudyOverlays.CandleAt(s.Candles, times[u + 1]) : -1;
                     if (double.IsFinite(value) && next != candle)
-                        Arrow(c, x, priceY(value), Palette.Parse(style.Color), def.Kind == PlotKind.BuyArrow);
+                        Arrow(c, x, priceY(value), Palette.Parse(style.Color), def.Kind == PlotKind.BuyMarker);
                 }
                 else if (!double.IsFinite(value)) drawing = false;
                 else

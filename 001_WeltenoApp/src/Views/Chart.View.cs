@@ -30,7 +30,7 @@ public sealed class ChartGeometry : IProjector
         public required float Width { get; init; }
         public required float Height { get; init; }
         public required SkiaSharp.SKRect Main { get; init; }
-        public required IReadOnlyList<(string Id, SkiaSharp.SKRect Rect)> Panes { get; init; }
+        public required IReadOnlyList<(string Id, SkiaSharp.SKRect Area)> Panes { get; init; }
         public required double Lo { get; init; }
         public required double Hi { get; init; }
         public required double Spacing { get; init; }

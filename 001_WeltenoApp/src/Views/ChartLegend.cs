@@ -230,8 +230,8 @@ public sealed class ChartLegend : Canvas
 
     private static bool InLegend(StudyDef def, PlotDef p) => p.Kind switch
     {
-        PlotKind.Shapes or PlotKind.Bar or PlotKind.Histogram => false,   // plotted, but no legend value
-        PlotKind.Bands => def.Placement == StudyPlacement.Overlay,
+        PlotKind.BuyMarker or PlotKind.SellMarker or PlotKind.Histogram => false,   // plotted, but no legend value
+        PlotKind.Swatch => false,   // a colour only, no value
         _ => true,
     };
 

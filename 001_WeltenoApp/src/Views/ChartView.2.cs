@@ -78,7 +78,7 @@ public sealed partial class ChartView
             frames.Add(new StudyFrame(study, def, shown) { Candles = entry.Aligned });
             // Alerte de croisement : prix contre le tracé, au pas courant ; annoncée une
             // seule fois par bougie et par tracé.
-            if (study.CrossAlert && def.Placement == StudyPlacement.OnPrice && candles.Length >= 2)
+            if (study.CrossAlert && def.Placement == StudyPlacement.Overlay && candles.Length >= 2)
             {
                 int last = candles.Length - 1;
                 // The cross check uses the last two candles, including the one still forming, so
@@ -137,7 +137,7 @@ public sealed partial class ChartView
         float right = Math.Max(10, w - 66), bottom = Math.Max(10, h - 22);
 
         // Panneaux séparés en bas (hauteur réglable par glisser la séparation).
-        var oscillators = frames.Where(f => f.Def.Placement == StudyPlacement.Oscillator).ToList();
+        var oscillators = frames.Where(f => f.Def.Placement == StudyPlacement.Pane).ToList();
         var panes = new List<(string, SKRect)>();
         float bottomY = bottom;
         // Panes are stacked from the bottom up, in reverse order, with a 3 px gap, so the first
@@ -170,7 +170,7 @@ public sealed partial class ChartView
             (lo, hi) = ChartMath.VisiblePriceRange(DisplayCandles(), from, to);   // sur les bougies visibles
             foreach (var study in frames)
             {
-                if (study.Def.Placement != StudyPlacement.OnPrice) continue;
+                if (study.Def.Placement != StudyPlacement.Overlay) continue;
                 for (var i = 0; i < study.Values.Length && i < study.Def.Plots.Length; i++)
                 {
                     // Only visible line plots marked Scales stretch the price range; other plots

@@ -145,9 +145,9 @@ public static class Dialogs
         // The result is set before closing, so ShowDialog returns with the chosen value already
         // stored.
         void Choose(DisconnectChoice choice) { result = choice; w.Close(); }
-        var switchBtn = Ui.Btn(Lang.T("Basculer le marché"), Lang.T("Déconnecte la connexion principale et fait passer le marché par un autre compte"), () => Choose(DisconnectChoice.SwitchMarket));
+        var switchBtn = Ui.Btn(Lang.T("Basculer le marché"), Lang.T("Déconnecte la connexion principale et fait passer le marché par un autre compte"), () => Choose(DisconnectChoice.SwitchFeed));
         switchBtn.Name = "disconnect-switch";
-        var all = Ui.Btn(Lang.T("Tout déconnecter"), Lang.T("Coupe le marché : plus aucun flux tant que tu ne te reconnectes pas"), () => Choose(DisconnectChoice.DisconnectAll));
+        var all = Ui.Btn(Lang.T("Tout déconnecter"), Lang.T("Coupe le marché : plus aucun flux tant que tu ne te reconnectes pas"), () => Choose(DisconnectChoice.Everything));
         all.Name = "disconnect-all";
         var cancel = Ui.Btn(Lang.T("Annuler"), null, w.Close);
         cancel.Name = "disconnect-cancel";

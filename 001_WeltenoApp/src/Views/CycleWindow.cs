@@ -6,7 +6,6 @@ using Avalonia.Controls;
 using Avalonia.Layout;
 using Welteno.Host;
 using Welteno.Protocol;
-using Welteno.Storage;
 using L = Welteno.Protocol.Lang;
 
 namespace Welteno.App.Views;

@@ -8,6 +8,7 @@ using Welteno.MarketData;
 using Welteno.MarketData.Trading;
 using Welteno.Host;
 using Welteno.Protocol;
+using BookState = Welteno.OrderBook.BookState;
 
 namespace Welteno.App.Views;
 
@@ -190,23 +191,23 @@ public sealed class DomPanelView : PanelView
 
         // Ce qui est déjà posé sur ce prix, sur cette ligne du carnet (un regroupement peut réunir deux prix).
         var onLevel = trading.Orders.Where(o => o.Level is { } l && Ladder.RowKey(l, tickSize, group) == key
-            && (column != DomColumn.OrdersBid || o.Side == OrderSide.Buy)
-            && (column != DomColumn.OrdersAsk || o.Side == OrderSide.Sell)).ToList();
+            && (column != DomColumn.BidOrders || o.Side == OrderSide.Buy)
+            && (column != DomColumn.AskOrders || o.Side == OrderSide.Sell)).ToList();
 
         // The last trade price is passed only when the tape has a trade; an empty tape gives null.
         // atPosition needs a non-zero net and the average price on this same grouped row.
         var action = DomClicks.Resolve(Dom.Look, right, column, price,
             state.Tape is { Length: > 0 } tape ? tape[0].P : null,
-            working: onLevel.Count > 0,
-            atPosition: trading.Net != 0 && Ladder.RowKey(trading.AvgPrice, tickSize, group) == key);
+            onOrder: onLevel.Count > 0,
+            onPosition: trading.Net != 0 && Ladder.RowKey(trading.AvgPrice, tickSize, group) == key);
 
         // The alert goes at the start of the row, key times bucket, not at the clicked price: with
         // tick 0.25 and group 4, key 400 gives 100.00.
-        if (action == DomClickAction.SetAlert) { Host.ToggleAlert(product, key * bucket); return; }
+        if (action == DomClickAction.Alert) { Host.ToggleAlert(product, key * bucket); return; }
 
         // With nothing on the row, a cancel click falls through to the checks below instead of
         // opening an empty chooser.
-        if (action == DomClickAction.CancelOrder && onLevel.Count > 0)
+        if (action == DomClickAction.Quantity && onLevel.Count > 0)
         {
             // Un prix peut avoir plusieurs ordres (OCO, Bracket) : on les choisit, on ne les retire pas tous.
             TradeMenu.Quantities(Host, onLevel, Account).Open(_dom);
@@ -214,9 +215,9 @@ public sealed class DomPanelView : PanelView
         }
 
         // Sans le trading à un clic, le clic droit ouvre le ticket.
-        var toMenu = action == DomClickAction.TicketMenu || (right
-            && action != DomClickAction.Off && !Host.Ticket.ClickTrading);
-        if (toMenu) { TradeMenu.Show(_dom, Host, product, price, OrderLine.From(trading), bucket, Account, intent: TicketScope); return; }
+        var toMenu = action == DomClickAction.Menu || (right
+            && action != DomClickAction.None && !Host.Ticket.ClickTrading);
+        if (toMenu) { TradeMenu.Show(_dom, Host, product, price, OrderLine.From(trading), bucket, Account, scope: TicketScope); return; }
         if (!Host.Ticket.ClickTrading) return; // sans le trading à un clic, la grille se contente de montrer.
 
         // Only the Ask column sells; every other column, bid and order columns included, buys.
@@ -224,26 +225,26 @@ public sealed class DomPanelView : PanelView
 
         switch (action)
         {
-            case DomClickAction.MarketOrder:
+            case DomClickAction.Market:
                 Host.PlaceOrder(product, side, null, null, Account, TicketScope, OrderOrigin($"clic {(right ? "droit" : "gauche")} marché en colonne {column}"));
                 break;
-            case DomClickAction.LimitOrder:
+            case DomClickAction.Limit:
                 Host.PlaceOrder(product, side, price, OrderKind.Limit, Account, TicketScope, OrderOrigin($"clic {(right ? "droit" : "gauche")} limite en colonne {column}"));
                 break;
-            case DomClickAction.StopOrder:
-                Host.PlaceOrder(product, side, price, OrderKind.Stop, Account, TicketScope, OrderOrigin($"clic {(right ? "droit" : "gauche")} stop en colonne {column}"));
+            case DomClickAction.Stop:
+                Host.PlaceOrder(product, side, price, OrderKind.StopMarket, Account, TicketScope, OrderOrigin($"clic {(right ? "droit" : "gauche")} stop en colonne {column}"));
                 break;
-            case DomClickAction.CancelLevel:
+            case DomClickAction.Cancel:
                 foreach (var o in onLevel) Host.CancelOrder(o.BasketId, Account);
                 break;
-            case DomClickAction.ReduceOrder:
+            case DomClickAction.Reduce:
                 // Only the first order on the row is reduced, in the order Orders lists them.
                 if (onLevel.Count > 0) Host.ReduceOrder(onLevel[0].BasketId, Account, TicketScope);
                 break;
-            case DomClickAction.Flatten:
+            case DomClickAction.Close:
                 Host.FlattenProduct(product, Account);
                 break;
-            case DomClickAction.IncreasePosition:
+            case DomClickAction.Add:
                 // Adding follows the sign of the net: long buys more, short sells more; flat does
                 // nothing.
                 if (trading.Net != 0) Host.PlaceOrder(product, trading.Net > 0 ? OrderSide.Buy : OrderSide.Sell, null, null, Account, TicketScope, OrderOrigin("clic ajout à la position"));
@@ -302,7 +303,7 @@ public sealed class DomPanelView : PanelView
 
         return DomAnalysis.Build(look.ShowBidAsk || look.ShowDelta ? p.Profile : null,
             look.ShowFootprint ? _footprint : null,
-            look.ShowLast ? p.Tape : Array.Empty<UiTrade>(), p.TickSize, tickMap: Math.Max(1, look.GroupTicks));
+            look.ShowLast ? p.Tape : Array.Empty<UiTrade>(), p.TickSize, group: Math.Max(1, look.GroupTicks));
     }
 
     protected override void Refresh()
@@ -350,7 +351,7 @@ public sealed class DomPanelView : PanelView
         _counts.IsVisible = Dom.Look.ShowLevelCounts;
         if (_counts.IsVisible) _counts.Text = $"{p.Book?.Bids.Length ?? 0} bid · {p.Book?.Asks.Length ?? 0} ask";
 
-        var state = p.Book?.State ?? BookState.Empty;
+        var state = Enum.TryParse<BookState>(p.Book?.State, out var parsed) ? parsed : BookState.Empty;
         // Rebuilt and level-one labels only apply when the book is synchronized; rebuilt wins over
         // level one.
         var rebuilt = state == BookState.Synchronized && Host.DepthRebuiltFor(Model.Product);

@@ -106,11 +106,11 @@ public sealed class DrawingSettingsWindow : Window
         _line = new ComboBox
         {
             Name = "drawing-line", ItemsSource = LineStyles.All.Select(l => l.Label).ToList(),
-            SelectedIndex = Array.FindIndex(LineStyles.All, l => l.Style == _drawing.Line), Width = 120,
+            SelectedIndex = Array.FindIndex(LineStyles.All, l => l.Id == _drawing.Line), Width = 120,
         };
         _line.SelectionChanged += (_, _) =>
         {
-            if (_line.SelectedIndex >= 0) Change(_drawing with { Line = LineStyles.All[_line.SelectedIndex].Style });
+            if (_line.SelectedIndex >= 0) Change(_drawing with { Line = LineStyles.All[_line.SelectedIndex].Id });
         };
         _panel = new StackPanel
         {

@@ -58,18 +58,18 @@ public sealed class FeedRetryWindow : Window
         _nextAt = DateTime.UtcNow + status.Delay;
         _title.Text = status.State switch
         {
-            FeedRetryState.Recovered => Lang.T($"Marché de nouveau accepté sur {status.Account}"),
+            FeedRetryState.Accepted => Lang.T($"Marché de nouveau accepté sur {status.Account}"),
             FeedRetryState.GaveUp => Lang.T($"Welteno refuse toujours le marché sur {status.Account}"),
             _ => Lang.T($"Welteno a refusé le marché en direct sur {status.Account}")
         };
         _why.Text = Lang.T("Ce compte garde ses ordres et ses positions : seul le flux du marché (cours, carnet) lui est refusé. Le marché passe par un autre de tes comptes, rien n'est coupé.");
-        _hint.Text = status.State == FeedRetryState.Recovered
+        _hint.Text = status.State == FeedRetryState.Accepted
             ? Lang.T("Il peut de nouveau porter le marché si le compte actuel tombe. Le marché ne change pas de compte tout seul.")
             : Lang.T("Cause la plus fréquente : une autre plateforme est ouverte avec le même identifiant (Welteno n'accepte qu'une session de marché par identifiant). Sinon, la prop firm n'inclut pas le marché en direct pour ce compte.");
 
         // Only a pending attempt has a countdown to show; recovered and given-up states are final
         // text, so the tick stops.
-        if (status.State == FeedRetryState.Pending)
+        if (status.State == FeedRetryState.Waiting)
             _tick.Start();
         else
             _tick.Stop();
@@ -85,7 +85,7 @@ public sealed class FeedRetryWindow : Window
         var left = (int)Math.Max(0, Math.Ceiling((_nextAt - DateTime.UtcNow).TotalSeconds));
         _state.Text = status.State switch
         {
-            FeedRetryState.Recovered => Lang.T($"Essai {status.Attempt} sur {status.Max} : accepté."),
+            FeedRetryState.Accepted => Lang.T($"Essai {status.Attempt} sur {status.Max} : accepté."),
             FeedRetryState.GaveUp => Lang.T($"{status.Max} essais refusés : plus de nouvel essai jusqu'à la prochaine connexion."),
             _ => left > 0
                 ? Lang.T($"Nouvel essai {status.Attempt} sur {status.Max} dans {left} s…")

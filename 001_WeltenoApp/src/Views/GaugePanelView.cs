@@ -7,7 +7,6 @@ using Avalonia.Media;
 using Welteno.Analytics.Engine;
 using Welteno.Host;
 using static Welteno.Protocol.Lang;
-using static Welteno.Protocol.NullSafe;
 
 namespace Welteno.App.Views;
 

@@ -134,8 +134,8 @@ public sealed partial class JournalAccountsView : Border
         head.Children.Add(Badge(AccountProfile.KindLabel(profile.Kind),
             profile.Kind == AccountKind.Funded ? "#33291a" : "#13233a", profile.Kind == AccountKind.Funded ? "#f0b429" : "#4aa3ff"));
         head.Children.Add(Badge(AccountProfile.StateLabel(profile.State),
-            profile.State == AccountState.Passed ? "#16322f" : profile.State == AccountState.Over ? "#3a1717" : "#1a1f29",
-            profile.State == AccountState.Passed ? "#26a69a" : profile.State == AccountState.Over ? "#ef5350" : "#9aa5b5"));
+            profile.State == AccountState.Passed ? "#16322f" : profile.State == AccountState.Breached ? "#3a1717" : "#1a1f29",
+            profile.State == AccountState.Passed ? "#26a69a" : profile.State == AccountState.Breached ? "#ef5350" : "#9aa5b5"));
         // A funded account never gets the "not connected" badge, even when it is absent from the
         // live list.
         if (!connected && profile.Kind != AccountKind.Funded)

@@ -105,7 +105,7 @@ public sealed class JournalManagementView : Border
       JournalParts.Tile("management-payouts", Lang.T("Encaissé"), Paid(report.Payouts), Ui.Text, Lang.T("Les payouts reçus, tous comptes confondus")),
       JournalParts.Tile("management-cash", Lang.T("Bilan"), all.Count == 0 ? "—" : Ui.Money(report.Cash), all.Count == 0 ? Ui.Dim : JournalParts.Tone(report.Cash), Lang.T("Encaissé moins dépensé : ce que les comptes t'ont vraiment rapporté ou coûté")),
       JournalParts.Tile("management-return", Lang.T("Retour"), report.Return is { } r ? "× " + r.ToString("0.00", Ui.French) : "—", report.Return is { } x && x >= 1 ? Ui.Brush("#26a69a") : Ui.Text, Lang.T("Encaissé divisé par dépensé. × 1,50 : un dollar payé en a rendu un et demi ; sous × 1, tu es en perte.")),
-      JournalParts.Tile("management-accounts", Lang.T("Comptes"), all.Count == 0 ? "—" : all.Count.ToString(System.Globalization.CultureInfo.InvariantCulture), Ui.Text, Lang.T($"{all.Count(b => b.State == AccountState.Active)} actifs · {all.Count(b => b.State == AccountState.Passed)} validés · {all.Count(b => b.State == AccountState.Failed)} cramés · {all.Count(b => b.State == AccountState.Closed)} clos"))
+      JournalParts.Tile("management-accounts", Lang.T("Comptes"), all.Count == 0 ? "—" : all.Count.ToString(System.Globalization.CultureInfo.InvariantCulture), Ui.Text, Lang.T($"{all.Count(b => b.State == AccountState.Active)} actifs · {all.Count(b => b.State == AccountState.Passed)} validés · {all.Count(b => b.State == AccountState.Breached)} cramés · {all.Count(b => b.State == AccountState.Closed)} clos"))
     };
     // Each tile takes the grid column equal to its position in the array, so the order of the
     // array is the order on screen.
@@ -161,7 +161,7 @@ public sealed class JournalManagementView : Border
     if (named) head.Children.Add(cycle.Over ? JournalParts.Badge(Lang.T("terminé"), "#1a1f29", "#7d8899") : JournalParts.Badge(Lang.T("en cours"), "#13233a", "#4aa3ff"));
     // Only passed and failed accounts get count badges. Active and closed accounts are counted
     // only in the global tile.
-    foreach (var (state, fill, fg) in new[] { (AccountState.Passed, "#16322f", "#26a69a"), (AccountState.Failed, "#3a1717", "#ef5350") })
+    foreach (var (state, fill, fg) in new[] { (AccountState.Passed, "#16322f", "#26a69a"), (AccountState.Breached, "#3a1717", "#ef5350") })
     {
       var n = cycle.Count(state);
       if (n > 0) head.Children.Add(JournalParts.Badge($"{n} {AccountProfile.StateLabel(state).ToLowerInvariant()}", fill, fg));
@@ -217,7 +217,7 @@ public sealed class JournalManagementView : Border
   {
     // Closed accounts are dimmed like failed ones. Only the badge colour tells the two states
     // apart.
-    var failed = a.State is AccountState.Failed or AccountState.Closed;
+    var failed = a.State is AccountState.Breached or AccountState.Closed;
     // The fixed widths keep the figure columns aligned from one account row to the next and across
     // cards.
     var grid = new Grid { ColumnDefinitions = new("*,110,110,120,130,Auto"), Margin = new(0, 3) };
@@ -225,7 +225,7 @@ public sealed class JournalManagementView : Border
     var name = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8, Children =
     {
       new TextBlock { Text = a.Name, FontSize = 13, Foreground = failed ? Ui.Dim : Ui.Text, VerticalAlignment = VerticalAlignment.Center, TextTrimming = Avalonia.Media.TextTrimming.CharacterEllipsis },
-      JournalParts.Badge(AccountProfile.StateLabel(a.State), a.State == AccountState.Passed ? "#16322f" : a.State == AccountState.Failed ? "#3a1717" : "#1a1f29", a.State == AccountState.Passed ? "#26a69a" : a.State == AccountState.Failed ? "#ef5350" : "#9aa5b5"),
+      JournalParts.Badge(AccountProfile.StateLabel(a.State), a.State == AccountState.Passed ? "#16322f" : a.State == AccountState.Breached ? "#3a1717" : "#1a1f29", a.State == AccountState.Passed ? "#26a69a" : a.State == AccountState.Breached ? "#ef5350" : "#9aa5b5"),
     } };
     grid.Children.Add(name);
 

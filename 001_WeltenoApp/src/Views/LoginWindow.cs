@@ -121,7 +121,7 @@ public sealed class LoginWindow : Window
         _password = new TextBox { Watermark = Lang.T("Mot de passe"), PasswordChar = '•', Width = 220 };
         _forget = new Button { Content = Lang.T("Oublier cette connexion"), HorizontalAlignment = HorizontalAlignment.Stretch };
         ToolTip.SetTip(_forget, Lang.T("Supprime le mot de passe chiffré"));
-        _forget.IsEnabled = request.HasSaved;
+        _forget.IsEnabled = request.Saved is not null;
         // Only marks the request; the closing result carries the flag whether the user connects or
         // cancels.
         _forget.Click += (_, _) =>

@@ -136,7 +136,7 @@ public sealed record OrderLine(
         foreach (WorkingOrder o in t.Orders)
         {
             if (o.Level is not { } level) continue;
-            bool stop = o.Kind is OrderKind.Stop or OrderKind.StopLimit;
+            bool stop = o.Kind is OrderKind.StopMarket or OrderKind.StopLimit;
             // Orders that reduce the position are shown as SL/TP. Other orders are shown as plain
             // buy/sell entries.
             if (t.Reduces(o))

@@ -89,7 +89,7 @@ public sealed class PendingOrdersExitWindow : Window
     public static string Line(PendingEntry e)
     {
         var side = e.Side == Welteno.MarketData.Trading.OrderSide.Buy ? Lang.T("Achat") : Lang.T("Vente");
-        var kind = e.Kind is Welteno.MarketData.Trading.OrderKind.Stop or Welteno.MarketData.Trading.OrderKind.StopLimit
+        var kind = e.Kind is Welteno.MarketData.Trading.OrderKind.StopMarket or Welteno.MarketData.Trading.OrderKind.StopLimit
             ? Lang.T("stop") : Lang.T("limite");
         // The price uses the invariant culture with at most five decimals and no trailing zeros,
         // so 4500.25 shows as "4500.25" and 4500 as "4500" whatever the user's locale.

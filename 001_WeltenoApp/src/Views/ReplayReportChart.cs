@@ -83,9 +83,9 @@ public sealed class ReplayReportChart : Control
 
         // Price side: candles, with each trade's entry and exit.
         var lowHigh = _report.Prices.Select(c => c.Low).Concat(trades.Select(t => t.Trade.EntryPrice))
-            .Concat(trades.Where(t => t.Trade.Closed).Select(t => t.Trade.ExitPrice!.Value)).ToList();
+            .Concat(trades.Where(t => !t.Trade.Open).Select(t => t.Trade.ExitPrice!.Value)).ToList();
         var highHigh = _report.Prices.Select(c => c.High).Concat(trades.Select(t => t.Trade.EntryPrice))
-            .Concat(trades.Where(t => t.Trade.Closed).Select(t => t.Trade.ExitPrice!.Value)).ToList();
+            .Concat(trades.Where(t => !t.Trade.Open).Select(t => t.Trade.ExitPrice!.Value)).ToList();
         if (lowHigh.Count > 0)
         {
             double p0 = lowHigh.Min(), p1 = highHigh.Max();

@@ -103,9 +103,9 @@ public sealed class SettingsWindow : Window {
         // 0.
         _foldPlace.SelectedIndex = host.FoldButtonsPlace;
         _language = new ComboBox {
-            ItemsSource = Lang.All.Select(l => l.Label).ToList(), HorizontalAlignment = HorizontalAlignment.Stretch, Name = "settings-language"
+            ItemsSource = Lang.All.Select(l => l.Nom).ToList(), HorizontalAlignment = HorizontalAlignment.Stretch, Name = "settings-language"
         };
-        _language.SelectedIndex = Math.Max(0, Array.FindIndex(Lang.All, l => l.Name == host.Language));
+        _language.SelectedIndex = Math.Max(0, Array.FindIndex(Lang.All, l => l.Code == host.Language));
 
         _cache = new TextBox { Text = host.CacheFolder };
         var rec = host.Recording;
@@ -300,7 +300,7 @@ public sealed class SettingsWindow : Window {
             compareBooks.IsEnabled = false;
             compareStatus.Text = Lang.T("Écoute en cours, environ deux minutes…");
             compareStatus.IsVisible = true;
-            try { compareStatus.Text = await host.CompareOrderBooksAsync("MNQ"); }
+            try { compareStatus.Text = await host.CompareBooksAsync("MNQ"); }
             catch (Exception ex) when (ex is not OutOfMemoryException) { compareStatus.Text = ex.Message; }
             finally { compareBooks.IsEnabled = true; }
         });
@@ -331,7 +331,7 @@ public sealed class SettingsWindow : Window {
                     // The name is pushed before sending, because LostFocus may not have fired yet
                     // when the button is clicked.
                     uploader.SetName(pseudo.Text ?? "");   // prise en compte même sans avoir quitté le champ
-                    var envois = await uploader.SendAsync(force: true);
+                    var envois = await uploader.SendAsync(wait: true);
                     sendStatus.Text = envois > 0
                         ? Lang.T("Journal envoyé.")
                         : Lang.T("Rien de nouveau à envoyer, ou envoi impossible pour l'instant : le journal du jour dit pourquoi.");
@@ -772,7 +772,7 @@ public sealed class SettingsWindow : Window {
             _saved = true;   // le thème donné au démarrage devient enregistré
             _host.Appearance = _appearance.Current;
             _host.ThemeChoice = Themes[Math.Max(0, _theme.SelectedIndex)].Name;
-            _host.Language = Lang.All[Math.Max(0, _language.SelectedIndex)].Name;
+            _host.Language = Lang.All[Math.Max(0, _language.SelectedIndex)].Code;
             // Assigned only when something differs: a daily cap already reached is lifted only by
             // a change to the limits, so saving unrelated settings must not rewrite TradingLimits
             // with an equal value.

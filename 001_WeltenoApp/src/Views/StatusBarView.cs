@@ -10,7 +10,6 @@ using Avalonia.Layout;
 using Avalonia.Media;
 using Avalonia.Threading;
 using Welteno.MarketData;
-using Welteno.Trading;
 using Avalonia.Interactivity;
 using Avalonia.Controls.Shapes;
 

@@ -437,7 +437,7 @@ public sealed partial class StudySettingsWindow : Window
 
             var row = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 4 };
             row.Children.Add(color);
-            if (plot.Kind is PlotKind.Line or PlotKind.Markers)
+            if (plot.Kind is PlotKind.Line or PlotKind.BuyMarker or PlotKind.SellMarker)
             {
                 // The user's label for this plot ; empty keeps the plot's own name.
                 var text = new TextBox { Text = style.Text ?? "", Watermark = Studies.PlotName(
@@ -458,11 +458,11 @@ public sealed partial class StudySettingsWindow : Window
                     Name = "plot-width-" + plot.Key };
                 width.SelectionChanged += (_, _) => { if (width.SelectedIndex >= 0) SetPlot(plot.Key, x => x with { Width = width.SelectedIndex + 1 }); };
                 var line = new ComboBox { ItemsSource = LineStyles.All.Select(l => l.Label).ToList(),
-                    SelectedIndex = System.Array.FindIndex(LineStyles.All, l => l.Key == style.Line),
+                    SelectedIndex = System.Array.FindIndex(LineStyles.All, l => l.Id == style.Line),
                     Width = 100, Name = "plot-line-" + plot.Key };
                 line.SelectionChanged += (_, _) =>
                 {
-                    if (line.SelectedIndex >= 0) SetPlot(plot.Key, x => x with { Line = LineStyles.All[line.SelectedIndex].Key });
+                    if (line.SelectedIndex >= 0) SetPlot(plot.Key, x => x with { Line = LineStyles.All[line.SelectedIndex].Id });
                 };
                 row.Children.Add(width);
                 row.Children.Add(line);
@@ -470,9 +470,9 @@ public sealed partial class StudySettingsWindow : Window
             var host = new DockPanel { MinHeight = 32 };
             DockPanel.SetDock(row, Dock.Right);
             host.Children.Add(row);
-            // An OptionalLabel plot has no visibility box, only its name; its colour picker is
+            // A swatch plot has no visibility box, only its name; its colour picker is
             // still shown.
-            host.Children.Add(plot.Kind == PlotKind.OptionalLabel ? Ui.Label(plot.Label, Ui.Text, 12, FontWeight.Normal) : check);
+            host.Children.Add(plot.Kind == PlotKind.Swatch ? Ui.Label(plot.Label, Ui.Text, 12, FontWeight.Normal) : check);
             panel.Children.Add(host);
         }
 
@@ -518,7 +518,7 @@ public sealed partial class StudySettingsWindow : Window
     }
 
     /// <summary>True when the study draws at least one line or marker plot.</summary>
-    private bool HasLines => Array.Exists(_def.Plots, d => d.Kind is PlotKind.Line or PlotKind.Markers);
+    private bool HasLines => Array.Exists(_def.Plots, d => d.Kind is PlotKind.Line or PlotKind.BuyMarker or PlotKind.SellMarker);
 
     private Control VisibilityTab()
     {
@@ -581,10 +581,10 @@ public sealed partial class StudySettingsWindow : Window
             Check(Lang.T("Alerte (son et message) quand le prix croise un tracé"), "see-alert", _study.CrossAlert, true,
                 (s, v) => s.WithInput("ui.alert", v ? 1 : 0));
         Check(_def.Placement == StudyPlacement.Overlay ? Lang.T("Heatmap")
-                : _def.Placement == StudyPlacement.ChartVisual ? Lang.T("Heatmap (sous-panneau sous la carte)") : Lang.T("Heatmap"),
+                : _def.Placement == StudyPlacement.Special ? Lang.T("Heatmap (sous-panneau sous la carte)") : Lang.T("Heatmap"),
             "see-bookmap", _study.ShowOnBookmap, supported,
             (s, v) => s with { ShowOnBookmap = v });
-        Check(_def.Placement == StudyPlacement.ChartVisual || _def.IsStrategy ? Lang.T("DOM (valeur dans le bandeau du bas)") : Lang.T("DOM (repère sur le prix)"), "see-dom", _study.ShowOnDom, supported,
+        Check(_def.Placement == StudyPlacement.Special || _def.IsStrategy ? Lang.T("DOM (valeur dans le bandeau du bas)") : Lang.T("DOM (repère sur le prix)"), "see-dom", _study.ShowOnDom, supported,
             (s, v) => s with { ShowOnDom = v });
 
         var tfHead = Ui.Label(Lang.T("Afficher cet indicateur sur les unités de temps :"), Ui.Dim, 12, FontWeight.Normal);

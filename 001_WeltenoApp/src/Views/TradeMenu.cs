@@ -82,7 +82,7 @@ public static class TradeMenu
 		// With no kind known at this price, GetValueOrDefault gives the default kind, so the label
 		// shows stop only when the host says so.
 		string Kind(OrderSide side) =>
-			host.KindAt(product, side, rounded).GetValueOrDefault() == OrderKind.Stop ? Lang.T("stop") : Lang.T("limite");
+			host.KindAt(product, side, rounded).GetValueOrDefault() == OrderKind.StopMarket ? Lang.T("stop") : Lang.T("limite");
 
 		var buyText = Lang.T($"Acheter {qty} à {text} ({Kind(OrderSide.Buy)})");
 		var sellText = Lang.T($"Vendre {qty} à {text} ({Kind(OrderSide.Sell)})");

@@ -24,11 +24,11 @@ public sealed class UpdateSection : StackPanel
         _host = host;
         Spacing = 4;
         _mode = new ComboBox { HorizontalAlignment = HorizontalAlignment.Stretch, Name = "update-mode" };
-        _mode.ItemsSource = UpdateModes.All.Select(m => m.Spec).ToList();
+        _mode.ItemsSource = UpdateModes.All.Select(m => m.Label).ToList();
         // A stored mode missing from the list falls back to the first entry, since FindIndex
         // returns -1.
         _mode.SelectedIndex = System.Math.Max(0, System.Array.FindIndex(
-            UpdateModes.All, m => m.Value == host.UpdateMode));
+            UpdateModes.All, m => m.Mode == host.UpdateMode));
         _status = new TextBlock { TextWrapping = TextWrapping.Wrap, FontSize = 11, Foreground = Ui.Dim };
 
         _install = Ui.Btn(Lang.T("Installer et redémarrer"),
@@ -64,7 +64,7 @@ public sealed class UpdateSection : StackPanel
     }
 
     /// <summary>Fréquence choisie (valeur sérialisée).</summary>
-    public string Mode => UpdateModes.All[System.Math.Max(0, _mode.SelectedIndex)].Value;
+    public string Mode => UpdateModes.All[System.Math.Max(0, _mode.SelectedIndex)].Mode;
 
     private void Refresh()
     {

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace AccountAuthorization2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountLogonRoutineClient : pb::IMessage<AccountLogonRoutineClient>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountLogonRoutineClient : pb::IMessage<AccountLogonRoutineClient>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountLogonRoutineClient> _parser = new pb::MessageParser<AccountLogonRoutineClient>(() => new AccountLogonRoutineClient());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

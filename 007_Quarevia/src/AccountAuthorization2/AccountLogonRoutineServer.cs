@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace AccountAuthorization2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountLogonRoutineServer : pb::IMessage<AccountLogonRoutineServer>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountLogonRoutineServer : pb::IMessage<AccountLogonRoutineServer>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountLogonRoutineServer> _parser = new pb::MessageParser<AccountLogonRoutineServer>(() => new AccountLogonRoutineServer());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace AccountAuthorization2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountPasswordChange : pb::IMessage<AccountPasswordChange>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountPasswordChange : pb::IMessage<AccountPasswordChange>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountPasswordChange> _parser = new pb::MessageParser<AccountPasswordChange>(() => new AccountPasswordChange());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace AccountAuthorization2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountPasswordChangeResult : pb::IMessage<AccountPasswordChangeResult>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountPasswordChangeResult : pb::IMessage<AccountPasswordChangeResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountPasswordChangeResult> _parser = new pb::MessageParser<AccountPasswordChangeResult>(() => new AccountPasswordChangeResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace AccountAuthorization2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountPasswordChangeRoutineClient : pb::IMessage<AccountPasswordChangeRoutineClient>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountPasswordChangeRoutineClient : pb::IMessage<AccountPasswordChangeRoutineClient>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountPasswordChangeRoutineClient> _parser = new pb::MessageParser<AccountPasswordChangeRoutineClient>(() => new AccountPasswordChangeRoutineClient());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

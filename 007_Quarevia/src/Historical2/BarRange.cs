@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class BarRange : pb::IMessage<BarRange>
-    , pb::IBufferMessage
-{
+public sealed partial class BarRange : pb::IMessage<BarRange>, pb::IBufferMessage {
   private static readonly pb::MessageParser<BarRange> _parser = new pb::MessageParser<BarRange>(() => new BarRange());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ConstantVolumeBar : pb::IMessage<ConstantVolumeBar>
-    , pb::IBufferMessage
-{
+public sealed partial class ConstantVolumeBar : pb::IMessage<ConstantVolumeBar>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ConstantVolumeBar> _parser = new pb::MessageParser<ConstantVolumeBar>(() => new ConstantVolumeBar());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ConstantVolumeBarParameters : pb::IMessage<ConstantVolumeBarParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class ConstantVolumeBarParameters : pb::IMessage<ConstantVolumeBarParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ConstantVolumeBarParameters> _parser = new pb::MessageParser<ConstantVolumeBarParameters>(() => new ConstantVolumeBarParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ContinuationParameters : pb::IMessage<ContinuationParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class ContinuationParameters : pb::IMessage<ContinuationParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ContinuationParameters> _parser = new pb::MessageParser<ContinuationParameters>(() => new ContinuationParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ContinuationSegment : pb::IMessage<ContinuationSegment>
-    , pb::IBufferMessage
-{
+public sealed partial class ContinuationSegment : pb::IMessage<ContinuationSegment>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ContinuationSegment> _parser = new pb::MessageParser<ContinuationSegment>(() => new ContinuationSegment());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

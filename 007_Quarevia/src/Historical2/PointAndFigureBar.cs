@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PointAndFigureBar : pb::IMessage<PointAndFigureBar>
-    , pb::IBufferMessage
-{
+public sealed partial class PointAndFigureBar : pb::IMessage<PointAndFigureBar>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PointAndFigureBar> _parser = new pb::MessageParser<PointAndFigureBar>(() => new PointAndFigureBar());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PointAndFigureParameters : pb::IMessage<PointAndFigureParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class PointAndFigureParameters : pb::IMessage<PointAndFigureParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PointAndFigureParameters> _parser = new pb::MessageParser<PointAndFigureParameters>(() => new PointAndFigureParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RangeBar : pb::IMessage<RangeBar>
-    , pb::IBufferMessage
-{
+public sealed partial class RangeBar : pb::IMessage<RangeBar>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RangeBar> _parser = new pb::MessageParser<RangeBar>(() => new RangeBar());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RangeBarParameters : pb::IMessage<RangeBarParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class RangeBarParameters : pb::IMessage<RangeBarParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RangeBarParameters> _parser = new pb::MessageParser<RangeBarParameters>(() => new RangeBarParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RenkoBarParameters : pb::IMessage<RenkoBarParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class RenkoBarParameters : pb::IMessage<RenkoBarParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RenkoBarParameters> _parser = new pb::MessageParser<RenkoBarParameters>(() => new RenkoBarParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

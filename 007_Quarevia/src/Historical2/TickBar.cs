@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TickBar : pb::IMessage<TickBar>
-    , pb::IBufferMessage
-{
+public sealed partial class TickBar : pb::IMessage<TickBar>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TickBar> _parser = new pb::MessageParser<TickBar>(() => new TickBar());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TickBarParameters : pb::IMessage<TickBarParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class TickBarParameters : pb::IMessage<TickBarParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TickBarParameters> _parser = new pb::MessageParser<TickBarParameters>(() => new TickBarParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TimeAndSalesParameters : pb::IMessage<TimeAndSalesParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class TimeAndSalesParameters : pb::IMessage<TimeAndSalesParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TimeAndSalesParameters> _parser = new pb::MessageParser<TimeAndSalesParameters>(() => new TimeAndSalesParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TimeAndSalesReport : pb::IMessage<TimeAndSalesReport>
-    , pb::IBufferMessage
-{
+public sealed partial class TimeAndSalesReport : pb::IMessage<TimeAndSalesReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TimeAndSalesReport> _parser = new pb::MessageParser<TimeAndSalesReport>(() => new TimeAndSalesReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TimeAndSalesRequest : pb::IMessage<TimeAndSalesRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class TimeAndSalesRequest : pb::IMessage<TimeAndSalesRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TimeAndSalesRequest> _parser = new pb::MessageParser<TimeAndSalesRequest>(() => new TimeAndSalesRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TimeBar : pb::IMessage<TimeBar>
-    , pb::IBufferMessage
-{
+public sealed partial class TimeBar : pb::IMessage<TimeBar>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TimeBar> _parser = new pb::MessageParser<TimeBar>(() => new TimeBar());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

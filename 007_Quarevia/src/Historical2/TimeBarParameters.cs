@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TimeBarParameters : pb::IMessage<TimeBarParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class TimeBarParameters : pb::IMessage<TimeBarParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TimeBarParameters> _parser = new pb::MessageParser<TimeBarParameters>(() => new TimeBarParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TimeBarReport : pb::IMessage<TimeBarReport>
-    , pb::IBufferMessage
-{
+public sealed partial class TimeBarReport : pb::IMessage<TimeBarReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TimeBarReport> _parser = new pb::MessageParser<TimeBarReport>(() => new TimeBarReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TimeBarRequest : pb::IMessage<TimeBarRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class TimeBarRequest : pb::IMessage<TimeBarRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TimeBarRequest> _parser = new pb::MessageParser<TimeBarRequest>(() => new TimeBarRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class VolumeProfileItem : pb::IMessage<VolumeProfileItem>
-    , pb::IBufferMessage
-{
+public sealed partial class VolumeProfileItem : pb::IMessage<VolumeProfileItem>, pb::IBufferMessage {
   private static readonly pb::MessageParser<VolumeProfileItem> _parser = new pb::MessageParser<VolumeProfileItem>(() => new VolumeProfileItem());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class VolumeProfileLastQuotesCumulativeStatistics : pb::IMessage<VolumeProfileLastQuotesCumulativeStatistics>
-    , pb::IBufferMessage
-{
+public sealed partial class VolumeProfileLastQuotesCumulativeStatistics : pb::IMessage<VolumeProfileLastQuotesCumulativeStatistics>, pb::IBufferMessage {
   private static readonly pb::MessageParser<VolumeProfileLastQuotesCumulativeStatistics> _parser = new pb::MessageParser<VolumeProfileLastQuotesCumulativeStatistics>(() => new VolumeProfileLastQuotesCumulativeStatistics());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class VolumeProfileParameters : pb::IMessage<VolumeProfileParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class VolumeProfileParameters : pb::IMessage<VolumeProfileParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<VolumeProfileParameters> _parser = new pb::MessageParser<VolumeProfileParameters>(() => new VolumeProfileParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class VolumeProfileReport : pb::IMessage<VolumeProfileReport>
-    , pb::IBufferMessage
-{
+public sealed partial class VolumeProfileReport : pb::IMessage<VolumeProfileReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<VolumeProfileReport> _parser = new pb::MessageParser<VolumeProfileReport>(() => new VolumeProfileReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Historical2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class VolumeProfileRequest : pb::IMessage<VolumeProfileRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class VolumeProfileRequest : pb::IMessage<VolumeProfileRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<VolumeProfileRequest> _parser = new pb::MessageParser<VolumeProfileRequest>(() => new VolumeProfileRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

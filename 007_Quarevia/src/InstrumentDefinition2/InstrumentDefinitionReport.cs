@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace InstrumentDefinition2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class InstrumentDefinitionReport : pb::IMessage<InstrumentDefinitionReport>
-    , pb::IBufferMessage
-{
+public sealed partial class InstrumentDefinitionReport : pb::IMessage<InstrumentDefinitionReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<InstrumentDefinitionReport> _parser = new pb::MessageParser<InstrumentDefinitionReport>(() => new InstrumentDefinitionReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<InstrumentDefinitionReport> Parser { get { return _parser; } }

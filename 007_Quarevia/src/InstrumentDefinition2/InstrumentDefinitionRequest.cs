@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace InstrumentDefinition2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class InstrumentDefinitionRequest : pb::IMessage<InstrumentDefinitionRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class InstrumentDefinitionRequest : pb::IMessage<InstrumentDefinitionRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<InstrumentDefinitionRequest> _parser = new pb::MessageParser<InstrumentDefinitionRequest>(() => new InstrumentDefinitionRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<InstrumentDefinitionRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AtTheMoneyStrikeReport : pb::IMessage<AtTheMoneyStrikeReport>
-    , pb::IBufferMessage
-{
+public sealed partial class AtTheMoneyStrikeReport : pb::IMessage<AtTheMoneyStrikeReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AtTheMoneyStrikeReport> _parser = new pb::MessageParser<AtTheMoneyStrikeReport>(() => new AtTheMoneyStrikeReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AtTheMoneyStrikeRequest : pb::IMessage<AtTheMoneyStrikeRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class AtTheMoneyStrikeRequest : pb::IMessage<AtTheMoneyStrikeRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AtTheMoneyStrikeRequest> _parser = new pb::MessageParser<AtTheMoneyStrikeRequest>(() => new AtTheMoneyStrikeRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AtTheMoneyStrikeRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DetailedDOM : pb::IMessage<DetailedDOM>
-    , pb::IBufferMessage
-{
+public sealed partial class DetailedDOM : pb::IMessage<DetailedDOM>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DetailedDOM> _parser = new pb::MessageParser<DetailedDOM>(() => new DetailedDOM());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DetailedDOMAtPrice : pb::IMessage<DetailedDOMAtPrice>
-    , pb::IBufferMessage
-{
+public sealed partial class DetailedDOMAtPrice : pb::IMessage<DetailedDOMAtPrice>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DetailedDOMAtPrice> _parser = new pb::MessageParser<DetailedDOMAtPrice>(() => new DetailedDOMAtPrice());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

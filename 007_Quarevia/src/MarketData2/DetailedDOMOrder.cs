@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DetailedDOMOrder : pb::IMessage<DetailedDOMOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class DetailedDOMOrder : pb::IMessage<DetailedDOMOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DetailedDOMOrder> _parser = new pb::MessageParser<DetailedDOMOrder>(() => new DetailedDOMOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

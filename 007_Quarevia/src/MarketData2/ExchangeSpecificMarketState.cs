@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeSpecificMarketState : pb::IMessage<ExchangeSpecificMarketState>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeSpecificMarketState : pb::IMessage<ExchangeSpecificMarketState>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeSpecificMarketState> _parser = new pb::MessageParser<ExchangeSpecificMarketState>(() => new ExchangeSpecificMarketState());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ExchangeSpecificMarketState> Parser { get { return _parser; } }

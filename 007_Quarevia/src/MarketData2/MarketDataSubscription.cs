@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketDataSubscription : pb::IExtendableMessage<MarketDataSubscription>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketDataSubscription : pb::IExtendableMessage<MarketDataSubscription>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketDataSubscription> _parser = new pb::MessageParser<MarketDataSubscription>(() => new MarketDataSubscription());
   private pb::UnknownFieldSet _unknownFields;
   private pb::ExtensionSet<MarketDataSubscription> _extensions;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketState : pb::IMessage<MarketState>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketState : pb::IMessage<MarketState>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketState> _parser = new pb::MessageParser<MarketState>(() => new MarketState());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketValues : pb::IMessage<MarketValues>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketValues : pb::IMessage<MarketValues>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketValues> _parser = new pb::MessageParser<MarketValues>(() => new MarketValues());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

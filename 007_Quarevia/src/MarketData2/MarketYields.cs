@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketYields : pb::IMessage<MarketYields>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketYields : pb::IMessage<MarketYields>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketYields> _parser = new pb::MessageParser<MarketYields>(() => new MarketYields());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OptionCalculationParameters : pb::IMessage<OptionCalculationParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class OptionCalculationParameters : pb::IMessage<OptionCalculationParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OptionCalculationParameters> _parser = new pb::MessageParser<OptionCalculationParameters>(() => new OptionCalculationParameters());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OptionCalculationParameters> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OptionCalculationReport : pb::IMessage<OptionCalculationReport>
-    , pb::IBufferMessage
-{
+public sealed partial class OptionCalculationReport : pb::IMessage<OptionCalculationReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OptionCalculationReport> _parser = new pb::MessageParser<OptionCalculationReport>(() => new OptionCalculationReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OptionCalculationRequest : pb::IMessage<OptionCalculationRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class OptionCalculationRequest : pb::IMessage<OptionCalculationRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OptionCalculationRequest> _parser = new pb::MessageParser<OptionCalculationRequest>(() => new OptionCalculationRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OptionCalculationValues : pb::IMessage<OptionCalculationValues>
-    , pb::IBufferMessage
-{
+public sealed partial class OptionCalculationValues : pb::IMessage<OptionCalculationValues>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OptionCalculationValues> _parser = new pb::MessageParser<OptionCalculationValues>(() => new OptionCalculationValues());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Quote : pb::IMessage<Quote>
-    , pb::IBufferMessage
-{
+public sealed partial class Quote : pb::IMessage<Quote>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Quote> _parser = new pb::MessageParser<Quote>(() => new Quote());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RFQ : pb::IMessage<RFQ>
-    , pb::IBufferMessage
-{
+public sealed partial class RFQ : pb::IMessage<RFQ>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RFQ> _parser = new pb::MessageParser<RFQ>(() => new RFQ());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RFQReport : pb::IMessage<RFQReport>
-    , pb::IBufferMessage
-{
+public sealed partial class RFQReport : pb::IMessage<RFQReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RFQReport> _parser = new pb::MessageParser<RFQReport>(() => new RFQReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

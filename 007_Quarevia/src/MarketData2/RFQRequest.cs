@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RFQRequest : pb::IMessage<RFQRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class RFQRequest : pb::IMessage<RFQRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RFQRequest> _parser = new pb::MessageParser<RFQRequest>(() => new RFQRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

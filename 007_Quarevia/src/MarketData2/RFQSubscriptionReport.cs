@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RFQSubscriptionReport : pb::IMessage<RFQSubscriptionReport>
-    , pb::IBufferMessage
-{
+public sealed partial class RFQSubscriptionReport : pb::IMessage<RFQSubscriptionReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RFQSubscriptionReport> _parser = new pb::MessageParser<RFQSubscriptionReport>(() => new RFQSubscriptionReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

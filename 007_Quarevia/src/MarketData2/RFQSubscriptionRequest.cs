@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RFQSubscriptionRequest : pb::IMessage<RFQSubscriptionRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class RFQSubscriptionRequest : pb::IMessage<RFQSubscriptionRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RFQSubscriptionRequest> _parser = new pb::MessageParser<RFQSubscriptionRequest>(() => new RFQSubscriptionRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

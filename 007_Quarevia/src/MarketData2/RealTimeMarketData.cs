@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RealTimeMarketData : pb::IExtendableMessage<RealTimeMarketData>
-    , pb::IBufferMessage
-{
+public sealed partial class RealTimeMarketData : pb::IExtendableMessage<RealTimeMarketData>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RealTimeMarketData> _parser = new pb::MessageParser<RealTimeMarketData>(() => new RealTimeMarketData());
   private pb::UnknownFieldSet _unknownFields;
   private pb::ExtensionSet<RealTimeMarketData> _extensions;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TradeAttributes : pb::IMessage<TradeAttributes>
-    , pb::IBufferMessage
-{
+public sealed partial class TradeAttributes : pb::IMessage<TradeAttributes>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TradeAttributes> _parser = new pb::MessageParser<TradeAttributes>(() => new TradeAttributes());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

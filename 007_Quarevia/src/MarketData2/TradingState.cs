@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MarketData2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TradingState : pb::IMessage<TradingState>
-    , pb::IBufferMessage
-{
+public sealed partial class TradingState : pb::IMessage<TradingState>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TradingState> _parser = new pb::MessageParser<TradingState>(() => new TradingState());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

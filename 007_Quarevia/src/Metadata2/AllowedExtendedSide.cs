@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AllowedExtendedSide : pb::IMessage<AllowedExtendedSide>
-    , pb::IBufferMessage
-{
+public sealed partial class AllowedExtendedSide : pb::IMessage<AllowedExtendedSide>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AllowedExtendedSide> _parser = new pb::MessageParser<AllowedExtendedSide>(() => new AllowedExtendedSide());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

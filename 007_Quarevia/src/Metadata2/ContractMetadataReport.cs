@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ContractMetadataReport : pb::IMessage<ContractMetadataReport>
-    , pb::IBufferMessage
-{
+public sealed partial class ContractMetadataReport : pb::IMessage<ContractMetadataReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ContractMetadataReport> _parser = new pb::MessageParser<ContractMetadataReport>(() => new ContractMetadataReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ContractMetadataReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ContractMetadataRequest : pb::IMessage<ContractMetadataRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class ContractMetadataRequest : pb::IMessage<ContractMetadataRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ContractMetadataRequest> _parser = new pb::MessageParser<ContractMetadataRequest>(() => new ContractMetadataRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ContributorMetadata : pb::IMessage<ContributorMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class ContributorMetadata : pb::IMessage<ContributorMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ContributorMetadata> _parser = new pb::MessageParser<ContributorMetadata>(() => new ContributorMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

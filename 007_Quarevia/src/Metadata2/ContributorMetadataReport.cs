@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ContributorMetadataReport : pb::IMessage<ContributorMetadataReport>
-    , pb::IBufferMessage
-{
+public sealed partial class ContributorMetadataReport : pb::IMessage<ContributorMetadataReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ContributorMetadataReport> _parser = new pb::MessageParser<ContributorMetadataReport>(() => new ContributorMetadataReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ContributorMetadataReport> Parser { get { return _parser; } }

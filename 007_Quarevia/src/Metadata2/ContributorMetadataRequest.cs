@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ContributorMetadataRequest : pb::IMessage<ContributorMetadataRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class ContributorMetadataRequest : pb::IMessage<ContributorMetadataRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ContributorMetadataRequest> _parser = new pb::MessageParser<ContributorMetadataRequest>(() => new ContributorMetadataRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ConversionMetadata : pb::IMessage<ConversionMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class ConversionMetadata : pb::IMessage<ConversionMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ConversionMetadata> _parser = new pb::MessageParser<ConversionMetadata>(() => new ConversionMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CountryListReport : pb::IMessage<CountryListReport>
-    , pb::IBufferMessage
-{
+public sealed partial class CountryListReport : pb::IMessage<CountryListReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CountryListReport> _parser = new pb::MessageParser<CountryListReport>(() => new CountryListReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CountryListReport> Parser { get { return _parser; } }

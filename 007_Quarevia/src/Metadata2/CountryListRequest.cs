@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CountryListRequest : pb::IMessage<CountryListRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class CountryListRequest : pb::IMessage<CountryListRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CountryListRequest> _parser = new pb::MessageParser<CountryListRequest>(() => new CountryListRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CountryListRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CountryMetadata : pb::IMessage<CountryMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class CountryMetadata : pb::IMessage<CountryMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CountryMetadata> _parser = new pb::MessageParser<CountryMetadata>(() => new CountryMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DialectMetadataRequest : pb::IMessage<DialectMetadataRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class DialectMetadataRequest : pb::IMessage<DialectMetadataRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DialectMetadataRequest> _parser = new pb::MessageParser<DialectMetadataRequest>(() => new DialectMetadataRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<DialectMetadataRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DialectMetadataResult : pb::IMessage<DialectMetadataResult>
-    , pb::IBufferMessage
-{
+public sealed partial class DialectMetadataResult : pb::IMessage<DialectMetadataResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DialectMetadataResult> _parser = new pb::MessageParser<DialectMetadataResult>(() => new DialectMetadataResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<DialectMetadataResult> Parser { get { return _parser; } }

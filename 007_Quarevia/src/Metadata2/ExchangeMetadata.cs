@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeMetadata : pb::IMessage<ExchangeMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeMetadata : pb::IMessage<ExchangeMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeMetadata> _parser = new pb::MessageParser<ExchangeMetadata>(() => new ExchangeMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeMetadataReport : pb::IMessage<ExchangeMetadataReport>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeMetadataReport : pb::IMessage<ExchangeMetadataReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeMetadataReport> _parser = new pb::MessageParser<ExchangeMetadataReport>(() => new ExchangeMetadataReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ExchangeMetadataReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeMetadataRequest : pb::IMessage<ExchangeMetadataRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeMetadataRequest : pb::IMessage<ExchangeMetadataRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeMetadataRequest> _parser = new pb::MessageParser<ExchangeMetadataRequest>(() => new ExchangeMetadataRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ExchangeMetadataRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeSecuritiesReport : pb::IMessage<ExchangeSecuritiesReport>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeSecuritiesReport : pb::IMessage<ExchangeSecuritiesReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeSecuritiesReport> _parser = new pb::MessageParser<ExchangeSecuritiesReport>(() => new ExchangeSecuritiesReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ExchangeSecuritiesReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeSecuritiesRequest : pb::IMessage<ExchangeSecuritiesRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeSecuritiesRequest : pb::IMessage<ExchangeSecuritiesRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeSecuritiesRequest> _parser = new pb::MessageParser<ExchangeSecuritiesRequest>(() => new ExchangeSecuritiesRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

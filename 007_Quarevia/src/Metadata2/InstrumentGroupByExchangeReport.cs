@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class InstrumentGroupByExchangeReport : pb::IMessage<InstrumentGroupByExchangeReport>
-    , pb::IBufferMessage
-{
+public sealed partial class InstrumentGroupByExchangeReport : pb::IMessage<InstrumentGroupByExchangeReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<InstrumentGroupByExchangeReport> _parser = new pb::MessageParser<InstrumentGroupByExchangeReport>(() => new InstrumentGroupByExchangeReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<InstrumentGroupByExchangeReport> Parser { get { return _parser; } }

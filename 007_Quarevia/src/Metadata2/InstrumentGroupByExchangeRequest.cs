@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class InstrumentGroupByExchangeRequest : pb::IMessage<InstrumentGroupByExchangeRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class InstrumentGroupByExchangeRequest : pb::IMessage<InstrumentGroupByExchangeRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<InstrumentGroupByExchangeRequest> _parser = new pb::MessageParser<InstrumentGroupByExchangeRequest>(() => new InstrumentGroupByExchangeRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

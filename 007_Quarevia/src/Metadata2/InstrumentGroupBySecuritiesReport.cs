@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class InstrumentGroupBySecuritiesReport : pb::IMessage<InstrumentGroupBySecuritiesReport>
-    , pb::IBufferMessage
-{
+public sealed partial class InstrumentGroupBySecuritiesReport : pb::IMessage<InstrumentGroupBySecuritiesReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<InstrumentGroupBySecuritiesReport> _parser = new pb::MessageParser<InstrumentGroupBySecuritiesReport>(() => new InstrumentGroupBySecuritiesReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<InstrumentGroupBySecuritiesReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class InstrumentGroupBySecuritiesRequest : pb::IMessage<InstrumentGroupBySecuritiesRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class InstrumentGroupBySecuritiesRequest : pb::IMessage<InstrumentGroupBySecuritiesRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<InstrumentGroupBySecuritiesRequest> _parser = new pb::MessageParser<InstrumentGroupBySecuritiesRequest>(() => new InstrumentGroupBySecuritiesRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<InstrumentGroupBySecuritiesRequest> Parser { get { return _parser; } }

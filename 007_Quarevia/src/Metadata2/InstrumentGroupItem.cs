@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class InstrumentGroupItem : pb::IMessage<InstrumentGroupItem>
-    , pb::IBufferMessage
-{
+public sealed partial class InstrumentGroupItem : pb::IMessage<InstrumentGroupItem>, pb::IBufferMessage {
   private static readonly pb::MessageParser<InstrumentGroupItem> _parser = new pb::MessageParser<InstrumentGroupItem>(() => new InstrumentGroupItem());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

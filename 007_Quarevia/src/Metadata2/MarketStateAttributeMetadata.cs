@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketStateAttributeMetadata : pb::IMessage<MarketStateAttributeMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketStateAttributeMetadata : pb::IMessage<MarketStateAttributeMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketStateAttributeMetadata> _parser = new pb::MessageParser<MarketStateAttributeMetadata>(() => new MarketStateAttributeMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

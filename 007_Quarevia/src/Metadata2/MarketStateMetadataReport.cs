@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketStateMetadataReport : pb::IMessage<MarketStateMetadataReport>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketStateMetadataReport : pb::IMessage<MarketStateMetadataReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketStateMetadataReport> _parser = new pb::MessageParser<MarketStateMetadataReport>(() => new MarketStateMetadataReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<MarketStateMetadataReport> Parser { get { return _parser; } }

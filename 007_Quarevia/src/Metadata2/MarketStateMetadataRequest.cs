@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketStateMetadataRequest : pb::IMessage<MarketStateMetadataRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketStateMetadataRequest : pb::IMessage<MarketStateMetadataRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketStateMetadataRequest> _parser = new pb::MessageParser<MarketStateMetadataRequest>(() => new MarketStateMetadataRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

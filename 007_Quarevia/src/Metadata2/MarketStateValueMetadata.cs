@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketStateValueMetadata : pb::IMessage<MarketStateValueMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketStateValueMetadata : pb::IMessage<MarketStateValueMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketStateValueMetadata> _parser = new pb::MessageParser<MarketStateValueMetadata>(() => new MarketStateValueMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OptionMaturityListReport : pb::IMessage<OptionMaturityListReport>
-    , pb::IBufferMessage
-{
+public sealed partial class OptionMaturityListReport : pb::IMessage<OptionMaturityListReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OptionMaturityListReport> _parser = new pb::MessageParser<OptionMaturityListReport>(() => new OptionMaturityListReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OptionMaturityListReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OptionMaturityListRequest : pb::IMessage<OptionMaturityListRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class OptionMaturityListRequest : pb::IMessage<OptionMaturityListRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OptionMaturityListRequest> _parser = new pb::MessageParser<OptionMaturityListRequest>(() => new OptionMaturityListRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OptionMaturityMetadata : pb::IMessage<OptionMaturityMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class OptionMaturityMetadata : pb::IMessage<OptionMaturityMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OptionMaturityMetadata> _parser = new pb::MessageParser<OptionMaturityMetadata>(() => new OptionMaturityMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

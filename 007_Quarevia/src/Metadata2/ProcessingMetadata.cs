@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ProcessingMetadata : pb::IMessage<ProcessingMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class ProcessingMetadata : pb::IMessage<ProcessingMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ProcessingMetadata> _parser = new pb::MessageParser<ProcessingMetadata>(() => new ProcessingMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

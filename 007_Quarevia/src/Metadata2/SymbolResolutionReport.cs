@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SymbolResolutionReport : pb::IMessage<SymbolResolutionReport>
-    , pb::IBufferMessage
-{
+public sealed partial class SymbolResolutionReport : pb::IMessage<SymbolResolutionReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SymbolResolutionReport> _parser = new pb::MessageParser<SymbolResolutionReport>(() => new SymbolResolutionReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SymbolResolutionRequest : pb::IExtendableMessage<SymbolResolutionRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class SymbolResolutionRequest : pb::IExtendableMessage<SymbolResolutionRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SymbolResolutionRequest> _parser = new pb::MessageParser<SymbolResolutionRequest>(() => new SymbolResolutionRequest());
   private pb::UnknownFieldSet _unknownFields;
   private pb::ExtensionSet<SymbolResolutionRequest> _extensions;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Metadata2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TickSizeByPrice : pb::IMessage<TickSizeByPrice>
-    , pb::IBufferMessage
-{
+public sealed partial class TickSizeByPrice : pb::IMessage<TickSizeByPrice>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TickSizeByPrice> _parser = new pb::MessageParser<TickSizeByPrice>(() => new TickSizeByPrice());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MetadataAdmin2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ContributorParameters : pb::IMessage<ContributorParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class ContributorParameters : pb::IMessage<ContributorParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ContributorParameters> _parser = new pb::MessageParser<ContributorParameters>(() => new ContributorParameters());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ContributorParameters> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MetadataAdmin2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MetadataAdminRequest : pb::IMessage<MetadataAdminRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class MetadataAdminRequest : pb::IMessage<MetadataAdminRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MetadataAdminRequest> _parser = new pb::MessageParser<MetadataAdminRequest>(() => new MetadataAdminRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<MetadataAdminRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace MetadataAdmin2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MetadataAdminResult : pb::IMessage<MetadataAdminResult>
-    , pb::IBufferMessage
-{
+public sealed partial class MetadataAdminResult : pb::IMessage<MetadataAdminResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MetadataAdminResult> _parser = new pb::MessageParser<MetadataAdminResult>(() => new MetadataAdminResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<MetadataAdminResult> Parser { get { return _parser; } }

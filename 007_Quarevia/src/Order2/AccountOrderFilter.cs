@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountOrderFilter : pb::IMessage<AccountOrderFilter>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountOrderFilter : pb::IMessage<AccountOrderFilter>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountOrderFilter> _parser = new pb::MessageParser<AccountOrderFilter>(() => new AccountOrderFilter());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

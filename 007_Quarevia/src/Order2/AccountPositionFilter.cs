@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountPositionFilter : pb::IMessage<AccountPositionFilter>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountPositionFilter : pb::IMessage<AccountPositionFilter>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountPositionFilter> _parser = new pb::MessageParser<AccountPositionFilter>(() => new AccountPositionFilter());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

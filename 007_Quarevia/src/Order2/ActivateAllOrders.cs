@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ActivateAllOrders : pb::IMessage<ActivateAllOrders>
-    , pb::IBufferMessage
-{
+public sealed partial class ActivateAllOrders : pb::IMessage<ActivateAllOrders>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ActivateAllOrders> _parser = new pb::MessageParser<ActivateAllOrders>(() => new ActivateAllOrders());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ActivateAllOrders> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ActivateOrder : pb::IMessage<ActivateOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class ActivateOrder : pb::IMessage<ActivateOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ActivateOrder> _parser = new pb::MessageParser<ActivateOrder>(() => new ActivateOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AllocatedAccount : pb::IMessage<AllocatedAccount>
-    , pb::IBufferMessage
-{
+public sealed partial class AllocatedAccount : pb::IMessage<AllocatedAccount>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AllocatedAccount> _parser = new pb::MessageParser<AllocatedAccount>(() => new AllocatedAccount());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AllocationOrderRef : pb::IMessage<AllocationOrderRef>
-    , pb::IBufferMessage
-{
+public sealed partial class AllocationOrderRef : pb::IMessage<AllocationOrderRef>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AllocationOrderRef> _parser = new pb::MessageParser<AllocationOrderRef>(() => new AllocationOrderRef());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

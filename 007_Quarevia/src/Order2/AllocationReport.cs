@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AllocationReport : pb::IMessage<AllocationReport>
-    , pb::IBufferMessage
-{
+public sealed partial class AllocationReport : pb::IMessage<AllocationReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AllocationReport> _parser = new pb::MessageParser<AllocationReport>(() => new AllocationReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AllocationRequest : pb::IMessage<AllocationRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class AllocationRequest : pb::IMessage<AllocationRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AllocationRequest> _parser = new pb::MessageParser<AllocationRequest>(() => new AllocationRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AllocationRequest> Parser { get { return _parser; } }

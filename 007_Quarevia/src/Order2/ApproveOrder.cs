@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ApproveOrder : pb::IMessage<ApproveOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class ApproveOrder : pb::IMessage<ApproveOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ApproveOrder> _parser = new pb::MessageParser<ApproveOrder>(() => new ApproveOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

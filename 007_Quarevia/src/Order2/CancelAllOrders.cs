@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CancelAllOrders : pb::IMessage<CancelAllOrders>
-    , pb::IBufferMessage
-{
+public sealed partial class CancelAllOrders : pb::IMessage<CancelAllOrders>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CancelAllOrders> _parser = new pb::MessageParser<CancelAllOrders>(() => new CancelAllOrders());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

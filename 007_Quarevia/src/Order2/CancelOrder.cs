@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CancelOrder : pb::IMessage<CancelOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class CancelOrder : pb::IMessage<CancelOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CancelOrder> _parser = new pb::MessageParser<CancelOrder>(() => new CancelOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

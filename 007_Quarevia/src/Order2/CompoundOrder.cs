@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CompoundOrder : pb::IMessage<CompoundOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class CompoundOrder : pb::IMessage<CompoundOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CompoundOrder> _parser = new pb::MessageParser<CompoundOrder>(() => new CompoundOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

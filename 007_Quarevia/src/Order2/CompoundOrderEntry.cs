@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CompoundOrderEntry : pb::IMessage<CompoundOrderEntry>
-    , pb::IBufferMessage
-{
+public sealed partial class CompoundOrderEntry : pb::IMessage<CompoundOrderEntry>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CompoundOrderEntry> _parser = new pb::MessageParser<CompoundOrderEntry>(() => new CompoundOrderEntry());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CompoundOrderEntry> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CompoundOrderStructureEntry : pb::IMessage<CompoundOrderStructureEntry>
-    , pb::IBufferMessage
-{
+public sealed partial class CompoundOrderStructureEntry : pb::IMessage<CompoundOrderStructureEntry>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CompoundOrderStructureEntry> _parser = new pb::MessageParser<CompoundOrderStructureEntry>(() => new CompoundOrderStructureEntry());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CompoundOrderStructureEntry> Parser { get { return _parser; } }

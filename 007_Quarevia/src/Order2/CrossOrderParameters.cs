@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CrossOrderParameters : pb::IMessage<CrossOrderParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class CrossOrderParameters : pb::IMessage<CrossOrderParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CrossOrderParameters> _parser = new pb::MessageParser<CrossOrderParameters>(() => new CrossOrderParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExecutingOrder : pb::IMessage<ExecutingOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class ExecutingOrder : pb::IMessage<ExecutingOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExecutingOrder> _parser = new pb::MessageParser<ExecutingOrder>(() => new ExecutingOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

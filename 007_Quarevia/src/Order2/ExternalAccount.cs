@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExternalAccount : pb::IMessage<ExternalAccount>
-    , pb::IBufferMessage
-{
+public sealed partial class ExternalAccount : pb::IMessage<ExternalAccount>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExternalAccount> _parser = new pb::MessageParser<ExternalAccount>(() => new ExternalAccount());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ExternalAccount> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class FillCareOppositeSide : pb::IMessage<FillCareOppositeSide>
-    , pb::IBufferMessage
-{
+public sealed partial class FillCareOppositeSide : pb::IMessage<FillCareOppositeSide>, pb::IBufferMessage {
   private static readonly pb::MessageParser<FillCareOppositeSide> _parser = new pb::MessageParser<FillCareOppositeSide>(() => new FillCareOppositeSide());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class FillCareOrder : pb::IMessage<FillCareOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class FillCareOrder : pb::IMessage<FillCareOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<FillCareOrder> _parser = new pb::MessageParser<FillCareOrder>(() => new FillCareOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class FillCareOrderLeg : pb::IMessage<FillCareOrderLeg>
-    , pb::IBufferMessage
-{
+public sealed partial class FillCareOrderLeg : pb::IMessage<FillCareOrderLeg>, pb::IBufferMessage {
   private static readonly pb::MessageParser<FillCareOrderLeg> _parser = new pb::MessageParser<FillCareOrderLeg>(() => new FillCareOrderLeg());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class GoFlatStatus : pb::IMessage<GoFlatStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class GoFlatStatus : pb::IMessage<GoFlatStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<GoFlatStatus> _parser = new pb::MessageParser<GoFlatStatus>(() => new GoFlatStatus());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

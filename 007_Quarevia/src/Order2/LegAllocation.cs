@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LegAllocation : pb::IMessage<LegAllocation>
-    , pb::IBufferMessage
-{
+public sealed partial class LegAllocation : pb::IMessage<LegAllocation>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LegAllocation> _parser = new pb::MessageParser<LegAllocation>(() => new LegAllocation());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

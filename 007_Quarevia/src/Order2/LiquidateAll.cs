@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LiquidateAll : pb::IMessage<LiquidateAll>
-    , pb::IBufferMessage
-{
+public sealed partial class LiquidateAll : pb::IMessage<LiquidateAll>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LiquidateAll> _parser = new pb::MessageParser<LiquidateAll>(() => new LiquidateAll());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ManagedOrderLeg : pb::IMessage<ManagedOrderLeg>
-    , pb::IBufferMessage
-{
+public sealed partial class ManagedOrderLeg : pb::IMessage<ManagedOrderLeg>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ManagedOrderLeg> _parser = new pb::MessageParser<ManagedOrderLeg>(() => new ManagedOrderLeg());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

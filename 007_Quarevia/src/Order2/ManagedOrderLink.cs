@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ManagedOrderLink : pb::IMessage<ManagedOrderLink>
-    , pb::IBufferMessage
-{
+public sealed partial class ManagedOrderLink : pb::IMessage<ManagedOrderLink>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ManagedOrderLink> _parser = new pb::MessageParser<ManagedOrderLink>(() => new ManagedOrderLink());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ManagedOrderLink> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ModifyOrder : pb::IMessage<ModifyOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class ModifyOrder : pb::IMessage<ModifyOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ModifyOrder> _parser = new pb::MessageParser<ModifyOrder>(() => new ModifyOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class NewCompoundOrder : pb::IMessage<NewCompoundOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class NewCompoundOrder : pb::IMessage<NewCompoundOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<NewCompoundOrder> _parser = new pb::MessageParser<NewCompoundOrder>(() => new NewCompoundOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

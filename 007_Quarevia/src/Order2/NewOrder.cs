@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class NewOrder : pb::IMessage<NewOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class NewOrder : pb::IMessage<NewOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<NewOrder> _parser = new pb::MessageParser<NewOrder>(() => new NewOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

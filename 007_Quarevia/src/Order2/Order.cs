@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Order : pb::IMessage<Order>
-    , pb::IBufferMessage
-{
+public sealed partial class Order : pb::IMessage<Order>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Order> _parser = new pb::MessageParser<Order>(() => new Order());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderEntitlement : pb::IMessage<OrderEntitlement>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderEntitlement : pb::IMessage<OrderEntitlement>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderEntitlement> _parser = new pb::MessageParser<OrderEntitlement>(() => new OrderEntitlement());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderEntitlementReport : pb::IMessage<OrderEntitlementReport>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderEntitlementReport : pb::IMessage<OrderEntitlementReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderEntitlementReport> _parser = new pb::MessageParser<OrderEntitlementReport>(() => new OrderEntitlementReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OrderEntitlementReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderEntitlementRequest : pb::IMessage<OrderEntitlementRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderEntitlementRequest : pb::IMessage<OrderEntitlementRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderEntitlementRequest> _parser = new pb::MessageParser<OrderEntitlementRequest>(() => new OrderEntitlementRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

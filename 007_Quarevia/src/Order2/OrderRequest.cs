@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderRequest : pb::IMessage<OrderRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderRequest : pb::IMessage<OrderRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderRequest> _parser = new pb::MessageParser<OrderRequest>(() => new OrderRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderRequestAck : pb::IMessage<OrderRequestAck>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderRequestAck : pb::IMessage<OrderRequestAck>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderRequestAck> _parser = new pb::MessageParser<OrderRequestAck>(() => new OrderRequestAck());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderRequestReject : pb::IMessage<OrderRequestReject>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderRequestReject : pb::IMessage<OrderRequestReject>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderRequestReject> _parser = new pb::MessageParser<OrderRequestReject>(() => new OrderRequestReject());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderStatusReport : pb::IMessage<OrderStatusReport>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderStatusReport : pb::IMessage<OrderStatusReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderStatusReport> _parser = new pb::MessageParser<OrderStatusReport>(() => new OrderStatusReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OrderStatusReport> Parser { get { return _parser; } }

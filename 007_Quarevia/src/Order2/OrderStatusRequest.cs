@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderStatusRequest : pb::IMessage<OrderStatusRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderStatusRequest : pb::IMessage<OrderStatusRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderStatusRequest> _parser = new pb::MessageParser<OrderStatusRequest>(() => new OrderStatusRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SideAllocation : pb::IMessage<SideAllocation>
-    , pb::IBufferMessage
-{
+public sealed partial class SideAllocation : pb::IMessage<SideAllocation>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SideAllocation> _parser = new pb::MessageParser<SideAllocation>(() => new SideAllocation());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SuspendOrder : pb::IMessage<SuspendOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class SuspendOrder : pb::IMessage<SuspendOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SuspendOrder> _parser = new pb::MessageParser<SuspendOrder>(() => new SuspendOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

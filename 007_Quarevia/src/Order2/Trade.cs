@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Trade : pb::IMessage<Trade>
-    , pb::IBufferMessage
-{
+public sealed partial class Trade : pb::IMessage<Trade>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Trade> _parser = new pb::MessageParser<Trade>(() => new Trade());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TransactionStatus : pb::IMessage<TransactionStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class TransactionStatus : pb::IMessage<TransactionStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TransactionStatus> _parser = new pb::MessageParser<TransactionStatus>(() => new TransactionStatus());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Order2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class UseOrder : pb::IMessage<UseOrder>
-    , pb::IBufferMessage
-{
+public sealed partial class UseOrder : pb::IMessage<UseOrder>, pb::IBufferMessage {
   private static readonly pb::MessageParser<UseOrder> _parser = new pb::MessageParser<UseOrder>(() => new UseOrder());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ArchiveHedgeBalanceDetailsRequest : pb::IMessage<ArchiveHedgeBalanceDetailsRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class ArchiveHedgeBalanceDetailsRequest : pb::IMessage<ArchiveHedgeBalanceDetailsRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ArchiveHedgeBalanceDetailsRequest> _parser = new pb::MessageParser<ArchiveHedgeBalanceDetailsRequest>(() => new ArchiveHedgeBalanceDetailsRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

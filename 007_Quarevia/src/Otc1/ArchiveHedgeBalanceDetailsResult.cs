@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ArchiveHedgeBalanceDetailsResult : pb::IMessage<ArchiveHedgeBalanceDetailsResult>
-    , pb::IBufferMessage
-{
+public sealed partial class ArchiveHedgeBalanceDetailsResult : pb::IMessage<ArchiveHedgeBalanceDetailsResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ArchiveHedgeBalanceDetailsResult> _parser = new pb::MessageParser<ArchiveHedgeBalanceDetailsResult>(() => new ArchiveHedgeBalanceDetailsResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ArchiveHedgeBalanceDetailsResult> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ArchivedHedgeBalanceDetails : pb::IMessage<ArchivedHedgeBalanceDetails>
-    , pb::IBufferMessage
-{
+public sealed partial class ArchivedHedgeBalanceDetails : pb::IMessage<ArchivedHedgeBalanceDetails>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ArchivedHedgeBalanceDetails> _parser = new pb::MessageParser<ArchivedHedgeBalanceDetails>(() => new ArchivedHedgeBalanceDetails());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class BalanceItemKey : pb::IMessage<BalanceItemKey>
-    , pb::IBufferMessage
-{
+public sealed partial class BalanceItemKey : pb::IMessage<BalanceItemKey>, pb::IBufferMessage {
   private static readonly pb::MessageParser<BalanceItemKey> _parser = new pb::MessageParser<BalanceItemKey>(() => new BalanceItemKey());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

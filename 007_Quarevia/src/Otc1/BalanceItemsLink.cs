@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class BalanceItemsLink : pb::IMessage<BalanceItemsLink>
-    , pb::IBufferMessage
-{
+public sealed partial class BalanceItemsLink : pb::IMessage<BalanceItemsLink>, pb::IBufferMessage {
   private static readonly pb::MessageParser<BalanceItemsLink> _parser = new pb::MessageParser<BalanceItemsLink>(() => new BalanceItemsLink());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

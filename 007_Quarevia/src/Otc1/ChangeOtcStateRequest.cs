@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ChangeOtcStateRequest : pb::IMessage<ChangeOtcStateRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class ChangeOtcStateRequest : pb::IMessage<ChangeOtcStateRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ChangeOtcStateRequest> _parser = new pb::MessageParser<ChangeOtcStateRequest>(() => new ChangeOtcStateRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

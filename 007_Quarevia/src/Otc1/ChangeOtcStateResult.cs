@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ChangeOtcStateResult : pb::IMessage<ChangeOtcStateResult>
-    , pb::IBufferMessage
-{
+public sealed partial class ChangeOtcStateResult : pb::IMessage<ChangeOtcStateResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ChangeOtcStateResult> _parser = new pb::MessageParser<ChangeOtcStateResult>(() => new ChangeOtcStateResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ChangeOtcStateResult> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ConfigurationEntry : pb::IMessage<ConfigurationEntry>
-    , pb::IBufferMessage
-{
+public sealed partial class ConfigurationEntry : pb::IMessage<ConfigurationEntry>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ConfigurationEntry> _parser = new pb::MessageParser<ConfigurationEntry>(() => new ConfigurationEntry());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class FillCashOrderRequest : pb::IExtendableMessage<FillCashOrderRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class FillCashOrderRequest : pb::IExtendableMessage<FillCashOrderRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<FillCashOrderRequest> _parser = new pb::MessageParser<FillCashOrderRequest>(() => new FillCashOrderRequest());
   private pb::UnknownFieldSet _unknownFields;
   private pb::ExtensionSet<FillCashOrderRequest> _extensions;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class FillCashOrderResult : pb::IMessage<FillCashOrderResult>
-    , pb::IBufferMessage
-{
+public sealed partial class FillCashOrderResult : pb::IMessage<FillCashOrderResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<FillCashOrderResult> _parser = new pb::MessageParser<FillCashOrderResult>(() => new FillCashOrderResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<FillCashOrderResult> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class GroupBalanceDetails : pb::IMessage<GroupBalanceDetails>
-    , pb::IBufferMessage
-{
+public sealed partial class GroupBalanceDetails : pb::IMessage<GroupBalanceDetails>, pb::IBufferMessage {
   private static readonly pb::MessageParser<GroupBalanceDetails> _parser = new pb::MessageParser<GroupBalanceDetails>(() => new GroupBalanceDetails());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

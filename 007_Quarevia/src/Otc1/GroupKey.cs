@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class GroupKey : pb::IMessage<GroupKey>
-    , pb::IBufferMessage
-{
+public sealed partial class GroupKey : pb::IMessage<GroupKey>, pb::IBufferMessage {
   private static readonly pb::MessageParser<GroupKey> _parser = new pb::MessageParser<GroupKey>(() => new GroupKey());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

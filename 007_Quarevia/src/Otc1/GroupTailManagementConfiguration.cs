@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class GroupTailManagementConfiguration : pb::IMessage<GroupTailManagementConfiguration>
-    , pb::IBufferMessage
-{
+public sealed partial class GroupTailManagementConfiguration : pb::IMessage<GroupTailManagementConfiguration>, pb::IBufferMessage {
   private static readonly pb::MessageParser<GroupTailManagementConfiguration> _parser = new pb::MessageParser<GroupTailManagementConfiguration>(() => new GroupTailManagementConfiguration());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

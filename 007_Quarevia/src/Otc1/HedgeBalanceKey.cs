@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class HedgeBalanceKey : pb::IExtendableMessage<HedgeBalanceKey>
-    , pb::IBufferMessage
-{
+public sealed partial class HedgeBalanceKey : pb::IExtendableMessage<HedgeBalanceKey>, pb::IBufferMessage {
   private static readonly pb::MessageParser<HedgeBalanceKey> _parser = new pb::MessageParser<HedgeBalanceKey>(() => new HedgeBalanceKey());
   private pb::UnknownFieldSet _unknownFields;
   private pb::ExtensionSet<HedgeBalanceKey> _extensions;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class HedgeBookDetailsReport : pb::IMessage<HedgeBookDetailsReport>
-    , pb::IBufferMessage
-{
+public sealed partial class HedgeBookDetailsReport : pb::IMessage<HedgeBookDetailsReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<HedgeBookDetailsReport> _parser = new pb::MessageParser<HedgeBookDetailsReport>(() => new HedgeBookDetailsReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

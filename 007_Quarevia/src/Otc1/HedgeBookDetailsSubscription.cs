@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class HedgeBookDetailsSubscription : pb::IMessage<HedgeBookDetailsSubscription>
-    , pb::IBufferMessage
-{
+public sealed partial class HedgeBookDetailsSubscription : pb::IMessage<HedgeBookDetailsSubscription>, pb::IBufferMessage {
   private static readonly pb::MessageParser<HedgeBookDetailsSubscription> _parser = new pb::MessageParser<HedgeBookDetailsSubscription>(() => new HedgeBookDetailsSubscription());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

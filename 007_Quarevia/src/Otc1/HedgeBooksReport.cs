@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class HedgeBooksReport : pb::IMessage<HedgeBooksReport>
-    , pb::IBufferMessage
-{
+public sealed partial class HedgeBooksReport : pb::IMessage<HedgeBooksReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<HedgeBooksReport> _parser = new pb::MessageParser<HedgeBooksReport>(() => new HedgeBooksReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

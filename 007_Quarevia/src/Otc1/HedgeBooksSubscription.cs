@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class HedgeBooksSubscription : pb::IMessage<HedgeBooksSubscription>
-    , pb::IBufferMessage
-{
+public sealed partial class HedgeBooksSubscription : pb::IMessage<HedgeBooksSubscription>, pb::IBufferMessage {
   private static readonly pb::MessageParser<HedgeBooksSubscription> _parser = new pb::MessageParser<HedgeBooksSubscription>(() => new HedgeBooksSubscription());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

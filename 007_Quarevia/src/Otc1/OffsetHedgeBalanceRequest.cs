@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OffsetHedgeBalanceRequest : pb::IMessage<OffsetHedgeBalanceRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class OffsetHedgeBalanceRequest : pb::IMessage<OffsetHedgeBalanceRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OffsetHedgeBalanceRequest> _parser = new pb::MessageParser<OffsetHedgeBalanceRequest>(() => new OffsetHedgeBalanceRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

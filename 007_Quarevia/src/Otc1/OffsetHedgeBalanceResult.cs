@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OffsetHedgeBalanceResult : pb::IMessage<OffsetHedgeBalanceResult>
-    , pb::IBufferMessage
-{
+public sealed partial class OffsetHedgeBalanceResult : pb::IMessage<OffsetHedgeBalanceResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OffsetHedgeBalanceResult> _parser = new pb::MessageParser<OffsetHedgeBalanceResult>(() => new OffsetHedgeBalanceResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OffsetHedgeBalanceResult> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OtcInstanceState : pb::IMessage<OtcInstanceState>
-    , pb::IBufferMessage
-{
+public sealed partial class OtcInstanceState : pb::IMessage<OtcInstanceState>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OtcInstanceState> _parser = new pb::MessageParser<OtcInstanceState>(() => new OtcInstanceState());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

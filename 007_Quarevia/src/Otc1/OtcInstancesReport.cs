@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OtcInstancesReport : pb::IMessage<OtcInstancesReport>
-    , pb::IBufferMessage
-{
+public sealed partial class OtcInstancesReport : pb::IMessage<OtcInstancesReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OtcInstancesReport> _parser = new pb::MessageParser<OtcInstancesReport>(() => new OtcInstancesReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OtcInstancesReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OtcInstancesSubscription : pb::IMessage<OtcInstancesSubscription>
-    , pb::IBufferMessage
-{
+public sealed partial class OtcInstancesSubscription : pb::IMessage<OtcInstancesSubscription>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OtcInstancesSubscription> _parser = new pb::MessageParser<OtcInstancesSubscription>(() => new OtcInstancesSubscription());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OtcReport : pb::IMessage<OtcReport>
-    , pb::IBufferMessage
-{
+public sealed partial class OtcReport : pb::IMessage<OtcReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OtcReport> _parser = new pb::MessageParser<OtcReport>(() => new OtcReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

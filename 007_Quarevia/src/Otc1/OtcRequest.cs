@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OtcRequest : pb::IMessage<OtcRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class OtcRequest : pb::IMessage<OtcRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OtcRequest> _parser = new pb::MessageParser<OtcRequest>(() => new OtcRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OtcRequest> Parser { get { return _parser; } }

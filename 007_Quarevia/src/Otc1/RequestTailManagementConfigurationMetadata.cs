@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RequestTailManagementConfigurationMetadata : pb::IMessage<RequestTailManagementConfigurationMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class RequestTailManagementConfigurationMetadata : pb::IMessage<RequestTailManagementConfigurationMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RequestTailManagementConfigurationMetadata> _parser = new pb::MessageParser<RequestTailManagementConfigurationMetadata>(() => new RequestTailManagementConfigurationMetadata());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TailManagementConfiguration : pb::IMessage<TailManagementConfiguration>
-    , pb::IBufferMessage
-{
+public sealed partial class TailManagementConfiguration : pb::IMessage<TailManagementConfiguration>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TailManagementConfiguration> _parser = new pb::MessageParser<TailManagementConfiguration>(() => new TailManagementConfiguration());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

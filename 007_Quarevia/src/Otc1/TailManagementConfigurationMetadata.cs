@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TailManagementConfigurationMetadata : pb::IMessage<TailManagementConfigurationMetadata>
-    , pb::IBufferMessage
-{
+public sealed partial class TailManagementConfigurationMetadata : pb::IMessage<TailManagementConfigurationMetadata>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TailManagementConfigurationMetadata> _parser = new pb::MessageParser<TailManagementConfigurationMetadata>(() => new TailManagementConfigurationMetadata());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<TailManagementConfigurationMetadata> Parser { get { return _parser; } }

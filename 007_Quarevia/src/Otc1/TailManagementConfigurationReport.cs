@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TailManagementConfigurationReport : pb::IMessage<TailManagementConfigurationReport>
-    , pb::IBufferMessage
-{
+public sealed partial class TailManagementConfigurationReport : pb::IMessage<TailManagementConfigurationReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TailManagementConfigurationReport> _parser = new pb::MessageParser<TailManagementConfigurationReport>(() => new TailManagementConfigurationReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

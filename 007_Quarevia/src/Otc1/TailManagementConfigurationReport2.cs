@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TailManagementConfigurationReport2 : pb::IMessage<TailManagementConfigurationReport2>
-    , pb::IBufferMessage
-{
+public sealed partial class TailManagementConfigurationReport2 : pb::IMessage<TailManagementConfigurationReport2>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TailManagementConfigurationReport2> _parser = new pb::MessageParser<TailManagementConfigurationReport2>(() => new TailManagementConfigurationReport2());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TailManagementConfigurationSubscription : pb::IMessage<TailManagementConfigurationSubscription>
-    , pb::IBufferMessage
-{
+public sealed partial class TailManagementConfigurationSubscription : pb::IMessage<TailManagementConfigurationSubscription>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TailManagementConfigurationSubscription> _parser = new pb::MessageParser<TailManagementConfigurationSubscription>(() => new TailManagementConfigurationSubscription());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TailManagementConfigurationSubscription2 : pb::IMessage<TailManagementConfigurationSubscription2>
-    , pb::IBufferMessage
-{
+public sealed partial class TailManagementConfigurationSubscription2 : pb::IMessage<TailManagementConfigurationSubscription2>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TailManagementConfigurationSubscription2> _parser = new pb::MessageParser<TailManagementConfigurationSubscription2>(() => new TailManagementConfigurationSubscription2());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

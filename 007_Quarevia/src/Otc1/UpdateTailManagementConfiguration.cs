@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class UpdateTailManagementConfiguration : pb::IMessage<UpdateTailManagementConfiguration>
-    , pb::IBufferMessage
-{
+public sealed partial class UpdateTailManagementConfiguration : pb::IMessage<UpdateTailManagementConfiguration>, pb::IBufferMessage {
   private static readonly pb::MessageParser<UpdateTailManagementConfiguration> _parser = new pb::MessageParser<UpdateTailManagementConfiguration>(() => new UpdateTailManagementConfiguration());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

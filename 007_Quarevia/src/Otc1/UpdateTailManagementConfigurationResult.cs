@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Otc1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class UpdateTailManagementConfigurationResult : pb::IMessage<UpdateTailManagementConfigurationResult>
-    , pb::IBufferMessage
-{
+public sealed partial class UpdateTailManagementConfigurationResult : pb::IMessage<UpdateTailManagementConfigurationResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<UpdateTailManagementConfigurationResult> _parser = new pb::MessageParser<UpdateTailManagementConfigurationResult>(() => new UpdateTailManagementConfigurationResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<UpdateTailManagementConfigurationResult> Parser { get { return _parser; } }

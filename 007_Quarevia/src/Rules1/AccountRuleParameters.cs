@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountRuleParameters : pb::IMessage<AccountRuleParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountRuleParameters : pb::IMessage<AccountRuleParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountRuleParameters> _parser = new pb::MessageParser<AccountRuleParameters>(() => new AccountRuleParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountVariable : pb::IMessage<AccountVariable>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountVariable : pb::IMessage<AccountVariable>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountVariable> _parser = new pb::MessageParser<AccountVariable>(() => new AccountVariable());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Action : pb::IMessage<Action>
-    , pb::IBufferMessage
-{
+public sealed partial class Action : pb::IMessage<Action>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Action> _parser = new pb::MessageParser<Action>(() => new Action());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<Action> Parser { get { return _parser; } }

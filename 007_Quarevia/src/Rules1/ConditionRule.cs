@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ConditionRule : pb::IMessage<ConditionRule>
-    , pb::IBufferMessage
-{
+public sealed partial class ConditionRule : pb::IMessage<ConditionRule>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ConditionRule> _parser = new pb::MessageParser<ConditionRule>(() => new ConditionRule());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

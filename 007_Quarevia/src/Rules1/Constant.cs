@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Constant : pb::IMessage<Constant>
-    , pb::IBufferMessage
-{
+public sealed partial class Constant : pb::IMessage<Constant>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Constant> _parser = new pb::MessageParser<Constant>(() => new Constant());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

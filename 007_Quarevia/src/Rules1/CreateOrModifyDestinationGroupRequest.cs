@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CreateOrModifyDestinationGroupRequest : pb::IMessage<CreateOrModifyDestinationGroupRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class CreateOrModifyDestinationGroupRequest : pb::IMessage<CreateOrModifyDestinationGroupRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CreateOrModifyDestinationGroupRequest> _parser = new pb::MessageParser<CreateOrModifyDestinationGroupRequest>(() => new CreateOrModifyDestinationGroupRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CreateOrModifyDestinationGroupRequest> Parser { get { return _parser; } }

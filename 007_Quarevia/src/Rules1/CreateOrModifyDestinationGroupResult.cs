@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CreateOrModifyDestinationGroupResult : pb::IMessage<CreateOrModifyDestinationGroupResult>
-    , pb::IBufferMessage
-{
+public sealed partial class CreateOrModifyDestinationGroupResult : pb::IMessage<CreateOrModifyDestinationGroupResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CreateOrModifyDestinationGroupResult> _parser = new pb::MessageParser<CreateOrModifyDestinationGroupResult>(() => new CreateOrModifyDestinationGroupResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CreateOrModifyDestinationGroupResult> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DeleteRuleRequest : pb::IMessage<DeleteRuleRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class DeleteRuleRequest : pb::IMessage<DeleteRuleRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DeleteRuleRequest> _parser = new pb::MessageParser<DeleteRuleRequest>(() => new DeleteRuleRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

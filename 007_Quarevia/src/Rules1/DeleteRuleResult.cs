@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DeleteRuleResult : pb::IMessage<DeleteRuleResult>
-    , pb::IBufferMessage
-{
+public sealed partial class DeleteRuleResult : pb::IMessage<DeleteRuleResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DeleteRuleResult> _parser = new pb::MessageParser<DeleteRuleResult>(() => new DeleteRuleResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<DeleteRuleResult> Parser { get { return _parser; } }

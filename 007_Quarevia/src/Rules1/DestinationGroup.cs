@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DestinationGroup : pb::IMessage<DestinationGroup>
-    , pb::IBufferMessage
-{
+public sealed partial class DestinationGroup : pb::IMessage<DestinationGroup>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DestinationGroup> _parser = new pb::MessageParser<DestinationGroup>(() => new DestinationGroup());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<DestinationGroup> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DestinationGroupListRequest : pb::IMessage<DestinationGroupListRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class DestinationGroupListRequest : pb::IMessage<DestinationGroupListRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DestinationGroupListRequest> _parser = new pb::MessageParser<DestinationGroupListRequest>(() => new DestinationGroupListRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<DestinationGroupListRequest> Parser { get { return _parser; } }

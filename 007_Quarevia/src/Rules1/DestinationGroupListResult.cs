@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class DestinationGroupListResult : pb::IMessage<DestinationGroupListResult>
-    , pb::IBufferMessage
-{
+public sealed partial class DestinationGroupListResult : pb::IMessage<DestinationGroupListResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<DestinationGroupListResult> _parser = new pb::MessageParser<DestinationGroupListResult>(() => new DestinationGroupListResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<DestinationGroupListResult> Parser { get { return _parser; } }

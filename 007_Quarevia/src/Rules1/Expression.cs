@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Expression : pb::IMessage<Expression>
-    , pb::IBufferMessage
-{
+public sealed partial class Expression : pb::IMessage<Expression>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Expression> _parser = new pb::MessageParser<Expression>(() => new Expression());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<Expression> Parser { get { return _parser; } }

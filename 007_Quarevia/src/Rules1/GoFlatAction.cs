@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class GoFlatAction : pb::IMessage<GoFlatAction>
-    , pb::IBufferMessage
-{
+public sealed partial class GoFlatAction : pb::IMessage<GoFlatAction>, pb::IBufferMessage {
   private static readonly pb::MessageParser<GoFlatAction> _parser = new pb::MessageParser<GoFlatAction>(() => new GoFlatAction());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<GoFlatAction> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketVariable : pb::IMessage<MarketVariable>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketVariable : pb::IMessage<MarketVariable>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketVariable> _parser = new pb::MessageParser<MarketVariable>(() => new MarketVariable());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Operand : pb::IMessage<Operand>
-    , pb::IBufferMessage
-{
+public sealed partial class Operand : pb::IMessage<Operand>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Operand> _parser = new pb::MessageParser<Operand>(() => new Operand());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<Operand> Parser { get { return _parser; } }

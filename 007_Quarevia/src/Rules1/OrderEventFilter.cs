@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderEventFilter : pb::IMessage<OrderEventFilter>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderEventFilter : pb::IMessage<OrderEventFilter>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderEventFilter> _parser = new pb::MessageParser<OrderEventFilter>(() => new OrderEventFilter());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderEventRule : pb::IMessage<OrderEventRule>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderEventRule : pb::IMessage<OrderEventRule>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderEventRule> _parser = new pb::MessageParser<OrderEventRule>(() => new OrderEventRule());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OrderEventRule> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleDefinition : pb::IMessage<RuleDefinition>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleDefinition : pb::IMessage<RuleDefinition>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleDefinition> _parser = new pb::MessageParser<RuleDefinition>(() => new RuleDefinition());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

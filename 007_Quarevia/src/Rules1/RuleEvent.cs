@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleEvent : pb::IMessage<RuleEvent>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleEvent : pb::IMessage<RuleEvent>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleEvent> _parser = new pb::MessageParser<RuleEvent>(() => new RuleEvent());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<RuleEvent> Parser { get { return _parser; } }

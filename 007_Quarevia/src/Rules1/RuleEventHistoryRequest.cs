@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleEventHistoryRequest : pb::IMessage<RuleEventHistoryRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleEventHistoryRequest : pb::IMessage<RuleEventHistoryRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleEventHistoryRequest> _parser = new pb::MessageParser<RuleEventHistoryRequest>(() => new RuleEventHistoryRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<RuleEventHistoryRequest> Parser { get { return _parser; } }

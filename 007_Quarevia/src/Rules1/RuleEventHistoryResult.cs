@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleEventHistoryResult : pb::IMessage<RuleEventHistoryResult>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleEventHistoryResult : pb::IMessage<RuleEventHistoryResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleEventHistoryResult> _parser = new pb::MessageParser<RuleEventHistoryResult>(() => new RuleEventHistoryResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

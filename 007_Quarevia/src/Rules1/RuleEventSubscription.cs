@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleEventSubscription : pb::IMessage<RuleEventSubscription>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleEventSubscription : pb::IMessage<RuleEventSubscription>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleEventSubscription> _parser = new pb::MessageParser<RuleEventSubscription>(() => new RuleEventSubscription());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<RuleEventSubscription> Parser { get { return _parser; } }

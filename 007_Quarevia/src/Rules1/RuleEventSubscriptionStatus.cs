@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleEventSubscriptionStatus : pb::IMessage<RuleEventSubscriptionStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleEventSubscriptionStatus : pb::IMessage<RuleEventSubscriptionStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleEventSubscriptionStatus> _parser = new pb::MessageParser<RuleEventSubscriptionStatus>(() => new RuleEventSubscriptionStatus());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<RuleEventSubscriptionStatus> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleListRequest : pb::IMessage<RuleListRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleListRequest : pb::IMessage<RuleListRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleListRequest> _parser = new pb::MessageParser<RuleListRequest>(() => new RuleListRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<RuleListRequest> Parser { get { return _parser; } }

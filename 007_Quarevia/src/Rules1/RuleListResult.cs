@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleListResult : pb::IMessage<RuleListResult>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleListResult : pb::IMessage<RuleListResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleListResult> _parser = new pb::MessageParser<RuleListResult>(() => new RuleListResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleRequest : pb::IMessage<RuleRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleRequest : pb::IMessage<RuleRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleRequest> _parser = new pb::MessageParser<RuleRequest>(() => new RuleRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RuleResult : pb::IMessage<RuleResult>
-    , pb::IBufferMessage
-{
+public sealed partial class RuleResult : pb::IMessage<RuleResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RuleResult> _parser = new pb::MessageParser<RuleResult>(() => new RuleResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

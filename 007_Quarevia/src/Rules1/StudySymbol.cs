@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StudySymbol : pb::IMessage<StudySymbol>
-    , pb::IBufferMessage
-{
+public sealed partial class StudySymbol : pb::IMessage<StudySymbol>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StudySymbol> _parser = new pb::MessageParser<StudySymbol>(() => new StudySymbol());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<StudySymbol> Parser { get { return _parser; } }

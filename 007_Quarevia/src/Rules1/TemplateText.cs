@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TemplateText : pb::IMessage<TemplateText>
-    , pb::IBufferMessage
-{
+public sealed partial class TemplateText : pb::IMessage<TemplateText>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TemplateText> _parser = new pb::MessageParser<TemplateText>(() => new TemplateText());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<TemplateText> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class UpdateDestinationExpirationTimeRequest : pb::IMessage<UpdateDestinationExpirationTimeRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class UpdateDestinationExpirationTimeRequest : pb::IMessage<UpdateDestinationExpirationTimeRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<UpdateDestinationExpirationTimeRequest> _parser = new pb::MessageParser<UpdateDestinationExpirationTimeRequest>(() => new UpdateDestinationExpirationTimeRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<UpdateDestinationExpirationTimeRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Rules1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class UpdateDestinationExpirationTimeResult : pb::IMessage<UpdateDestinationExpirationTimeResult>
-    , pb::IBufferMessage
-{
+public sealed partial class UpdateDestinationExpirationTimeResult : pb::IMessage<UpdateDestinationExpirationTimeResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<UpdateDestinationExpirationTimeResult> _parser = new pb::MessageParser<UpdateDestinationExpirationTimeResult>(() => new UpdateDestinationExpirationTimeResult());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<UpdateDestinationExpirationTimeResult> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Shared1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ApplePushNotif : pb::IMessage<ApplePushNotif>
-    , pb::IBufferMessage
-{
+public sealed partial class ApplePushNotif : pb::IMessage<ApplePushNotif>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ApplePushNotif> _parser = new pb::MessageParser<ApplePushNotif>(() => new ApplePushNotif());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ApplePushNotif> Parser { get { return _parser; } }

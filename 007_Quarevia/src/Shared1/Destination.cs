@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Shared1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Destination : pb::IMessage<Destination>
-    , pb::IBufferMessage
-{
+public sealed partial class Destination : pb::IMessage<Destination>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Destination> _parser = new pb::MessageParser<Destination>(() => new Destination());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<Destination> Parser { get { return _parser; } }

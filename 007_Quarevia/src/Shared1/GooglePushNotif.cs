@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Shared1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class GooglePushNotif : pb::IMessage<GooglePushNotif>
-    , pb::IBufferMessage
-{
+public sealed partial class GooglePushNotif : pb::IMessage<GooglePushNotif>, pb::IBufferMessage {
   private static readonly pb::MessageParser<GooglePushNotif> _parser = new pb::MessageParser<GooglePushNotif>(() => new GooglePushNotif());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<GooglePushNotif> Parser { get { return _parser; } }

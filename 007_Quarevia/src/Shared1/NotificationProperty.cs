@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Shared1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class NotificationProperty : pb::IMessage<NotificationProperty>
-    , pb::IBufferMessage
-{
+public sealed partial class NotificationProperty : pb::IMessage<NotificationProperty>, pb::IBufferMessage {
   private static readonly pb::MessageParser<NotificationProperty> _parser = new pb::MessageParser<NotificationProperty>(() => new NotificationProperty());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<NotificationProperty> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Shared1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderStatus : pb::IMessage<OrderStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderStatus : pb::IMessage<OrderStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderStatus> _parser = new pb::MessageParser<OrderStatus>(() => new OrderStatus());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OrderStatus> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Shared1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Text : pb::IMessage<Text>
-    , pb::IBufferMessage
-{
+public sealed partial class Text : pb::IMessage<Text>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Text> _parser = new pb::MessageParser<Text>(() => new Text());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<Text> Parser { get { return _parser; } }

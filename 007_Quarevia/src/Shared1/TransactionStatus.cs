@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Shared1 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TransactionStatus : pb::IMessage<TransactionStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class TransactionStatus : pb::IMessage<TransactionStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TransactionStatus> _parser = new pb::MessageParser<TransactionStatus>(() => new TransactionStatus());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<TransactionStatus> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AggregationLegDescription : pb::IMessage<AggregationLegDescription>
-    , pb::IBufferMessage
-{
+public sealed partial class AggregationLegDescription : pb::IMessage<AggregationLegDescription>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AggregationLegDescription> _parser = new pb::MessageParser<AggregationLegDescription>(() => new AggregationLegDescription());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AlgoStrategyDefinitionReport : pb::IMessage<AlgoStrategyDefinitionReport>
-    , pb::IBufferMessage
-{
+public sealed partial class AlgoStrategyDefinitionReport : pb::IMessage<AlgoStrategyDefinitionReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AlgoStrategyDefinitionReport> _parser = new pb::MessageParser<AlgoStrategyDefinitionReport>(() => new AlgoStrategyDefinitionReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AlgoStrategyDefinitionReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AlgoStrategyDefinitionRequest : pb::IMessage<AlgoStrategyDefinitionRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class AlgoStrategyDefinitionRequest : pb::IMessage<AlgoStrategyDefinitionRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AlgoStrategyDefinitionRequest> _parser = new pb::MessageParser<AlgoStrategyDefinitionRequest>(() => new AlgoStrategyDefinitionRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AlgoStrategyDefinitionRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class GoMarket : pb::IMessage<GoMarket>
-    , pb::IBufferMessage
-{
+public sealed partial class GoMarket : pb::IMessage<GoMarket>, pb::IBufferMessage {
   private static readonly pb::MessageParser<GoMarket> _parser = new pb::MessageParser<GoMarket>(() => new GoMarket());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

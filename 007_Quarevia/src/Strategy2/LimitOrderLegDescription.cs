@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LimitOrderLegDescription : pb::IMessage<LimitOrderLegDescription>
-    , pb::IBufferMessage
-{
+public sealed partial class LimitOrderLegDescription : pb::IMessage<LimitOrderLegDescription>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LimitOrderLegDescription> _parser = new pb::MessageParser<LimitOrderLegDescription>(() => new LimitOrderLegDescription());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

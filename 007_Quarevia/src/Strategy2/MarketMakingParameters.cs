@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketMakingParameters : pb::IMessage<MarketMakingParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketMakingParameters : pb::IMessage<MarketMakingParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketMakingParameters> _parser = new pb::MessageParser<MarketMakingParameters>(() => new MarketMakingParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

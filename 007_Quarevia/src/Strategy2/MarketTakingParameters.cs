@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MarketTakingParameters : pb::IMessage<MarketTakingParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class MarketTakingParameters : pb::IMessage<MarketTakingParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MarketTakingParameters> _parser = new pb::MessageParser<MarketTakingParameters>(() => new MarketTakingParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PriceShifting : pb::IMessage<PriceShifting>
-    , pb::IBufferMessage
-{
+public sealed partial class PriceShifting : pb::IMessage<PriceShifting>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PriceShifting> _parser = new pb::MessageParser<PriceShifting>(() => new PriceShifting());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

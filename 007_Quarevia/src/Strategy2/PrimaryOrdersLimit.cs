@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PrimaryOrdersLimit : pb::IMessage<PrimaryOrdersLimit>
-    , pb::IBufferMessage
-{
+public sealed partial class PrimaryOrdersLimit : pb::IMessage<PrimaryOrdersLimit>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PrimaryOrdersLimit> _parser = new pb::MessageParser<PrimaryOrdersLimit>(() => new PrimaryOrdersLimit());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PrimaryOrdersSniper : pb::IMessage<PrimaryOrdersSniper>
-    , pb::IBufferMessage
-{
+public sealed partial class PrimaryOrdersSniper : pb::IMessage<PrimaryOrdersSniper>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PrimaryOrdersSniper> _parser = new pb::MessageParser<PrimaryOrdersSniper>(() => new PrimaryOrdersSniper());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SecondaryOrdersLimit : pb::IMessage<SecondaryOrdersLimit>
-    , pb::IBufferMessage
-{
+public sealed partial class SecondaryOrdersLimit : pb::IMessage<SecondaryOrdersLimit>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SecondaryOrdersLimit> _parser = new pb::MessageParser<SecondaryOrdersLimit>(() => new SecondaryOrdersLimit());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

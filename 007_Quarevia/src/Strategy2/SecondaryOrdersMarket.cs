@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SecondaryOrdersMarket : pb::IMessage<SecondaryOrdersMarket>
-    , pb::IBufferMessage
-{
+public sealed partial class SecondaryOrdersMarket : pb::IMessage<SecondaryOrdersMarket>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SecondaryOrdersMarket> _parser = new pb::MessageParser<SecondaryOrdersMarket>(() => new SecondaryOrdersMarket());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<SecondaryOrdersMarket> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SecondaryOrdersPayUp : pb::IMessage<SecondaryOrdersPayUp>
-    , pb::IBufferMessage
-{
+public sealed partial class SecondaryOrdersPayUp : pb::IMessage<SecondaryOrdersPayUp>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SecondaryOrdersPayUp> _parser = new pb::MessageParser<SecondaryOrdersPayUp>(() => new SecondaryOrdersPayUp());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SecondaryOrdersTrailing : pb::IMessage<SecondaryOrdersTrailing>
-    , pb::IBufferMessage
-{
+public sealed partial class SecondaryOrdersTrailing : pb::IMessage<SecondaryOrdersTrailing>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SecondaryOrdersTrailing> _parser = new pb::MessageParser<SecondaryOrdersTrailing>(() => new SecondaryOrdersTrailing());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

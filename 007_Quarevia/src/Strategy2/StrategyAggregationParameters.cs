@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyAggregationParameters : pb::IMessage<StrategyAggregationParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyAggregationParameters : pb::IMessage<StrategyAggregationParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyAggregationParameters> _parser = new pb::MessageParser<StrategyAggregationParameters>(() => new StrategyAggregationParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyDefinitionReport : pb::IMessage<StrategyDefinitionReport>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyDefinitionReport : pb::IMessage<StrategyDefinitionReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyDefinitionReport> _parser = new pb::MessageParser<StrategyDefinitionReport>(() => new StrategyDefinitionReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<StrategyDefinitionReport> Parser { get { return _parser; } }

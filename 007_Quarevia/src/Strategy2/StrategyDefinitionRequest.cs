@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyDefinitionRequest : pb::IMessage<StrategyDefinitionRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyDefinitionRequest : pb::IMessage<StrategyDefinitionRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyDefinitionRequest> _parser = new pb::MessageParser<StrategyDefinitionRequest>(() => new StrategyDefinitionRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyLegFill : pb::IMessage<StrategyLegFill>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyLegFill : pb::IMessage<StrategyLegFill>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyLegFill> _parser = new pb::MessageParser<StrategyLegFill>(() => new StrategyLegFill());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyLimitOrderParameters : pb::IMessage<StrategyLimitOrderParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyLimitOrderParameters : pb::IMessage<StrategyLimitOrderParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyLimitOrderParameters> _parser = new pb::MessageParser<StrategyLimitOrderParameters>(() => new StrategyLimitOrderParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

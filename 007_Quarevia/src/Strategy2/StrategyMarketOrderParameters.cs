@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyMarketOrderParameters : pb::IMessage<StrategyMarketOrderParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyMarketOrderParameters : pb::IMessage<StrategyMarketOrderParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyMarketOrderParameters> _parser = new pb::MessageParser<StrategyMarketOrderParameters>(() => new StrategyMarketOrderParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyOrderLegParameters : pb::IMessage<StrategyOrderLegParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyOrderLegParameters : pb::IMessage<StrategyOrderLegParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyOrderLegParameters> _parser = new pb::MessageParser<StrategyOrderLegParameters>(() => new StrategyOrderLegParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

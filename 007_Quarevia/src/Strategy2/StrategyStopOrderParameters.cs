@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyStopOrderParameters : pb::IMessage<StrategyStopOrderParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyStopOrderParameters : pb::IMessage<StrategyStopOrderParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyStopOrderParameters> _parser = new pb::MessageParser<StrategyStopOrderParameters>(() => new StrategyStopOrderParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class StrategyTradingParameters : pb::IMessage<StrategyTradingParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class StrategyTradingParameters : pb::IMessage<StrategyTradingParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<StrategyTradingParameters> _parser = new pb::MessageParser<StrategyTradingParameters>(() => new StrategyTradingParameters());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<StrategyTradingParameters> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SyntheticHang : pb::IMessage<SyntheticHang>
-    , pb::IBufferMessage
-{
+public sealed partial class SyntheticHang : pb::IMessage<SyntheticHang>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SyntheticHang> _parser = new pb::MessageParser<SyntheticHang>(() => new SyntheticHang());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

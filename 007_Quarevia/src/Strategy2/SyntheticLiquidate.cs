@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SyntheticLiquidate : pb::IMessage<SyntheticLiquidate>
-    , pb::IBufferMessage
-{
+public sealed partial class SyntheticLiquidate : pb::IMessage<SyntheticLiquidate>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SyntheticLiquidate> _parser = new pb::MessageParser<SyntheticLiquidate>(() => new SyntheticLiquidate());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SyntheticScratch : pb::IMessage<SyntheticScratch>
-    , pb::IBufferMessage
-{
+public sealed partial class SyntheticScratch : pb::IMessage<SyntheticScratch>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SyntheticScratch> _parser = new pb::MessageParser<SyntheticScratch>(() => new SyntheticScratch());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

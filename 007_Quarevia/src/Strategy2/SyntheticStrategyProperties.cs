@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Strategy2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SyntheticStrategyProperties : pb::IMessage<SyntheticStrategyProperties>
-    , pb::IBufferMessage
-{
+public sealed partial class SyntheticStrategyProperties : pb::IMessage<SyntheticStrategyProperties>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SyntheticStrategyProperties> _parser = new pb::MessageParser<SyntheticStrategyProperties>(() => new SyntheticStrategyProperties());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountExtraAttribute : pb::IMessage<AccountExtraAttribute>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountExtraAttribute : pb::IMessage<AccountExtraAttribute>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountExtraAttribute> _parser = new pb::MessageParser<AccountExtraAttribute>(() => new AccountExtraAttribute());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AccountExtraAttribute> Parser { get { return _parser; } }

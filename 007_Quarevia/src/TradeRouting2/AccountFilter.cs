@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountFilter : pb::IMessage<AccountFilter>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountFilter : pb::IMessage<AccountFilter>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountFilter> _parser = new pb::MessageParser<AccountFilter>(() => new AccountFilter());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

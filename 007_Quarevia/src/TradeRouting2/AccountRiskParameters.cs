@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountRiskParameters : pb::IMessage<AccountRiskParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountRiskParameters : pb::IMessage<AccountRiskParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountRiskParameters> _parser = new pb::MessageParser<AccountRiskParameters>(() => new AccountRiskParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

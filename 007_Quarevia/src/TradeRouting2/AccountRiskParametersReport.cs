@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountRiskParametersReport : pb::IMessage<AccountRiskParametersReport>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountRiskParametersReport : pb::IMessage<AccountRiskParametersReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountRiskParametersReport> _parser = new pb::MessageParser<AccountRiskParametersReport>(() => new AccountRiskParametersReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AccountRiskParametersReport> Parser { get { return _parser; } }

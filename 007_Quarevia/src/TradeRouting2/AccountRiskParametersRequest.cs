@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountRiskParametersRequest : pb::IMessage<AccountRiskParametersRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountRiskParametersRequest : pb::IMessage<AccountRiskParametersRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountRiskParametersRequest> _parser = new pb::MessageParser<AccountRiskParametersRequest>(() => new AccountRiskParametersRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AccountRiskParametersRequest> Parser { get { return _parser; } }

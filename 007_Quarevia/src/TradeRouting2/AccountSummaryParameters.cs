@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountSummaryParameters : pb::IMessage<AccountSummaryParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountSummaryParameters : pb::IMessage<AccountSummaryParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountSummaryParameters> _parser = new pb::MessageParser<AccountSummaryParameters>(() => new AccountSummaryParameters());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AccountSummaryParameters> Parser { get { return _parser; } }

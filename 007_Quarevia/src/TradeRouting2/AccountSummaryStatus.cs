@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountSummaryStatus : pb::IMessage<AccountSummaryStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountSummaryStatus : pb::IMessage<AccountSummaryStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountSummaryStatus> _parser = new pb::MessageParser<AccountSummaryStatus>(() => new AccountSummaryStatus());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class BrokerageTradingFeatureEntitlementReport : pb::IMessage<BrokerageTradingFeatureEntitlementReport>
-    , pb::IBufferMessage
-{
+public sealed partial class BrokerageTradingFeatureEntitlementReport : pb::IMessage<BrokerageTradingFeatureEntitlementReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<BrokerageTradingFeatureEntitlementReport> _parser = new pb::MessageParser<BrokerageTradingFeatureEntitlementReport>(() => new BrokerageTradingFeatureEntitlementReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<BrokerageTradingFeatureEntitlementReport> Parser { get { return _parser; } }

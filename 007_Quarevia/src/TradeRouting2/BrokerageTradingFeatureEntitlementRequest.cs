@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class BrokerageTradingFeatureEntitlementRequest : pb::IMessage<BrokerageTradingFeatureEntitlementRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class BrokerageTradingFeatureEntitlementRequest : pb::IMessage<BrokerageTradingFeatureEntitlementRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<BrokerageTradingFeatureEntitlementRequest> _parser = new pb::MessageParser<BrokerageTradingFeatureEntitlementRequest>(() => new BrokerageTradingFeatureEntitlementRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<BrokerageTradingFeatureEntitlementRequest> Parser { get { return _parser; } }

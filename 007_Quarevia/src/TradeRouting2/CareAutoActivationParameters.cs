@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CareAutoActivationParameters : pb::IMessage<CareAutoActivationParameters>
-    , pb::IBufferMessage
-{
+public sealed partial class CareAutoActivationParameters : pb::IMessage<CareAutoActivationParameters>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CareAutoActivationParameters> _parser = new pb::MessageParser<CareAutoActivationParameters>(() => new CareAutoActivationParameters());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CareAutoActivationParametersReport : pb::IMessage<CareAutoActivationParametersReport>
-    , pb::IBufferMessage
-{
+public sealed partial class CareAutoActivationParametersReport : pb::IMessage<CareAutoActivationParametersReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CareAutoActivationParametersReport> _parser = new pb::MessageParser<CareAutoActivationParametersReport>(() => new CareAutoActivationParametersReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CareAutoActivationParametersReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CareAutoActivationParametersRequest : pb::IMessage<CareAutoActivationParametersRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class CareAutoActivationParametersRequest : pb::IMessage<CareAutoActivationParametersRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CareAutoActivationParametersRequest> _parser = new pb::MessageParser<CareAutoActivationParametersRequest>(() => new CareAutoActivationParametersRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CareAutoActivationParametersRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CollateralStatus : pb::IMessage<CollateralStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class CollateralStatus : pb::IMessage<CollateralStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CollateralStatus> _parser = new pb::MessageParser<CollateralStatus>(() => new CollateralStatus());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

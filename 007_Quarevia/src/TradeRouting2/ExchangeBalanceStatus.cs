@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeBalanceStatus : pb::IMessage<ExchangeBalanceStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeBalanceStatus : pb::IMessage<ExchangeBalanceStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeBalanceStatus> _parser = new pb::MessageParser<ExchangeBalanceStatus>(() => new ExchangeBalanceStatus());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

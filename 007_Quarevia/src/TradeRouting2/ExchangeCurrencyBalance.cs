@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeCurrencyBalance : pb::IMessage<ExchangeCurrencyBalance>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeCurrencyBalance : pb::IMessage<ExchangeCurrencyBalance>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeCurrencyBalance> _parser = new pb::MessageParser<ExchangeCurrencyBalance>(() => new ExchangeCurrencyBalance());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

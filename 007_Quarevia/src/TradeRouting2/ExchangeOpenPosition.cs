@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangeOpenPosition : pb::IMessage<ExchangeOpenPosition>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangeOpenPosition : pb::IMessage<ExchangeOpenPosition>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangeOpenPosition> _parser = new pb::MessageParser<ExchangeOpenPosition>(() => new ExchangeOpenPosition());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

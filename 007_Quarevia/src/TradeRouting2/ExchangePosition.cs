@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangePosition : pb::IMessage<ExchangePosition>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangePosition : pb::IMessage<ExchangePosition>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangePosition> _parser = new pb::MessageParser<ExchangePosition>(() => new ExchangePosition());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ExchangePositionStatus : pb::IMessage<ExchangePositionStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class ExchangePositionStatus : pb::IMessage<ExchangePositionStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ExchangePositionStatus> _parser = new pb::MessageParser<ExchangePositionStatus>(() => new ExchangePositionStatus());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class GroupAccountFilter : pb::IMessage<GroupAccountFilter>
-    , pb::IBufferMessage
-{
+public sealed partial class GroupAccountFilter : pb::IMessage<GroupAccountFilter>, pb::IBufferMessage {
   private static readonly pb::MessageParser<GroupAccountFilter> _parser = new pb::MessageParser<GroupAccountFilter>(() => new GroupAccountFilter());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

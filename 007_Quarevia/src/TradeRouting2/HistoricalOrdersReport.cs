@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class HistoricalOrdersReport : pb::IMessage<HistoricalOrdersReport>
-    , pb::IBufferMessage
-{
+public sealed partial class HistoricalOrdersReport : pb::IMessage<HistoricalOrdersReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<HistoricalOrdersReport> _parser = new pb::MessageParser<HistoricalOrdersReport>(() => new HistoricalOrdersReport());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

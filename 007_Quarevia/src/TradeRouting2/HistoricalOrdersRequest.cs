@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class HistoricalOrdersRequest : pb::IMessage<HistoricalOrdersRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class HistoricalOrdersRequest : pb::IMessage<HistoricalOrdersRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<HistoricalOrdersRequest> _parser = new pb::MessageParser<HistoricalOrdersRequest>(() => new HistoricalOrdersRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class MatchedTrade : pb::IMessage<MatchedTrade>
-    , pb::IBufferMessage
-{
+public sealed partial class MatchedTrade : pb::IMessage<MatchedTrade>, pb::IBufferMessage {
   private static readonly pb::MessageParser<MatchedTrade> _parser = new pb::MessageParser<MatchedTrade>(() => new MatchedTrade());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

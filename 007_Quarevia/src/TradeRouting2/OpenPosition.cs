@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OpenPosition : pb::IMessage<OpenPosition>
-    , pb::IBufferMessage
-{
+public sealed partial class OpenPosition : pb::IMessage<OpenPosition>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OpenPosition> _parser = new pb::MessageParser<OpenPosition>(() => new OpenPosition());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

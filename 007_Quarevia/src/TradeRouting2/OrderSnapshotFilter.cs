@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class OrderSnapshotFilter : pb::IMessage<OrderSnapshotFilter>
-    , pb::IBufferMessage
-{
+public sealed partial class OrderSnapshotFilter : pb::IMessage<OrderSnapshotFilter>, pb::IBufferMessage {
   private static readonly pb::MessageParser<OrderSnapshotFilter> _parser = new pb::MessageParser<OrderSnapshotFilter>(() => new OrderSnapshotFilter());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<OrderSnapshotFilter> Parser { get { return _parser; } }

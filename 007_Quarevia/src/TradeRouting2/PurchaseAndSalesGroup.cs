@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PurchaseAndSalesGroup : pb::IMessage<PurchaseAndSalesGroup>
-    , pb::IBufferMessage
-{
+public sealed partial class PurchaseAndSalesGroup : pb::IMessage<PurchaseAndSalesGroup>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PurchaseAndSalesGroup> _parser = new pb::MessageParser<PurchaseAndSalesGroup>(() => new PurchaseAndSalesGroup());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TradeSnapshotCompletion : pb::IMessage<TradeSnapshotCompletion>
-    , pb::IBufferMessage
-{
+public sealed partial class TradeSnapshotCompletion : pb::IMessage<TradeSnapshotCompletion>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TradeSnapshotCompletion> _parser = new pb::MessageParser<TradeSnapshotCompletion>(() => new TradeSnapshotCompletion());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

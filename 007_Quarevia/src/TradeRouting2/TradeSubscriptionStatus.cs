@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TradeSubscriptionStatus : pb::IMessage<TradeSubscriptionStatus>
-    , pb::IBufferMessage
-{
+public sealed partial class TradeSubscriptionStatus : pb::IMessage<TradeSubscriptionStatus>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TradeSubscriptionStatus> _parser = new pb::MessageParser<TradeSubscriptionStatus>(() => new TradeSubscriptionStatus());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

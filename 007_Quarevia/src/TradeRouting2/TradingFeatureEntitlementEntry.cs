@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TradingFeatureEntitlementEntry : pb::IMessage<TradingFeatureEntitlementEntry>
-    , pb::IBufferMessage
-{
+public sealed partial class TradingFeatureEntitlementEntry : pb::IMessage<TradingFeatureEntitlementEntry>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TradingFeatureEntitlementEntry> _parser = new pb::MessageParser<TradingFeatureEntitlementEntry>(() => new TradingFeatureEntitlementEntry());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

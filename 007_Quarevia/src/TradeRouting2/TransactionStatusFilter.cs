@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradeRouting2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class TransactionStatusFilter : pb::IMessage<TransactionStatusFilter>
-    , pb::IBufferMessage
-{
+public sealed partial class TransactionStatusFilter : pb::IMessage<TransactionStatusFilter>, pb::IBufferMessage {
   private static readonly pb::MessageParser<TransactionStatusFilter> _parser = new pb::MessageParser<TransactionStatusFilter>(() => new TransactionStatusFilter());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Account : pb::IMessage<Account>
-    , pb::IBufferMessage
-{
+public sealed partial class Account : pb::IMessage<Account>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Account> _parser = new pb::MessageParser<Account>(() => new Account());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

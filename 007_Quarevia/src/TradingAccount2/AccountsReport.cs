@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountsReport : pb::IMessage<AccountsReport>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountsReport : pb::IMessage<AccountsReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountsReport> _parser = new pb::MessageParser<AccountsReport>(() => new AccountsReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AccountsReport> Parser { get { return _parser; } }

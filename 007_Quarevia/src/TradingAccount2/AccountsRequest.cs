@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AccountsRequest : pb::IMessage<AccountsRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class AccountsRequest : pb::IMessage<AccountsRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AccountsRequest> _parser = new pb::MessageParser<AccountsRequest>(() => new AccountsRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AccountsRequest> Parser { get { return _parser; } }

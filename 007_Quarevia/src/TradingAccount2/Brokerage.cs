@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Brokerage : pb::IMessage<Brokerage>
-    , pb::IBufferMessage
-{
+public sealed partial class Brokerage : pb::IMessage<Brokerage>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Brokerage> _parser = new pb::MessageParser<Brokerage>(() => new Brokerage());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

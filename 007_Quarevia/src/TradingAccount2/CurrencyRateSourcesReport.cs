@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CurrencyRateSourcesReport : pb::IMessage<CurrencyRateSourcesReport>
-    , pb::IBufferMessage
-{
+public sealed partial class CurrencyRateSourcesReport : pb::IMessage<CurrencyRateSourcesReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CurrencyRateSourcesReport> _parser = new pb::MessageParser<CurrencyRateSourcesReport>(() => new CurrencyRateSourcesReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CurrencyRateSourcesReport> Parser { get { return _parser; } }

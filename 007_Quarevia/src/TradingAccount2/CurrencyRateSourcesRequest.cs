@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CurrencyRateSourcesRequest : pb::IMessage<CurrencyRateSourcesRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class CurrencyRateSourcesRequest : pb::IMessage<CurrencyRateSourcesRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CurrencyRateSourcesRequest> _parser = new pb::MessageParser<CurrencyRateSourcesRequest>(() => new CurrencyRateSourcesRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CurrencyRateSourcesRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CurrencyRatesReport : pb::IMessage<CurrencyRatesReport>
-    , pb::IBufferMessage
-{
+public sealed partial class CurrencyRatesReport : pb::IMessage<CurrencyRatesReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CurrencyRatesReport> _parser = new pb::MessageParser<CurrencyRatesReport>(() => new CurrencyRatesReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CurrencyRatesReport> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class CurrencyRatesRequest : pb::IMessage<CurrencyRatesRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class CurrencyRatesRequest : pb::IMessage<CurrencyRatesRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<CurrencyRatesRequest> _parser = new pb::MessageParser<CurrencyRatesRequest>(() => new CurrencyRatesRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<CurrencyRatesRequest> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LastStatementBalancesReport : pb::IMessage<LastStatementBalancesReport>
-    , pb::IBufferMessage
-{
+public sealed partial class LastStatementBalancesReport : pb::IMessage<LastStatementBalancesReport>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LastStatementBalancesReport> _parser = new pb::MessageParser<LastStatementBalancesReport>(() => new LastStatementBalancesReport());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<LastStatementBalancesReport> Parser { get { return _parser; } }

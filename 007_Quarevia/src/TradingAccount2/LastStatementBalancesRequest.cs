@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LastStatementBalancesRequest : pb::IMessage<LastStatementBalancesRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class LastStatementBalancesRequest : pb::IMessage<LastStatementBalancesRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LastStatementBalancesRequest> _parser = new pb::MessageParser<LastStatementBalancesRequest>(() => new LastStatementBalancesRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<LastStatementBalancesRequest> Parser { get { return _parser; } }

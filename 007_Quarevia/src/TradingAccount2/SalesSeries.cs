@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace TradingAccount2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SalesSeries : pb::IMessage<SalesSeries>
-    , pb::IBufferMessage
-{
+public sealed partial class SalesSeries : pb::IMessage<SalesSeries>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SalesSeries> _parser = new pb::MessageParser<SalesSeries>(() => new SalesSeries());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<SalesSeries> Parser { get { return _parser; } }

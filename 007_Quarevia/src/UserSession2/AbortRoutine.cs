@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class AbortRoutine : pb::IMessage<AbortRoutine>
-    , pb::IBufferMessage
-{
+public sealed partial class AbortRoutine : pb::IMessage<AbortRoutine>, pb::IBufferMessage {
   private static readonly pb::MessageParser<AbortRoutine> _parser = new pb::MessageParser<AbortRoutine>(() => new AbortRoutine());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<AbortRoutine> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ConcurrentConnectionJoin : pb::IMessage<ConcurrentConnectionJoin>
-    , pb::IBufferMessage
-{
+public sealed partial class ConcurrentConnectionJoin : pb::IMessage<ConcurrentConnectionJoin>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ConcurrentConnectionJoin> _parser = new pb::MessageParser<ConcurrentConnectionJoin>(() => new ConcurrentConnectionJoin());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Encoding : pb::IMessage<Encoding>
-    , pb::IBufferMessage
-{
+public sealed partial class Encoding : pb::IMessage<Encoding>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Encoding> _parser = new pb::MessageParser<Encoding>(() => new Encoding());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

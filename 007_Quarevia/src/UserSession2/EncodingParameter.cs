@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class EncodingParameter : pb::IMessage<EncodingParameter>
-    , pb::IBufferMessage
-{
+public sealed partial class EncodingParameter : pb::IMessage<EncodingParameter>, pb::IBufferMessage {
   private static readonly pb::MessageParser<EncodingParameter> _parser = new pb::MessageParser<EncodingParameter>(() => new EncodingParameter());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<EncodingParameter> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LoggedOff : pb::IMessage<LoggedOff>
-    , pb::IBufferMessage
-{
+public sealed partial class LoggedOff : pb::IMessage<LoggedOff>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LoggedOff> _parser = new pb::MessageParser<LoggedOff>(() => new LoggedOff());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Logoff : pb::IMessage<Logoff>
-    , pb::IBufferMessage
-{
+public sealed partial class Logoff : pb::IMessage<Logoff>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Logoff> _parser = new pb::MessageParser<Logoff>(() => new Logoff());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<Logoff> Parser { get { return _parser; } }

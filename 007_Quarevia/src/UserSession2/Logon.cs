@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Logon : pb::IExtendableMessage<Logon>
-    , pb::IBufferMessage
-{
+public sealed partial class Logon : pb::IExtendableMessage<Logon>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Logon> _parser = new pb::MessageParser<Logon>(() => new Logon());
   private pb::UnknownFieldSet _unknownFields;
   private pb::ExtensionSet<Logon> _extensions;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LogonInit : pb::IMessage<LogonInit>
-    , pb::IBufferMessage
-{
+public sealed partial class LogonInit : pb::IMessage<LogonInit>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LogonInit> _parser = new pb::MessageParser<LogonInit>(() => new LogonInit());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

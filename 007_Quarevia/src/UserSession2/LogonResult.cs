@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LogonResult : pb::IMessage<LogonResult>
-    , pb::IBufferMessage
-{
+public sealed partial class LogonResult : pb::IMessage<LogonResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LogonResult> _parser = new pb::MessageParser<LogonResult>(() => new LogonResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

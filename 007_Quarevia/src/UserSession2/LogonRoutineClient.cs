@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LogonRoutineClient : pb::IMessage<LogonRoutineClient>
-    , pb::IBufferMessage
-{
+public sealed partial class LogonRoutineClient : pb::IMessage<LogonRoutineClient>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LogonRoutineClient> _parser = new pb::MessageParser<LogonRoutineClient>(() => new LogonRoutineClient());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class LogonRoutineServer : pb::IMessage<LogonRoutineServer>
-    , pb::IBufferMessage
-{
+public sealed partial class LogonRoutineServer : pb::IMessage<LogonRoutineServer>, pb::IBufferMessage {
   private static readonly pb::MessageParser<LogonRoutineServer> _parser = new pb::MessageParser<LogonRoutineServer>(() => new LogonRoutineServer());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<LogonRoutineServer> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ObtainDemoCredentials : pb::IMessage<ObtainDemoCredentials>
-    , pb::IBufferMessage
-{
+public sealed partial class ObtainDemoCredentials : pb::IMessage<ObtainDemoCredentials>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ObtainDemoCredentials> _parser = new pb::MessageParser<ObtainDemoCredentials>(() => new ObtainDemoCredentials());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<ObtainDemoCredentials> Parser { get { return _parser; } }

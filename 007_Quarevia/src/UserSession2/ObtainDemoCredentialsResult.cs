@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class ObtainDemoCredentialsResult : pb::IMessage<ObtainDemoCredentialsResult>
-    , pb::IBufferMessage
-{
+public sealed partial class ObtainDemoCredentialsResult : pb::IMessage<ObtainDemoCredentialsResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<ObtainDemoCredentialsResult> _parser = new pb::MessageParser<ObtainDemoCredentialsResult>(() => new ObtainDemoCredentialsResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

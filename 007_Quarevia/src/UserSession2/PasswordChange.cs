@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PasswordChange : pb::IMessage<PasswordChange>
-    , pb::IBufferMessage
-{
+public sealed partial class PasswordChange : pb::IMessage<PasswordChange>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PasswordChange> _parser = new pb::MessageParser<PasswordChange>(() => new PasswordChange());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<PasswordChange> Parser { get { return _parser; } }

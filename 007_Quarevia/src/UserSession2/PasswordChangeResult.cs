@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PasswordChangeResult : pb::IMessage<PasswordChangeResult>
-    , pb::IBufferMessage
-{
+public sealed partial class PasswordChangeResult : pb::IMessage<PasswordChangeResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PasswordChangeResult> _parser = new pb::MessageParser<PasswordChangeResult>(() => new PasswordChangeResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PasswordChangeRoutineClient : pb::IMessage<PasswordChangeRoutineClient>
-    , pb::IBufferMessage
-{
+public sealed partial class PasswordChangeRoutineClient : pb::IMessage<PasswordChangeRoutineClient>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PasswordChangeRoutineClient> _parser = new pb::MessageParser<PasswordChangeRoutineClient>(() => new PasswordChangeRoutineClient());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

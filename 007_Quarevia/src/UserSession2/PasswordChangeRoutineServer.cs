@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PasswordChangeRoutineServer : pb::IMessage<PasswordChangeRoutineServer>
-    , pb::IBufferMessage
-{
+public sealed partial class PasswordChangeRoutineServer : pb::IMessage<PasswordChangeRoutineServer>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PasswordChangeRoutineServer> _parser = new pb::MessageParser<PasswordChangeRoutineServer>(() => new PasswordChangeRoutineServer());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<PasswordChangeRoutineServer> Parser { get { return _parser; } }

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class PasswordResponse : pb::IMessage<PasswordResponse>
-    , pb::IBufferMessage
-{
+public sealed partial class PasswordResponse : pb::IMessage<PasswordResponse>, pb::IBufferMessage {
   private static readonly pb::MessageParser<PasswordResponse> _parser = new pb::MessageParser<PasswordResponse>(() => new PasswordResponse());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

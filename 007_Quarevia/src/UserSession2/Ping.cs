@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Ping : pb::IMessage<Ping>
-    , pb::IBufferMessage
-{
+public sealed partial class Ping : pb::IMessage<Ping>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Ping> _parser = new pb::MessageParser<Ping>(() => new Ping());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class Pong : pb::IMessage<Pong>
-    , pb::IBufferMessage
-{
+public sealed partial class Pong : pb::IMessage<Pong>, pb::IBufferMessage {
   private static readonly pb::MessageParser<Pong> _parser = new pb::MessageParser<Pong>(() => new Pong());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

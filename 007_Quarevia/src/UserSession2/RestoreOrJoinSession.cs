@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RestoreOrJoinSession : pb::IMessage<RestoreOrJoinSession>
-    , pb::IBufferMessage
-{
+public sealed partial class RestoreOrJoinSession : pb::IMessage<RestoreOrJoinSession>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RestoreOrJoinSession> _parser = new pb::MessageParser<RestoreOrJoinSession>(() => new RestoreOrJoinSession());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

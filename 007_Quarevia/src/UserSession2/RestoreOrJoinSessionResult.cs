@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class RestoreOrJoinSessionResult : pb::IMessage<RestoreOrJoinSessionResult>
-    , pb::IBufferMessage
-{
+public sealed partial class RestoreOrJoinSessionResult : pb::IMessage<RestoreOrJoinSessionResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<RestoreOrJoinSessionResult> _parser = new pb::MessageParser<RestoreOrJoinSessionResult>(() => new RestoreOrJoinSessionResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SetCollapsingLevelRequest : pb::IMessage<SetCollapsingLevelRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class SetCollapsingLevelRequest : pb::IMessage<SetCollapsingLevelRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SetCollapsingLevelRequest> _parser = new pb::MessageParser<SetCollapsingLevelRequest>(() => new SetCollapsingLevelRequest());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class SetCollapsingLevelResult : pb::IMessage<SetCollapsingLevelResult>
-    , pb::IBufferMessage
-{
+public sealed partial class SetCollapsingLevelResult : pb::IMessage<SetCollapsingLevelResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<SetCollapsingLevelResult> _parser = new pb::MessageParser<SetCollapsingLevelResult>(() => new SetCollapsingLevelResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class UserMessage : pb::IMessage<UserMessage>
-    , pb::IBufferMessage
-{
+public sealed partial class UserMessage : pb::IMessage<UserMessage>, pb::IBufferMessage {
   private static readonly pb::MessageParser<UserMessage> _parser = new pb::MessageParser<UserMessage>(() => new UserMessage());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

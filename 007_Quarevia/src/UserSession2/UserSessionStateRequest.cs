@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class UserSessionStateRequest : pb::IMessage<UserSessionStateRequest>
-    , pb::IBufferMessage
-{
+public sealed partial class UserSessionStateRequest : pb::IMessage<UserSessionStateRequest>, pb::IBufferMessage {
   private static readonly pb::MessageParser<UserSessionStateRequest> _parser = new pb::MessageParser<UserSessionStateRequest>(() => new UserSessionStateRequest());
   private pb::UnknownFieldSet _unknownFields;
   public static pb::MessageParser<UserSessionStateRequest> Parser { get { return _parser; } }

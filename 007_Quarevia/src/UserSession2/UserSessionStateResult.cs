@@ -8,9 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace UserSession2 {
 
 [global::System.Diagnostics.DebuggerDisplayAttribute("{ToString(),nq}")]
-public sealed partial class UserSessionStateResult : pb::IMessage<UserSessionStateResult>
-    , pb::IBufferMessage
-{
+public sealed partial class UserSessionStateResult : pb::IMessage<UserSessionStateResult>, pb::IBufferMessage {
   private static readonly pb::MessageParser<UserSessionStateResult> _parser = new pb::MessageParser<UserSessionStateResult>(() => new UserSessionStateResult());
   private pb::UnknownFieldSet _unknownFields;
   private int _hasBits0;

@@ -186,6 +186,20 @@ public sealed class QuareviaClientTests
     }
 
     [Test]
+    public async Task RefreshReadsThePositionsAgainThroughAFreshSubscription()
+    {
+        var gateway = await TradingReady();
+        await gateway.SubmitAsync(new OrderRequest(_symbol, "CME", OrderSide.Buy, OrderKind.Market, 2));
+        await Until(() => gateway.Book.Position("DEMO-1", _symbol)?.Net == 2, "the long position");
+
+        await gateway.RefreshAsync(Wait);
+
+        Assert.That(_server.ReceivedTradeSubscriptions, Has.Count.EqualTo(2));
+        Assert.That(gateway.PositionsReady);
+        Assert.That(gateway.Book.Position("DEMO-1", _symbol)?.Net, Is.EqualTo(2));
+    }
+
+    [Test]
     public async Task ABracketGoesLiveOnItsEntryFillAndItsExitsCancelEachOther()
     {
         var gateway = await TradingReady();

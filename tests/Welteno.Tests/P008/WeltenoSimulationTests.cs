@@ -89,7 +89,7 @@ public sealed class WeltenoSimulationTests
 
         Assert.That(ResponseCode.From(replies.OfType<ResponseMarketDataUpdate>().Single().RpCode).IsOk, Is.True);
         await Until(() => received.OfType<LastTrade>().Any(), "a trade");
-        var snapshot = received.OfType<OrderBook>().First(b => b.UpdateType == OrderBook.Types.UpdateType.SnapshotImage);
+        var snapshot = received.OfType<global::Renlarex.OrderBook>().First(b => b.UpdateType == global::Renlarex.OrderBook.Types.UpdateType.SnapshotImage);
         var quote = received.OfType<BestBidOffer>().First();
         Assert.That(snapshot.Symbol, Is.EqualTo("ESM6"));
         Assert.That(snapshot.BidPrice.Max(), Is.LessThan(snapshot.AskPrice.Min()));

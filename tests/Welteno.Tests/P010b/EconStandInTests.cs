@@ -60,7 +60,8 @@ public class EconStandInTests
         using var stub = new StandIn("econ/econ_stub.py");
         Directory.CreateDirectory(Path.GetDirectoryName(_settings)!);
         File.WriteAllText(_settings, $$$"""
-            {"Econ": {"CalendarUrl": "{{{stub.Base}}}calendar", "PushUrl": "{{{stub.Base}}}push"}}
+            {"Econ": {"CalendarUrl": "{{{stub.Base}}}calendar", "PushUrl": "{{{stub.Base}}}push",
+                      "EarningsUrl": "{{{stub.Base}}}earnings?date={date}", "Nasdaq100Url": "{{{stub.Base}}}nasdaq100"}}
             """);
         using var store = new LocalStore(Path.Combine(_dir, "local.db"));
         var host = new HostController(new AppConfig(), store, new CredentialVault(store), new Lines(), new Inline(),

@@ -89,6 +89,26 @@ public sealed class QuareviaTradingGateway : ITradingGateway, IAsyncDisposable
     public Task StartAsync() =>
         _client.IsLoggedIn ? OnSessionReadyAsync(CancellationToken.None) : Task.CompletedTask;
 
+    /// <summary>
+    /// QUAREVIA sends positions through the trade subscription, so a fresh subscription brings a
+    /// fresh snapshot. It is awaited for at most <paramref name="timeout"/>; past that the caller
+    /// goes on with the positions as they stand.
+    /// </summary>
+    public async Task RefreshAsync(TimeSpan timeout)
+    {
+        if (!_client.IsLoggedIn) return;
+        using var cts = new CancellationTokenSource(timeout);
+        try
+        {
+            await OnSessionReadyAsync(cts.Token).ConfigureAwait(false);
+            while (!PositionsReady && Accounts.Count > 0) await Task.Delay(50, cts.Token).ConfigureAwait(false);
+        }
+        catch (OperationCanceledException) when (cts.IsCancellationRequested)
+        {
+            _log.Log("warn", $"QUAREVIA : positions non relues en {timeout.TotalSeconds:0} s");
+        }
+    }
+
     public void SelectAccount(string accountId)
     {
         lock (_gate) _account = _accounts.FirstOrDefault(a => a.AccountId == accountId) ?? _account;

@@ -1,0 +1,179 @@
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using Welteno.Host;
+using Welteno.MarketData.Trading;
+using Welteno.Protocol;
+using Welteno.Recorder.Storage;
+
+namespace Welteno.Tests.P010;
+
+/// <summary>
+/// The host on the demo account, as the program starts it: the simulated broker for the market,
+/// the simulated order and P&amp;L plants for the account.
+/// </summary>
+[NonParallelizable]
+public sealed class HostDemoTests
+{
+    private string _root = "";
+
+    [SetUp]
+    public void SetUp() => Directory.CreateDirectory(_root = Path.Combine(Path.GetTempPath(), "h010-" + Guid.NewGuid().ToString("N")));
+
+    [TearDown]
+    public void TearDown()
+    {
+        try { Directory.Delete(_root, true); } catch (IOException) { }
+    }
+
+    [Test]
+    public async Task DemoTradesMarketAndBracketThenFlattensWithThePnl()
+    {
+        using var store = new LocalStore(Path.Combine(_root, "settings.db"));
+        var ui = new PumpedUi();
+        await using var host = Started(store, ui);
+
+        // The demo connects and the product's market reaches the engine and the screen's store.
+        await Until(ui, () => host.Status.Mode == "demo" && host.Status.State is "LoggedIn" or "Streaming", "demo connection");
+        await Until(ui, () => host.Store.Product("NQ").Tape is { Length: > 0 }, "NQ trades on screen");
+        var symbol = host.Engine.ContractFor("NQ");
+        Assert.That(symbol, Does.StartWith("NQ"));
+        await Until(ui, () => host.TradingFor("NQ").Problem is null, "demo orders ready");
+
+        // A market order opens a position.
+        host.PlaceOrder("NQ", OrderSide.Buy, origin: "test");
+        await Until(ui, () => host.TradingFor("NQ").Net == 1, "long one contract");
+
+        // A bracket entry rests below the market, its stop and objective remembered, then is cancelled.
+        host.Trading.Ticket = host.Trading.Ticket with { Quantity = 1, Bracket = true, StopTicks = 8, TargetTicks = 16 };
+        var below = host.Store.Product("NQ").Tape[0].P - 40 * 0.25;
+        host.PlaceOrder("NQ", OrderSide.Buy, below, OrderKind.Limit);
+        await Until(ui, () => host.TradingFor("NQ").Orders.Any(o => o.Kind == OrderKind.Limit && o.ParentBasket is null), "bracket entry working");
+        var entry = host.TradingFor("NQ").Orders.Single(o => o.Kind == OrderKind.Limit && o.ParentBasket is null);
+        Assert.That(host.PendingBracketOf(entry.BasketId), Is.EqualTo(new BracketPlan(8, 16)));
+        host.CancelOrder(entry.BasketId);
+        await Until(ui, () => host.TradingFor("NQ").Orders.All(o => o.BasketId != entry.BasketId), "bracket entry cancelled");
+
+        // Flattening closes the position; the account's day P&L is the round trip's result.
+        host.FlattenProduct("NQ");
+        await Until(ui, () => host.TradingFor("NQ").Net == 0 && host.TradesFor("NQ").Any(t => t.ExitPrice is not null), "flat");
+        var trip = host.TradesFor("NQ").Single(t => t.ExitPrice is not null);
+        var expected = (trip.ExitPrice!.Value - trip.EntryPrice) * trip.Quantity * 20;
+        await Until(ui, () => DemoRow(host)?.DayPnl is { } pnl && Math.Abs(pnl - expected) < 1e-6, $"day P&L {expected}");
+        Assert.That(DemoRow(host)!.Net, Is.Zero);
+    }
+
+    [Test]
+    public async Task LayoutIsSavedAndLoadedBack()
+    {
+        using var store = new LocalStore(Path.Combine(_root, "settings.db"));
+        var ui = new PumpedUi();
+        await using var host = new HostController(new AppConfig(), store, new CredentialVault(store, null), new Lines(), ui, new Shell());
+
+        var arranged = host.Workspace.AddPanel(PanelKind.Dom, product: "ES");
+        host.ChangeWorkspace(arranged);
+        host.SaveLayout("essai");
+        host.ChangeWorkspace(Workspace.Default());
+        Assert.That(host.Workspace.Serialize(), Is.Not.EqualTo(arranged.Serialize()));
+
+        host.LoadLayout("essai");
+
+        Assert.That(host.Layouts, Does.Contain("essai"));
+        Assert.That(host.Workspace.Serialize(), Is.EqualTo(arranged.Serialize()));
+    }
+
+    [Test]
+    public async Task DemoFillIsKeptInTheJournalAcrossARestart()
+    {
+        var path = Path.Combine(_root, "settings.db");
+        List<JournalLine> before;
+        using (var store = new LocalStore(path))
+        {
+            var ui = new PumpedUi();
+            await using var host = Started(store, ui);
+            await Until(ui, () => host.TradingFor("NQ").Problem is null && host.Store.Product("NQ").Tape is { Length: > 0 }, "demo ready");
+            host.PlaceOrder("NQ", OrderSide.Sell);
+            await Until(ui, () => host.TradeJournal(HostController.DemoAccount, fillsOnly: true).Count > 0, "fill journaled");
+            before = [.. host.TradeJournal(HostController.DemoAccount, fillsOnly: true)];
+        }
+
+        using var reopened = new LocalStore(path);
+        await using var again = new HostController(new AppConfig(), reopened, new CredentialVault(reopened, null), new Lines(), new PumpedUi(), new Shell());
+
+        var after = again.TradeJournal(HostController.DemoAccount, fillsOnly: true);
+        Assert.That(after, Is.EquivalentTo(before));
+        Assert.That(after[0], Has.Property("Side").EqualTo("Vente").And.Property("Quantity").EqualTo(1L));
+    }
+
+    private static AccountRow? DemoRow(HostController host) => host.Accounts().Rows.FirstOrDefault(r => r.IsDemo);
+
+    /// <summary>The host started as the program starts it: no saved login, so the demo comes up.</summary>
+    private static HostController Started(LocalStore store, PumpedUi ui)
+    {
+        Environment.SetEnvironmentVariable("SXC_NO_AUTOCONNECT", "1");
+        var host = new HostController(new AppConfig { DemoHistoryHours = 0 }, store, new CredentialVault(store, null), new Lines(), ui, new Shell())
+        {
+            UpdateChecksEnabled = false,
+        };
+        host.Start();
+        return host;
+    }
+
+    /// <summary>Runs the UI thread (posted work and timer ticks) until the condition holds.</summary>
+    private static async Task Until(PumpedUi ui, Func<bool> condition, string what)
+    {
+        var clock = Stopwatch.StartNew();
+        while (true)
+        {
+            ui.Pump();
+            if (condition()) return;
+            if (clock.Elapsed > TimeSpan.FromSeconds(30)) Assert.Fail("timed out waiting for " + what);
+            await Task.Delay(50);
+        }
+    }
+
+    /// <summary>The UI thread of the test: what the host posts and its timer run when the test pumps.</summary>
+    private sealed class PumpedUi : IUiThread
+    {
+        private readonly ConcurrentQueue<Action> _posted = new();
+        private readonly List<Action> _ticks = [];
+
+        public void Post(Action action) => _posted.Enqueue(action);
+
+        public IDisposable StartTimer(TimeSpan interval, Action tick)
+        {
+            lock (_ticks) _ticks.Add(tick);
+            return new Stop(() => { lock (_ticks) _ticks.Remove(tick); });
+        }
+
+        public void Pump()
+        {
+            while (_posted.TryDequeue(out var action)) action();
+            Action[] ticks;
+            lock (_ticks) ticks = [.. _ticks];
+            foreach (var tick in ticks) tick();
+        }
+
+        private sealed class Stop(Action stop) : IDisposable
+        {
+            public void Dispose() => stop();
+        }
+    }
+
+    private sealed class Lines : ILogSink
+    {
+        public void Log(string level, string message) => TestContext.Progress.WriteLine($"{level} {message}");
+    }
+
+    private sealed class Shell : IShell
+    {
+        public void OpenWindow(string windowId, WindowBounds bounds) { }
+
+        public void CloseWindow(string windowId) { }
+
+        public void FocusWindow(string windowId) { }
+
+        public Task<LoginResult> ShowLoginAsync(LoginRequest request) => Task.FromResult(new LoginResult(false, false, null, false));
+
+        public Task<string?> PickRecordingAsync(string? directory, string extension) => Task.FromResult<string?>(null);
+    }
+}
