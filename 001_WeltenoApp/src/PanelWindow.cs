@@ -28,7 +28,7 @@ public sealed class PanelWindow : Window
         // A window holding only broadcast panels opens larger (1240×820); an empty window counts
         // as not broadcast-only.
         bool broadcastOnly = host.Workspace.PanelsIn(windowId).ToList() is { Count: > 0 } panels
-                             && panels.All(p => p.Kind == PanelKind.Broadcast);
+                             && panels.All(p => p.Kind == PanelKind.Journal);
         Width = broadcastOnly ? 1240 : 520;
         Height = broadcastOnly ? 820 : 760;
         MinWidth = 240;
@@ -100,7 +100,7 @@ public sealed class PanelWindow : Window
     private void UpdateTitle()
     {
         string names = string.Join(" · ", _host.Workspace.PanelsIn(_windowId)
-            .Select(p => p.Kind is PanelKind.Graph or PanelKind.Broadcast ? Panel.KindLabel(p.Kind)
+            .Select(p => p.Kind is PanelKind.Accounts or PanelKind.Journal ? Panel.KindLabel(p.Kind)
                                                                           : $"{Panel.KindLabel(p.Kind)} {p.Product}"));
         Title = "Squirrel X — " + names;
     }

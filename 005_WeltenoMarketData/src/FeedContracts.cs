@@ -16,12 +16,14 @@ public enum Aggressor : byte
 /// <summary>
 /// What a <see cref="BookUpdateEvent"/> does to the book. Values 1 to 7 are the plant's own
 /// <c>OrderBook.UpdateType</c> numbers, which the normalizer casts as they come; the others are
-/// set by the feeds that build their own depth.
+/// set by the feeds that build their own depth. The plant's clear opens its snapshot (the image
+/// follows), so <see cref="Snapshot"/> is the same value.
 /// </summary>
 public enum BookUpdateType : byte
 {
     Unspecified = 0,
     Clear = 1,
+    Snapshot = Clear,
     NoBook = 2,
     SnapshotImage = 3,
     Begin = 4,
@@ -31,7 +33,6 @@ public enum BookUpdateType : byte
     New = 8,
     Change = 9,
     Reset = 10,
-    Snapshot = 11,
     Best = 12,
     NoChange = 13,
     SnapshotBegin = 14,

@@ -80,7 +80,7 @@ public sealed partial class ChartRenderer
             float k = (float)Math.Clamp((t.Size - min) / (hi - min), 0, 1);
             float r = mn + (mx - mn) * k;
             var color = Palette.Parse(ps.Color);
-            bool lifted = t.Kind == DeepTradeKind.Market;
+            bool lifted = t.Kind == DeepTradeKind.Scattered;
             fill.Color = color.WithAlpha(
                 (byte)((oMin + (oMax - oMin) * k) * 2.55)
             );
@@ -91,7 +91,7 @@ public sealed partial class ChartRenderer
             path.Reset();
             switch (t.Kind)
             {
-                case DeepTradeKind.Agreement:
+                case DeepTradeKind.Wall:
                     path.AddRect(
                         new SKRect(
                             x - r * 0.9f,
@@ -453,7 +453,7 @@ public sealed partial class ChartRenderer
             if (x < -30 || x > g.PlotWidth + 30f) continue;
             float y = (float)g.PriceY(act.Price);
             if (y < -height || y > g.Main.Bottom + height) continue;
-            bool cancelled = act.State == BookActState.Cancelled;
+            bool cancelled = act.State == BookActState.Ceded;
             string text =
                 (act.Buyers ? "▲" : "▼")
                 + BookActRules.Label(act.Kind)

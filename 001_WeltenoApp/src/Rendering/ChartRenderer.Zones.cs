@@ -228,6 +228,15 @@ public sealed partial class ChartRenderer
             }
             case ShapeKind.Arrow:
             {
+                // A one-click mark: a short arrow under or over the candle, pointing the way the
+                // signal goes ("up" set: bullish).
+                if (Math.Abs(dx) < 1 && Math.Abs(dy) < 1)
+                {
+                    var up = shape.Option("up") == 1;
+                    (x2, y2) = (x1, y1);
+                    y1 += up ? 18 : -18;
+                    dx = 0; dy = y2 - y1;
+                }
                 c.DrawLine(x1, y1, x2, y2, _kit.Smooth);
                 var angle = Math.Atan2(dy, dx);
                 foreach (var side in new[] { -0.5, 0.5 })

@@ -857,7 +857,7 @@ public sealed class AcademyWindow : Window
             case "add-chart": Add(PanelKind.Chart); break;
             case "add-dom": Add(PanelKind.Dom); break;
             case "add-tape": Add(PanelKind.Tape); break;
-            case "add-heatmap": Add(PanelKind.Heatmap); break;
+            case "add-heatmap": Add(PanelKind.Bookmap); break;
             case "add-gauges": Add(PanelKind.Gauges); break;
             case "add-accounts": Add(PanelKind.Accounts); break;
             case "add-options": Add(PanelKind.Options); break;

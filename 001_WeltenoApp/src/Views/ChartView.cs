@@ -476,7 +476,7 @@ public sealed partial class ChartView : Avalonia.Controls.Control
         var last = _candles.Length - 1;
         foreach (var item in VisibleItems)
         {
-            if (item is not ShapeDrawing shape || shape.Kind != ShapeKind.vwap) continue;
+            if (item is not ShapeDrawing shape || shape.Kind != ShapeKind.AnchoredVwap) continue;
             if (Welteno.Host.Drawings.AnchoredVwap(_candles, shape.A.Time) is not { } vwap) continue;
             var (begin, series) = vwap;
             // Only the visible candles from the anchor onward are tested; series[0] belongs to the
@@ -522,7 +522,7 @@ public sealed partial class ChartView : Avalonia.Controls.Control
             HRayDrawing r => [Xy(r.At)],
             VLineDrawing v => [g.X(v.Time) is { } x ? new Avalonia.Point(x, (g.Main.Top + g.Main.Bottom) / 2) : null],
             PolylineDrawing p => [.. p.Points.Select(Xy)],
-            ShapeDrawing { Kind: ShapeKind.vwap or ShapeKind.strategySignal } s => [Xy(s.A)],
+            ShapeDrawing { Kind: ShapeKind.AnchoredVwap or ShapeKind.Arrow } s => [Xy(s.A)],
             _ => Welteno.Host.Drawings.Endpoints(d) is { } ends ? [Xy(ends.Item1), Xy(ends.Item2)] : [],
         };
     }
@@ -534,12 +534,10 @@ public sealed partial class ChartView : Avalonia.Controls.Control
         if (!(g.X(s.A.Time) is { } x1 && g.X(s.B.Time) is { } x2)) return null;
         return s.Kind switch
         {
-            ShapeKind.regression =>
+            ShapeKind.Channel =>
                 new Avalonia.Point((x1 + x2) / 2, g.PriceY((s.A.Price + s.B.Price) / 2 + s.Offset)),
-            ShapeKind.studyOverlay or ShapeKind.anchoredVolume =>
+            ShapeKind.AnchoredVwap or ShapeKind.AnchoredVp =>
                 new Avalonia.Point((x1 + x2) / 2, g.PriceY(s.A.Price + s.Offset)),
-            ShapeKind.fibChannel =>
-                new Avalonia.Point(x2, g.PriceY(s.B.Price + s.Offset)),
             _ => null,
         };
     }
@@ -648,7 +646,7 @@ public sealed partial class ChartView : Avalonia.Controls.Control
                         ?? Welteno.Host.Drawings.HitTest(VisibleItems, p0.X, p0.Y, g, 6);
                 // Étude ou profil ancré : l'outil se règle depuis son menu ; les autres tracés
                 // seulement quand ils sont sélectionnés.
-                bool interactive = item is not null && ((item is ShapeDrawing s2 && s2.Kind is ShapeKind.studyOverlay or ShapeKind.anchoredVolume)
+                bool interactive = item is not null && ((item is ShapeDrawing s2 && s2.Kind is ShapeKind.AnchoredVwap or ShapeKind.AnchoredVp)
                     || (!DrawingsLocked && item.Id == SelectedId));
                 if (interactive)
                     DrawingMenuRequested?.Invoke(item!, p0);
@@ -792,13 +790,13 @@ public sealed partial class ChartView : Avalonia.Controls.Control
         if (ToAnchor(g, p) is not { } a) return;
         switch (Tool)
         {
-            case DrawingTool.HorizontalLine: Commit(new HLineDrawing(Welteno.Host.Drawings.NewId(), a.Price, "#e0b341")); break;
-            case DrawingTool.HorizontalRay: Commit(new HRayDrawing(Welteno.Host.Drawings.NewId(), a, "#e0b341")); break;
-            case DrawingTool.VerticalLine: Commit(new VLineDrawing(Welteno.Host.Drawings.NewId(), a.Time, "#e0b341")); break;
-            case DrawingTool.AnchoredVwap: Commit(new ShapeDrawing(Welteno.Host.Drawings.NewId(), ShapeKind.vwap, a, a, "#ff8a65")); break;
-            case DrawingTool.StrategySignal:
+            case DrawingTool.HLine: Commit(new HLineDrawing(Welteno.Host.Drawings.NewId(), a.Price, "#e0b341")); break;
+            case DrawingTool.HRay: Commit(new HRayDrawing(Welteno.Host.Drawings.NewId(), a, "#e0b341")); break;
+            case DrawingTool.VLine: Commit(new VLineDrawing(Welteno.Host.Drawings.NewId(), a.Time, "#e0b341")); break;
+            case DrawingTool.AnchoredVwap: Commit(new ShapeDrawing(Welteno.Host.Drawings.NewId(), ShapeKind.AnchoredVwap, a, a, "#ff8a65")); break;
+            case DrawingTool.Arrow:
                 // Le sens suit la position du clic : sous la clôture de la bougie, signal haussier.
-                Commit(new ShapeDrawing(Welteno.Host.Drawings.NewId(), ShapeKind.strategySignal, a, a, "#f0b429")
+                Commit(new ShapeDrawing(Welteno.Host.Drawings.NewId(), ShapeKind.Arrow, a, a, "#f0b429")
                     { Options = new Dictionary<string, double> { ["up"] = _candles.Length > 0 && a.Price < _candles[g.IndexAt(p.X)].Close ? 1 : 0 } }); break;
             case DrawingTool.Note:
                 NoteRequested?.Invoke(p, a); ToolFinished?.Invoke(); break;
@@ -999,8 +997,7 @@ public sealed partial class ChartView : Avalonia.Controls.Control
                 {
                     var basis = shape.Kind switch
                     {
-                        ShapeKind.studyOverlay or ShapeKind.anchoredVolume => shape.A.Price,
-                        ShapeKind.fibChannel => shape.B.Price,
+                        ShapeKind.AnchoredVwap or ShapeKind.AnchoredVp => shape.A.Price,
                         _ => (shape.A.Price + shape.B.Price) / 2,
                     };
                     // The offset is measured from the same reference price that ChannelHandle uses

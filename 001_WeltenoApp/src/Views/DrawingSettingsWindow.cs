@@ -36,7 +36,7 @@ public sealed class DrawingSettingsWindow : Window
         _down = down;
         Title = Lang.T("Réglages du dessin");
         Width = 420;
-        Height = drawing is ShapeDrawing { Kind: ShapeKind.Fib or ShapeKind.FibExt } ? 640 : 440;
+        Height = drawing is ShapeDrawing { Kind: ShapeKind.Fib } ? 640 : 440;
         ShowInTaskbar = false;
         Background = Ui.Bar;
 
@@ -46,9 +46,9 @@ public sealed class DrawingSettingsWindow : Window
             new() { Header = Lang.T("Style"), FontSize = 13, Content = StyleTab() },
         };
         if (drawing is TextDrawing) pages.Add(new TabItem { Header = Lang.T("Texte"), FontSize = 13, Content = TextTab() });
-        if (drawing is ShapeDrawing { Kind: ShapeKind.Profile }) pages.Add(new TabItem { Header = Lang.T("Profil"), FontSize = 13, Content = ProfileTab() });
-        if (drawing is ShapeDrawing { Kind: ShapeKind.Fib or ShapeKind.FibExt }) pages.Add(new TabItem { Header = Lang.T("Niveaux"), FontSize = 13, Content = FibTab() });
-        if (drawing is ShapeDrawing { Kind: ShapeKind.Long or ShapeKind.Short }) pages.Add(new TabItem { Header = Lang.T("Position"), FontSize = 13, Content = PositionTab() });
+        if (drawing is ShapeDrawing { Kind: ShapeKind.AnchoredVp }) pages.Add(new TabItem { Header = Lang.T("Profil"), FontSize = 13, Content = ProfileTab() });
+        if (drawing is ShapeDrawing { Kind: ShapeKind.Fib }) pages.Add(new TabItem { Header = Lang.T("Niveaux"), FontSize = 13, Content = FibTab() });
+        if (drawing is ShapeDrawing { Kind: ShapeKind.LongPosition or ShapeKind.ShortPosition }) pages.Add(new TabItem { Header = Lang.T("Position"), FontSize = 13, Content = PositionTab() });
         if (drawing is ShapeDrawing { Kind: ShapeKind.AnchoredVwap }) pages.Add(new TabItem { Header = "VWAP", FontSize = 13, Content = AnchoredVwapTab() });
         pages.Add(new TabItem { Header = Lang.T("Coordonnées"), FontSize = 13, Content = CoordinatesTab() });
         pages.Add(new TabItem { Header = Lang.T("Visibilité"), FontSize = 13, Content = VisibilityTab() });
@@ -145,7 +145,7 @@ public sealed class DrawingSettingsWindow : Window
             OptionCheck("extendLeft", Lang.T("Prolonger à gauche"), "drawing-extend-left");
             OptionCheck("extendRight", Lang.T("Prolonger à droite"), "drawing-extend-right");
         }
-        else if (_drawing is RectDrawing or ShapeDrawing { Kind: ShapeKind.Rect or ShapeKind.Ellipse })
+        else if (_drawing is RectDrawing or ShapeDrawing { Kind: ShapeKind.Ellipse })
             _panel.Children.Add(Row(Lang.T("Remplissage (%)"), new DecimalBox(0, 100, _drawing.Option("fill", 15), v => Change(_drawing.WithOption("fill", Math.Round(v)))) { Name = "drawing-fill", Width = 90 }));
         if (DrawingAlerts.CanAlert(_drawing))
         {

@@ -118,11 +118,11 @@ public sealed partial class DrawingToolbar : Border
 			]),
 			("Fibonacci",
 			[
-				new ToolItem("fib", Lang.T("Retracement de Fibonacci"), "M2 3H14M2 6.5H14M2 9.5H14M2 13H14", Tool: DrawingTool.Fibonacci)
+				new ToolItem("fib", Lang.T("Retracement de Fibonacci"), "M2 3H14M2 6.5H14M2 9.5H14M2 13H14", Tool: DrawingTool.Fib)
 			]),
 			("Formes",
 			[
-				new ToolItem("rect", Lang.T("Rectangle"), "M3 4H13V12H3Z", Tool: DrawingTool.Rectangle),
+				new ToolItem("rect", Lang.T("Rectangle"), "M3 4H13V12H3Z", Tool: DrawingTool.Rect),
 				new ToolItem("ellipse", Lang.T("Ellipse"), "M2 8A6 4 0 1 0 14 8A6 4 0 1 0 2 8", Tool: DrawingTool.Ellipse)
 			]),
 			("Annotation",
@@ -136,7 +136,7 @@ public sealed partial class DrawingToolbar : Border
 			("Volume",
 			[
 				new ToolItem("avwap", Lang.T("VWAP ancré (un clic sur la bougie de départ)"), "M2 13L6 8L9 10L14 4M4 13A2 2 0 1 0 0 13A2 2 0 1 0 4 13", Tool: DrawingTool.AnchoredVwap),
-				new ToolItem("avp", Lang.T("Volume Profile ancré (glisser sur la plage)"), "M3 2V14M3 4H12M3 7H14M3 10H9M3 13H7", Tool: DrawingTool.AnchoredVolumeProfile)
+				new ToolItem("avp", Lang.T("Volume Profile ancré (glisser sur la plage)"), "M3 2V14M3 4H12M3 7H14M3 10H9M3 13H7", Tool: DrawingTool.AnchoredVp)
 			]),
 			("Position",
 			[
@@ -146,8 +146,8 @@ public sealed partial class DrawingToolbar : Border
 			]),
 			("Repères",
 			[
-				new ToolItem("arrow", Lang.T("Flèche (un clic)"), "M8 14V3M4 7L8 3L12 7", Tool: DrawingTool.ArrowMark),
-				new ToolItem("note", Lang.T("Note épinglée (un clic)"), "M2 2H14V10H8L5 13V10H2Z", Tool: DrawingTool.Callout)
+				new ToolItem("arrow", Lang.T("Flèche (un clic)"), "M8 14V3M4 7L8 3L12 7", Tool: DrawingTool.Arrow),
+				new ToolItem("note", Lang.T("Note épinglée (un clic)"), "M2 2H14V10H8L5 13V10H2Z", Tool: DrawingTool.Note)
 			]),
 			("Chemin",
 			[
@@ -157,7 +157,7 @@ public sealed partial class DrawingToolbar : Border
 			[
 				new ToolItem("pitchfork", Lang.T("Fourchette d'Andrews"), "M2 14L8 8M8 8L14 2M8 8L13 6M8 8L10 13", Tool: DrawingTool.Pitchfork),
 				new ToolItem("gann", Lang.T("Éventail de Gann"), "M2 14L14 2M2 14L14 6M2 14L14 10M2 14L10 2M2 14L6 2", Tool: DrawingTool.GannFan),
-				new ToolItem("timefib", Lang.T("Fibonacci temporel"), "M3 2V14M6 2V14M10 2V14M14 2V14", Tool: DrawingTool.TimeFibonacci)
+				new ToolItem("timefib", Lang.T("Fibonacci temporel"), "M3 2V14M6 2V14M10 2V14M14 2V14", Tool: DrawingTool.TimeFib)
 			])
 		];
 

@@ -96,7 +96,7 @@ public sealed class GlobalToolbar : Border {
         AddItem(Lang.T("Graphique"), "add-chart", PanelKind.Chart);
         AddItem("DOM", "add-dom", PanelKind.Dom);
         AddItem(Lang.T("Time & Sales"), "add-tape", PanelKind.Tape);
-        AddItem(Lang.T("Heatmap"), "add-heatmap", PanelKind.Heatmap);
+        AddItem(Lang.T("Heatmap"), "add-heatmap", PanelKind.Bookmap);
         AddItem(Lang.T("Jauges"), "add-gauges", PanelKind.Gauges,
             Lang.T("Pression des acheteurs et des vendeurs, rythme du tape, déséquilibre du carnet, ordres cachés, CVD"));
         AddItem(Lang.T("Comptes"), "add-accounts", PanelKind.Accounts,

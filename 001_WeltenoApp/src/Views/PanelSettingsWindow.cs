@@ -188,10 +188,10 @@ public sealed class PanelSettingsWindow : Window
         PanelKind.Chart => "graphique-prise-en-main",
         PanelKind.Dom => "dom-colonnes",
         PanelKind.Tape => "tape-lire",
-        PanelKind.Heatmap => "heatmap-reglages",
-        PanelKind.Gauge => "heatmap-jauges",
+        PanelKind.Bookmap => "heatmap-reglages",
+        PanelKind.Gauges => "heatmap-jauges",
         PanelKind.Journal => "plateforme-journal",
-        PanelKind.Gex => "graphique-gex",
+        PanelKind.Options => "graphique-gex",
         _ => "plateforme-comptes",
     };
 
@@ -406,7 +406,7 @@ public sealed class PanelSettingsWindow : Window
             ("Flux", ["Flux : ce qui s'affiche", "Flux : seuils de détection"]),
             ("Clics", ["Clics gauches (ordres : avec Clic actif)", "Clics droits (Ctrl + clic droit : menu)"]),
         ],
-        [PanelKind.Heatmap] =
+        [PanelKind.Bookmap] =
         [
             ("Carte", ["Rendu de la carte", "Couleurs de la carte", "Lignes sur la carte"]),
             ("Bulles", ["Bulles"]),
@@ -424,7 +424,7 @@ public sealed class PanelSettingsWindow : Window
     {
         [PanelKind.Accounts] = [],
         [PanelKind.Journal] = [],
-        [PanelKind.Gex] = [],
+        [PanelKind.Options] = [],
         [PanelKind.Chart] =
         [
             ("Graphique",
@@ -769,7 +769,7 @@ public sealed class PanelSettingsWindow : Window
                 new ColorField("sellColor", Lang.T("Vente")),
             ]),
         ],
-        [PanelKind.Gauge] =
+        [PanelKind.Gauges] =
         [
             ("Jauges affichées",
             [
@@ -799,7 +799,7 @@ public sealed class PanelSettingsWindow : Window
                 new ColorField("trackColor", Lang.T("Fond du cadran")),
             ]),
         ],
-        [PanelKind.Heatmap] =
+        [PanelKind.Bookmap] =
         [
             ("Rendu de la carte",
             [

@@ -77,7 +77,7 @@ public sealed class MarketEventNormalizerTests
         var book = new OrderBook
         {
             Symbol = "MESZ5",
-            UpdateType = OrderBook.Types.TransactionType.New,
+            UpdateType = OrderBook.Types.UpdateType.Solo,
             BidPrice = { 5_600, 5_599.75 },
             BidSize64 = { 10, 20 },
             AskPrice = { 5_600.25 },
@@ -88,7 +88,7 @@ public sealed class MarketEventNormalizerTests
 
         await Assert.That(normalized).IsTypeOf<BookUpdateEvent>();
         var value = (BookUpdateEvent)normalized!;
-        await Assert.That(value.UpdateType).IsEqualTo(BookUpdateType.New);
+        await Assert.That(value.UpdateType).IsEqualTo(BookUpdateType.Solo);
         await Assert.That(value.Bids.Count).IsEqualTo(2);
         await Assert.That(value.Asks.Count).IsEqualTo(1);
         await Assert.That(value.Bids[0].Price).IsEqualTo(5_600);
@@ -102,13 +102,13 @@ public sealed class MarketEventNormalizerTests
         var reset = new OrderBook
         {
             Symbol = "MESZ5",
-            UpdateType = OrderBook.Types.TransactionType.Reset
+            UpdateType = OrderBook.Types.UpdateType.ClearOrderBook
         };
 
         var normalized = MarketEventNormalizer.Normalize(new InboundMessage(reset, DateTimeOffset.UtcNow));
 
         await Assert.That(normalized).IsTypeOf<BookUpdateEvent>();
-        await Assert.That(((BookUpdateEvent)normalized!).UpdateType).IsEqualTo(BookUpdateType.Reset);
+        await Assert.That(((BookUpdateEvent)normalized!).UpdateType).IsEqualTo(BookUpdateType.Clear);
     }
 
     [Test]

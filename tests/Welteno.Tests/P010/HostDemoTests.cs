@@ -34,30 +34,30 @@ public sealed class HostDemoTests
 
         // The demo connects and the product's market reaches the engine and the screen's store.
         await Until(ui, () => host.Status.Mode == "demo" && host.Status.State is "LoggedIn" or "Streaming", "demo connection");
-        await Until(ui, () => host.Store.Product("NQ").Tape is { Length: > 0 }, "NQ trades on screen");
-        var symbol = host.Engine.ContractFor("NQ");
-        Assert.That(symbol, Does.StartWith("NQ"));
-        await Until(ui, () => host.TradingFor("NQ").Problem is null, "demo orders ready");
+        await Until(ui, () => host.Store.Product("ES").Tape is { Length: > 0 }, "ES trades on screen");
+        var symbol = host.Engine.ContractFor("ES");
+        Assert.That(symbol, Does.StartWith("ES"));
+        await Until(ui, () => host.TradingFor("ES").Problem is null, "demo orders ready");
 
         // A market order opens a position.
-        host.PlaceOrder("NQ", OrderSide.Buy, origin: "test");
-        await Until(ui, () => host.TradingFor("NQ").Net == 1, "long one contract");
+        host.PlaceOrder("ES", OrderSide.Buy, origin: "test");
+        await Until(ui, () => host.TradingFor("ES").Net == 1, "long one contract");
 
         // A bracket entry rests below the market, its stop and objective remembered, then is cancelled.
         host.Trading.Ticket = host.Trading.Ticket with { Quantity = 1, Bracket = true, StopTicks = 8, TargetTicks = 16 };
-        var below = host.Store.Product("NQ").Tape[0].P - 40 * 0.25;
-        host.PlaceOrder("NQ", OrderSide.Buy, below, OrderKind.Limit);
-        await Until(ui, () => host.TradingFor("NQ").Orders.Any(o => o.Kind == OrderKind.Limit && o.ParentBasket is null), "bracket entry working");
-        var entry = host.TradingFor("NQ").Orders.Single(o => o.Kind == OrderKind.Limit && o.ParentBasket is null);
-        Assert.That(host.PendingBracketOf(entry.BasketId), Is.EqualTo(new BracketPlan(8, 16)));
+        var below = host.Store.Product("ES").Tape[0].P - 40 * 0.25;
+        host.PlaceOrder("ES", OrderSide.Buy, below, OrderKind.Limit);
+        await Until(ui, () => host.TradingFor("ES").Orders.Any(o => o.Kind == OrderKind.Limit && o.ParentBasket is null), "bracket entry working");
+        var entry = host.TradingFor("ES").Orders.Single(o => o.Kind == OrderKind.Limit && o.ParentBasket is null);
+        Assert.That(host.PendingBracketOf(entry.BasketId), Has.Property("StopTicks").EqualTo(8).And.Property("TargetTicks").EqualTo(16));
         host.CancelOrder(entry.BasketId);
-        await Until(ui, () => host.TradingFor("NQ").Orders.All(o => o.BasketId != entry.BasketId), "bracket entry cancelled");
+        await Until(ui, () => host.TradingFor("ES").Orders.All(o => o.BasketId != entry.BasketId), "bracket entry cancelled");
 
         // Flattening closes the position; the account's day P&L is the round trip's result.
-        host.FlattenProduct("NQ");
-        await Until(ui, () => host.TradingFor("NQ").Net == 0 && host.TradesFor("NQ").Any(t => t.ExitPrice is not null), "flat");
-        var trip = host.TradesFor("NQ").Single(t => t.ExitPrice is not null);
-        var expected = (trip.ExitPrice!.Value - trip.EntryPrice) * trip.Quantity * 20;
+        host.FlattenProduct("ES");
+        await Until(ui, () => host.TradingFor("ES").Net == 0 && host.TradesFor("ES").Any(t => t.ExitPrice is not null), "flat");
+        var trip = host.TradesFor("ES").Single(t => t.ExitPrice is not null);
+        var expected = (trip.ExitPrice!.Value - trip.EntryPrice) * trip.Quantity * 50;
         await Until(ui, () => DemoRow(host)?.DayPnl is { } pnl && Math.Abs(pnl - expected) < 1e-6, $"day P&L {expected}");
         Assert.That(DemoRow(host)!.Net, Is.Zero);
     }
@@ -69,7 +69,7 @@ public sealed class HostDemoTests
         var ui = new PumpedUi();
         await using var host = new HostController(new AppConfig(), store, new CredentialVault(store, null), new Lines(), ui, new Shell());
 
-        var arranged = host.Workspace.AddPanel(PanelKind.Dom, product: "ES");
+        var arranged = host.Workspace.AddPanel(PanelKind.Dom, product: "NQ");
         host.ChangeWorkspace(arranged);
         host.SaveLayout("essai");
         host.ChangeWorkspace(Workspace.Default());
@@ -90,8 +90,8 @@ public sealed class HostDemoTests
         {
             var ui = new PumpedUi();
             await using var host = Started(store, ui);
-            await Until(ui, () => host.TradingFor("NQ").Problem is null && host.Store.Product("NQ").Tape is { Length: > 0 }, "demo ready");
-            host.PlaceOrder("NQ", OrderSide.Sell);
+            await Until(ui, () => host.TradingFor("ES").Problem is null && host.Store.Product("ES").Tape is { Length: > 0 }, "demo ready");
+            host.PlaceOrder("ES", OrderSide.Sell);
             await Until(ui, () => host.TradeJournal(HostController.DemoAccount, fillsOnly: true).Count > 0, "fill journaled");
             before = [.. host.TradeJournal(HostController.DemoAccount, fillsOnly: true)];
         }
@@ -114,6 +114,10 @@ public sealed class HostDemoTests
         {
             UpdateChecksEnabled = false,
         };
+        // The demo broker serves ES: the screens follow it.
+        var workspace = Workspace.Default();
+        foreach (var panel in workspace.Panels) workspace = workspace.ChangeProduct(panel.Id, "ES");
+        host.ChangeWorkspace(workspace);
         host.Start();
         return host;
     }
@@ -161,7 +165,7 @@ public sealed class HostDemoTests
 
     private sealed class Lines : ILogSink
     {
-        public void Log(string level, string message) => TestContext.Progress.WriteLine($"{level} {message}");
+        public void Log(string level, string message) { TestContext.Progress.WriteLine($"{level} {message}"); lock (this) File.AppendAllText("/tmp/h010a-log.txt", $"{DateTime.UtcNow:HH:mm:ss.fff} {level} {message}\n"); }
     }
 
     private sealed class Shell : IShell

@@ -1,6 +1,6 @@
 using Welteno.MarketData;
 using Welteno.Protocol;
-using Welteno.Trading;
+using Welteno.MarketData.Trading;
 
 namespace Quarevia.WebApi;
 

@@ -5,7 +5,13 @@ namespace Welteno.Protocol;
 /// <summary>
 /// Message Protobuf typé, associé à ses octets bruts pour la persistance.
 /// </summary>
-public sealed record InboundMessage(int TemplateId, IMessage Message, byte[] Raw, DateTimeOffset ReceivedAt);
+public sealed record InboundMessage(int TemplateId, IMessage Message, byte[] Raw, DateTimeOffset ReceivedAt)
+{
+    /// <summary>Un message construit sur place : ses octets sont sa sérialisation, son id celui de son enveloppe.</summary>
+    public InboundMessage(IMessage message, DateTimeOffset receivedAt)
+        : this(0, message, message.ToByteArray(), receivedAt) =>
+        TemplateId = MessageRouter.PeekTemplateId(Raw);
+}
 
 /// <summary>
 /// Route une trame brute vers son type Protobuf concret : lit le template_id
