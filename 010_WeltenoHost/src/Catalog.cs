@@ -25,7 +25,6 @@ namespace Welteno.Host
         bool Scales = true,          // false → drawn but invisible to autoscale
         bool Hidden = false);
 
-
     /// <summary>
     /// Describes one study; Compute returns one series per entry in Plots, built from the candles
     /// and a lookup from input Key to its current value.

@@ -193,7 +193,6 @@ public sealed class DomView : Control
 
         var rows = VisibleRows;
         var bar = (byte)(_look.BarOpacity * 255 / 100);
-        var digits = Math.Max(0, -(int)Math.Floor(Math.Log10(Tick * Group) + 1e-9));
         var markers = _markers.ToLookup(m => Ladder.RowKey(m.Price, Tick, Group));
         var orders = _orders.ToLookup(o => Ladder.RowKey(o.Price, Tick, Group));
         var flow = VisibleFlow().ToLookup(a => Ladder.RowKey(a.Price, Tick, Group));
@@ -209,7 +208,7 @@ public sealed class DomView : Control
                 switch (cell.Column)
                 {
                     case DomColumn.Price:
-                        Text(context, PriceOfRow(key).ToString("F" + digits, CultureInfo.InvariantCulture), cell, y, RowHeight,
+                        Text(context, Format.Price(PriceOfRow(key), Tick), cell, y, RowHeight,
                             row.IsBestBid || row.IsBestAsk ? Ui.Text : Ui.Dim);
                         break;
                     case DomColumn.Bid when row.Bid is { } size:

@@ -104,13 +104,36 @@ public sealed class HostDemoTests
         Assert.That(after[0], Has.Property("Side").EqualTo("Vente").And.Property("Quantity").EqualTo(1L));
     }
 
+    [Test]
+    public async Task RecordedDemoSessionIsReplayed()
+    {
+        using var store = new LocalStore(Path.Combine(_root, "settings.db"));
+        var ui = new PumpedUi();
+        var folder = Path.Combine(_root, "recordings");
+        await using var host = Started(store, ui, new AppConfig { DemoHistoryHours = 0, RecordingFolder = folder, RecordingMinFreeBytes = 0, ReplaySpeed = 60 });
+        await Until(ui, () => host.Store.Product("ES").Tape is { Length: > 0 }, "ES trades on screen");
+        var symbol = host.Engine.ContractFor("ES");
+
+        host.SetRecordingOn(true);
+        var recording = Stopwatch.StartNew();
+        await Until(ui, () => recording.Elapsed > TimeSpan.FromSeconds(2), "two seconds of market");
+        host.SetRecordingOn(false);
+        var file = Directory.GetFiles(folder, "*.sxrec").Single();
+
+        host.OpenReplayFile(file);
+
+        await Until(ui, () => host.Status.Mode == "replay" && host.Status.State == "Finished", "replay finished");
+        Assert.That(host.Engine.ContractFor("ES"), Is.EqualTo(symbol));
+        Assert.That(host.Store.Product("ES").Tape, Is.Not.Empty);
+    }
+
     private static AccountRow? DemoRow(HostController host) => host.Accounts().Rows.FirstOrDefault(r => r.IsDemo);
 
     /// <summary>The host started as the program starts it: no saved login, so the demo comes up.</summary>
-    private static HostController Started(LocalStore store, PumpedUi ui)
+    private static HostController Started(LocalStore store, PumpedUi ui, AppConfig? config = null)
     {
         Environment.SetEnvironmentVariable("SXC_NO_AUTOCONNECT", "1");
-        var host = new HostController(new AppConfig { DemoHistoryHours = 0 }, store, new CredentialVault(store, null), new Lines(), ui, new Shell())
+        var host = new HostController(config ?? new AppConfig { DemoHistoryHours = 0 }, store, new CredentialVault(store, null), new Lines(), ui, new Shell())
         {
             UpdateChecksEnabled = false,
         };
@@ -165,7 +188,7 @@ public sealed class HostDemoTests
 
     private sealed class Lines : ILogSink
     {
-        public void Log(string level, string message) { TestContext.Progress.WriteLine($"{level} {message}"); lock (this) File.AppendAllText("/tmp/h010a-log.txt", $"{DateTime.UtcNow:HH:mm:ss.fff} {level} {message}\n"); }
+        public void Log(string level, string message) => TestContext.Progress.WriteLine($"{level} {message}");
     }
 
     private sealed class Shell : IShell
