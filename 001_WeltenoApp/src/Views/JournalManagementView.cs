@@ -12,9 +12,9 @@ namespace Welteno.App.Views;
 public sealed class JournalManagementView : Border
 {
   private readonly HostController _host;
-  private readonly Grid _tiles;
-  private readonly EquityCurveView _curve;
-  private readonly StackPanel _months, _cycles;
+  private readonly Grid _tiles = new() { ColumnDefinitions = new("*,*,*,*,*"), ColumnSpacing = 10 };
+  private readonly EquityCurveView _curve = new() { MinHeight = 220 };
+  private readonly StackPanel _months = new() { Spacing = 2 }, _cycles = new() { Spacing = 12 };
 
   public JournalManagementView(HostController host)
   {

@@ -138,6 +138,11 @@ public abstract class PanelView : Border
         _tradeBar = new TradeBar(Host, () => Model.Product, () => Account, () => TicketScope) { IsVisible = Model.TradeOpen };
         DockPanel.SetDock(_tradeBar, Dock.Top);
         _root.Children.Insert(1, _tradeBar);
+        // The strip folds and unfolds from the header; the panel keeps the choice.
+        var fold = Ui.Btn("⇅", Lang.T("Déplier ou replier la barre d'ordres"),
+            () => Host.ChangeWorkspace(Host.Workspace.UpdatePanel(Model with { TradeOpen = !Model.TradeOpen })));
+        fold.Name = "panel-trade-fold";
+        Controls.Children.Insert(0, fold);
     }
 
     /// <summary>Le panneau a changé dans l'espace de travail : même vue, nouveaux réglages.</summary>
@@ -147,6 +152,8 @@ public abstract class PanelView : Border
         _product.Content = panel.Product;
         if (_tradeBar is not null) _tradeBar.IsVisible = panel.TradeOpen;
         if (!_attached) return;
+        // The bar follows the trading events by itself; a new product or link is not one of them.
+        _tradeBar?.Refresh();
         OnPanelUpdated();
         RequestRefresh();
     }
@@ -193,7 +200,6 @@ public abstract class PanelView : Border
         {
             _refreshPosted = false;
             if (!_attached) return;
-            _tradeBar?.Refresh();
             Refresh();
         }, DispatcherPriority.Background);
     }

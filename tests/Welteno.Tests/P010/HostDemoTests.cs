@@ -110,7 +110,7 @@ public sealed class HostDemoTests
         using var store = new LocalStore(Path.Combine(_root, "settings.db"));
         var ui = new PumpedUi();
         var folder = Path.Combine(_root, "recordings");
-        await using var host = Started(store, ui, new AppConfig { DemoHistoryHours = 0, RecordingFolder = folder, RecordingMinFreeBytes = 0, ReplaySpeed = 60 });
+        await using var host = Started(store, ui, new AppConfig { DemoHistoryHours = 0, RecordingFolder = folder, RecordingMinFreeBytes = 0, ReplaySpeed = 60, KeepWeekendTrades = true });
         await Until(ui, () => host.Store.Product("ES").Tape is { Length: > 0 }, "ES trades on screen");
         var symbol = host.Engine.ContractFor("ES");
 
@@ -123,8 +123,9 @@ public sealed class HostDemoTests
         host.OpenReplayFile(file);
 
         await Until(ui, () => host.Status.Mode == "replay" && host.Status.State == "Finished", "replay finished");
+        // The replayed trades reach the screen from the replay's own engine.
+        await Until(ui, () => host.Store.Product("ES").Tape is { Length: > 0 }, "replayed ES trades on screen");
         Assert.That(host.Engine.ContractFor("ES"), Is.EqualTo(symbol));
-        Assert.That(host.Store.Product("ES").Tape, Is.Not.Empty);
     }
 
     private static AccountRow? DemoRow(HostController host) => host.Accounts().Rows.FirstOrDefault(r => r.IsDemo);
