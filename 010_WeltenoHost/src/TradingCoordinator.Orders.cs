@@ -33,7 +33,7 @@ public sealed partial class TradingCoordinator
             var request = new OrderRequest(symbol, ExchangeOf(symbol), side, kind, ticket.Quantity,
                 kind is OrderKind.Limit or OrderKind.StopLimit ? level : null,
                 kind is OrderKind.StopMarket or OrderKind.StopLimit ? level : null,
-                bracket, ticket.TrailingStops && bracket is not null ? bracket.StopTicks : 0, origin);
+                bracket, 0, origin);
             var basket = await service.SubmitAsync(request, account);
             _host.PlaySound(SoundEvent.OrderPlaced);
             if (basket is not null && bracket is not null) RememberBracket(basket, bracket);
@@ -287,7 +287,7 @@ public sealed partial class TradingCoordinator
     /// filled, a limit or stop level, no native trailing, and not an order that only reduces the
     /// position (a limit that turns it around still counts as an entry).
     /// </summary>
-    private static bool IsBareEntry(WorkingOrder entry, long net, bool reverses) =>
+    public static bool IsBareEntry(WorkingOrder entry, long net, bool reverses) =>
         entry is { Filled: 0, Level: not null, TrailTicks: 0, Kind: OrderKind.Limit or OrderKind.StopMarket }
         && (net == 0 || (net > 0) != (entry.Side == OrderSide.Sell) || reverses);
 

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Avalonia;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless;
@@ -5,33 +6,53 @@ using Avalonia.Media;
 using Avalonia.VisualTree;
 using Welteno.App;
 using Welteno.App.Views;
+using Welteno.Host;
 
 namespace Welteno.Tests.P001;
 
 /// <summary>The program's own start, <see cref="SxcApp"/> into <see cref="MainWindow"/>, on the headless platform.</summary>
 public sealed class StartupTests
 {
-    [Test]
-    public void TheProgramOpensItsMainWindowOnTheHomePage()
+    private ClassicDesktopStyleApplicationLifetime _desktop = null!;
+
+    [OneTimeSetUp]
+    public void Start()
     {
         // A data folder of its own: no saved layout, no other copy running, no saved login.
         Environment.SetEnvironmentVariable("SXC_DATA_DIR", Directory.CreateTempSubdirectory("sxc-p001-").FullName);
-        var desktop = new ClassicDesktopStyleApplicationLifetime();
-
+        _desktop = new ClassicDesktopStyleApplicationLifetime();
         // The real application with the program's fonts, on the headless platform instead of a
-        // windowing system; the lifetime is not run, so nothing posted for later (the host's
-        // start and its connections) runs either.
+        // windowing system. With no saved login, the host's start connects the simulated demo.
         AppBuilder.Configure<SxcApp>()
             .UseSkia()
             .UseHeadless(new AvaloniaHeadlessPlatformOptions { UseHeadlessDrawing = false })
             .With(new FontManagerOptions { DefaultFamilyName = Ui.BodyFont })
-            .SetupWithLifetime(desktop);
+            .SetupWithLifetime(_desktop);
+    }
 
-        var main = desktop.MainWindow as MainWindow;
-        Assert.That(main, Is.Not.Null, "la fenêtre principale est celle du programme");
-        Assert.That(main!.IsVisible, Is.True);
-        var home = main.GetVisualDescendants().OfType<HomeView>().SingleOrDefault();
+    private MainWindow Main => (MainWindow)_desktop.MainWindow!;
+
+    [Test, Order(1)]
+    public void TheProgramOpensItsMainWindowOnTheHomePage()
+    {
+        Assert.That(Main.IsVisible, Is.True);
+        var home = Main.GetVisualDescendants().OfType<HomeView>().SingleOrDefault();
         Assert.That(home, Is.Not.Null, "l'accueil est dans la fenêtre principale");
         Assert.That(home!.IsVisible, Is.True, "l'accueil est montré par-dessus l'espace de travail");
+    }
+
+    [Test, Order(2)]
+    public void EveryKindOfPanelOpensInTheWorkspace()
+    {
+        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var workspace = host.Workspace;
+        foreach (var kind in Enum.GetValues<PanelKind>()) workspace = workspace.AddPanel(kind);
+        host.ChangeWorkspace(workspace);
+        Main.GetVisualDescendants().OfType<HomeView>().Single().IsVisible = false;
+        // Laid out and drawn once.
+        Main.CaptureRenderedFrame();
+
+        var shown = Main.GetVisualDescendants().OfType<PanelView>().Select(v => v.Kind).Distinct();
+        Assert.That(shown, Is.EquivalentTo(Enum.GetValues<PanelKind>()));
     }
 }
