@@ -112,6 +112,34 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         }
     }
 
+    /// <summary>
+    /// A simulated server serving the program's instruments, each under its current quarterly
+    /// contract: the first whose rule roll is still ahead of today.
+    /// </summary>
+    internal static SimulatedWeltenoServer DemoServer()
+    {
+        var server = new SimulatedWeltenoServer();
+        server.FrontMonths.Clear();
+        server.ReferenceData.Clear();
+        server.ProductCodes.Clear();
+        server.SearchableContracts.Clear();
+        var today = DateOnly.FromDateTime(DateTime.UtcNow);
+        // The quarter after today's always lies ahead; its predecessor is current until its roll.
+        var next = today.AddMonths(3);
+        var (year, month) = (next.Year, (next.Month + 2) / 3 * 3);
+        foreach (var spec in InstrumentSpec.Defaults)
+        {
+            var front = new FutureExpiry(spec.Product, ContractChain.SymbolFor(spec.Product, year, month), year, month, ContractChain.ThirdFriday(year, month));
+            if (ContractChain.Previous(front) is var previous && previous.RuleRoll > today) front = previous;
+            var name = InstrumentCatalog.Find(spec.Product)?.Common ?? spec.Product;
+            server.FrontMonths[spec.Product] = front.Symbol;
+            server.ReferenceData[spec.Product] = (spec.TickSize, spec.PointValue, $"{name} {front.Expiration:yyyy-MM-dd}");
+            server.ProductCodes.Add((spec.Exchange, spec.Product, name));
+            server.SearchableContracts.Add((spec.Product, front.Symbol, $"{front.Expiration:yyyyMMdd}"));
+        }
+        return server;
+    }
+
     public async Task StartDemoAccountAsync()
     {
         await StopAsync();
@@ -120,7 +148,7 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         // token is present too.
         DemoOnDxFeed = settings.Folder is not null || settings.RemoteUrl is not null && settings.HasToken;
         _demoDelay = new DemoDelay();
-        var server = new SimulatedWeltenoServer();
+        var server = DemoServer();
         server.OnSubscribe = DemoOnDxFeed
             ? (sub, transport, ct) => RelayDemoFeedAsync(server, sub, transport, ct)
             : SyntheticFeedRunner.Create(TimeProvider.System, TimeSpan.FromMilliseconds(100),

@@ -303,7 +303,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
     private async Task<List<ReplayedProduct>> ReadReplayDayAsync(List<string> products, DateOnly day, TimeSpan memory, CancellationToken ct)
     {
         // Le symbole du contrat en cours de chaque actif, tel que le serveur simulé le nomme.
-        var symbols = new SimulatedWeltenoServer().FrontMonths;
+        var symbols = DemoServer().FrontMonths;
         var loaded = new List<ReplayedProduct>();
         // Products with no spec or no front-month symbol on the simulated server are skipped
         // without a log entry.

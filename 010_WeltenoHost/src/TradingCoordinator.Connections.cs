@@ -17,7 +17,7 @@ public sealed partial class TradingCoordinator
     internal void StartDemoAccount()
     {
         if (_demo is not null) return;
-        var server = _demoServer = new SimulatedWeltenoServer();
+        var server = _demoServer = HostController.DemoServer();
         var orders = server.Orders;
         orders.Realistic = TradingLimits.DemoRealistic;
         orders.TickSizeOf = symbol => DemoSpec(symbol).TickSize;

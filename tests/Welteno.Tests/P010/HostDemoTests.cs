@@ -37,6 +37,9 @@ public sealed class HostDemoTests
         await Until(ui, () => host.Store.Product("ES").Tape is { Length: > 0 }, "ES trades on screen");
         var symbol = host.Engine.ContractFor("ES");
         Assert.That(symbol, Does.StartWith("ES"));
+        // The default layout's NQ gets its market on the demo too.
+        host.ChangeWorkspace(host.Workspace.AddPanel(PanelKind.Tape, product: "NQ"));
+        await Until(ui, () => host.Store.Product("NQ").Tape is { Length: > 0 }, "NQ trades on screen");
         await Until(ui, () => host.TradingFor("ES").Problem is null, "demo orders ready");
 
         // A market order opens a position.
@@ -47,7 +50,8 @@ public sealed class HostDemoTests
         host.Trading.Ticket = host.Trading.Ticket with { Quantity = 1, Bracket = true, StopTicks = 8, TargetTicks = 16 };
         var below = host.Store.Product("ES").Tape[0].P - 40 * 0.25;
         host.PlaceOrder("ES", OrderSide.Buy, below, OrderKind.Limit);
-        await Until(ui, () => host.TradingFor("ES").Orders.Any(o => o.Kind == OrderKind.Limit && o.ParentBasket is null), "bracket entry working");
+        await Until(ui, () => host.TradingFor("ES").Orders.FirstOrDefault(o => o.Kind == OrderKind.Limit && o.ParentBasket is null) is { } working
+            && host.PendingBracketOf(working.BasketId) is not null, "bracket entry working");
         var entry = host.TradingFor("ES").Orders.Single(o => o.Kind == OrderKind.Limit && o.ParentBasket is null);
         Assert.That(host.PendingBracketOf(entry.BasketId), Has.Property("StopTicks").EqualTo(8).And.Property("TargetTicks").EqualTo(16));
         host.CancelOrder(entry.BasketId);
@@ -138,7 +142,7 @@ public sealed class HostDemoTests
         {
             UpdateChecksEnabled = false,
         };
-        // The demo broker serves ES: the screens follow it.
+        // The tests trade ES: the screens follow it.
         var workspace = Workspace.Default();
         foreach (var panel in workspace.Panels) workspace = workspace.ChangeProduct(panel.Id, "ES");
         host.ChangeWorkspace(workspace);
