@@ -31,15 +31,6 @@ public sealed class ChartPanelView : PanelView
         _chart.FlatRequested += () => Host.FlattenProduct(Model.Product, Account);
         _chart.HotkeyTrade += (side, price) =>
             Host.PlaceOrder(Model.Product, side, null, null, Account, TicketScope, OrderOrigin($"raccourci clavier {side}"));
-        // What the analyses have not given yet draws nothing rather than failing.
-        _chart.RangeProfiles = new Dictionary<string, UiProfile>();
-        _chart.TpoVolumes = new Dictionary<long, UiProfile>();
-        _chart.Footprint = new Dictionary<long, UiFootprintCandle>();
-        _chart.CompositeProfile = new Dictionary<string, UiProfile>();
-        _chart.StudySessions = new Dictionary<string, StudySessions>();
-        _chart.SessionProfiles = [];
-        _chart.ChartProfiles = [];
-        _chart.AbsorbedSessions = [];
         SetBody(_chart);
     }
 
@@ -59,11 +50,21 @@ public sealed class ChartPanelView : PanelView
         var pair = new Dictionary<string, PairSignal>();
         var sigma = new Dictionary<string, VwapSigmaView>();
         var econ = new Dictionary<string, EconView>();
+        var sessions = new Dictionary<string, StudySessions>();
+        var composite = new Dictionary<string, UiProfile>();
         foreach (var s in Chart.Studies)
         {
             var source = Studies.SourceOf(s, product);
             switch (s.Type)
             {
+                case "profile" when _now > 0:
+                    var cash = CashHours.Of(source, s);
+                    var current = CurrentSession(source, cash);
+                    var past = PastSessions(source, (int)s.Input("sessions"), cash);
+                    // Whole sessions of the chart's product and none before: the chart's own profile stays.
+                    if (cash != null || past.Count > 0 || source != product) sessions[s.Id] = new StudySessions(past, current.Profile, current.From);
+                    if (s.Input("composite") == 1) composite[s.Id] = Composite(current.Profile, past, (int)s.Input("compositeMode"), s.Inputs.GetValueOrDefault("va", 70));
+                    break;
                 case "stackedImbalance": stacked[s.Id] = Host.StackedFor(source, tf, s); break;
                 case "liquidityVoids": voids[s.Id] = Host.LiquidityVoidsFor(source, tf, s); break;
                 case "volumeNodes": nodes[s.Id] = Host.VolumeNodesFor(source, s); break;
@@ -80,6 +81,95 @@ public sealed class ChartPanelView : PanelView
         }
         (_chart.Stacked, _chart.Voids, _chart.VolumeNodes, _chart.BigTrades, _chart.DeepTrades, _chart.BookActs) = (stacked, voids, nodes, big, deep, acts);
         (_chart.BookImbalance, _chart.Burn, _chart.Pair, _chart.Sigma, _chart.Econ) = (imbalance, burn, pair, sigma, econ);
+        (_chart.StudySessions, _chart.CompositeProfile) = (sessions, composite);
+    }
+
+    /// <summary>
+    /// The profiles the chart look and the drawings ask for: the footprint of the latest candles by
+    /// candle time, each anchored profile by drawing id, the sessions of a volume-profile chart
+    /// (merged as the stored groups say) and the volume beside each TPO profile by segment start.
+    /// </summary>
+    private void FeedProfiles(UiCandle[] candles, IReadOnlyList<Drawing> drawings)
+    {
+        var product = Model.Product;
+        var look = Chart.Look;
+        var fp = Chart.Studies.FirstOrDefault(s => s.Type == "footprint");
+        _chart.Footprint = fp != null || Chart.Studies.Any(s => s.Type == "vpDerivative")
+            ? Host.Engine.BuildFootprint(product, Chart.Timeframe, 0, long.MaxValue, fp?.Inputs.GetValueOrDefault("ratio", 3) ?? 3,
+                (long)(fp?.Inputs.GetValueOrDefault("minVolume", 5) ?? 5)).Candles.ToDictionary(c => c.Time)
+            : new Dictionary<long, UiFootprintCandle>();
+        _chart.RangeProfiles = drawings.OfType<ShapeDrawing>().Where(d => d.Kind == ShapeKind.AnchoredVp)
+            .ToDictionary(d => d.Id, d => Host.Engine.ProfileBetween(product, Math.Min(d.A.Time, d.B.Time), Math.Max(d.A.Time, d.B.Time) + Chart.Timeframe));
+        var since = candles.Length > 0 ? candles[0].Time : long.MaxValue;
+        var tpoVolume = look.Shows(ChartTypes.Tpo) && look.TpoVolume;
+        _chart.SessionProfiles = tpoVolume && look.TpoProfile == TpoProfiles.Eth ? PastSessions(product, 250, null, since) : [];
+        var vpCash = look.VpSession == VpChart.Rth ? _chart.Cash : ((int, int)?)null;
+        var vp = look.Shows(ChartTypes.VolumeProfile) && _now > 0
+            ? PastSessions(product, look.VpCount - 1, vpCash, since).Append(CurrentSession(product, vpCash))
+                .Select(x => (x.From, x.To, x.Profile, Day: SessionCalendar.SessionDate(DateTimeOffset.FromUnixTimeSeconds(x.To - 1)))).ToList()
+            : [];
+        var (groups, absorbed) = ProfileMerges.Group(vp, Host.ProfileMerges.Of(product, look.VpSession), look.VpValueArea);
+        _chart.ChartProfiles = groups.Select(g => (g.From, g.To, g.Profile)).ToList();
+        _chart.ScatteredProfiles = groups.Where(g => g.Scattered).ToDictionary(g => g.From, g => g.Label);
+        _chart.AbsorbedSessions = absorbed.Select(a => (a.From, a.To, a.Into.Days[^1].ToString("dd/MM", System.Globalization.CultureInfo.InvariantCulture))).ToList();
+        var segments = new Dictionary<long, UiProfile>();
+        if (tpoVolume && look.TpoProfile != TpoProfiles.Eth)
+            foreach (var c in candles)
+                if (TpoProfiles.Segment(c.Time, look.TpoProfile, look.TpoProfileMinutes, _chart.Cash) is var (start, end) && !segments.ContainsKey(start)
+                    && ProfileOf(product, start, end) is { } profile)
+                    segments[start] = profile;
+        _chart.TpoVolumes = segments;
+    }
+
+    /// <summary>The end of the chart's last candle: "now" for the sessions, replay included.</summary>
+    private long _now;
+
+    /// <summary>A range's profile: the engine's running one while the range is open, else the host's
+    /// session profile (memory or archive), null while that is still being read.</summary>
+    private UiProfile? ProfileOf(string product, long start, long end) => end > _now
+        ? Host.Engine.RunningProfileBetween(product, start, _now)
+        : Host.SessionProfile(product, start, end).Profile;
+
+    /// <summary>The session holding now and its profile so far: the one the host publishes for the
+    /// product, or over the cash window when one is given.</summary>
+    private (long From, long To, UiProfile Profile) CurrentSession(string product, (int Open, int Close)? cash)
+    {
+        var session = SessionProfileRules.TradingSession(SessionCalendar.SessionDate(DateTimeOffset.FromUnixTimeSeconds(_now - 1)));
+        var (from, to) = cash is { } hours ? CashHours.Bounds(session.Start, hours) : session;
+        return (from, to, cash == null && Host.Store.Product(product).Profile is { } shown ? shown
+            : _now > from ? Host.Engine.RunningProfileBetween(product, from, Math.Min(_now, to)) : new UiProfile([], null, null, null, 0));
+    }
+
+    /// <summary>Up to <paramref name="count"/> sessions before the current one that start from
+    /// <paramref name="since"/> on, oldest first; those with no profile yet are left out.</summary>
+    private List<(long From, long To, UiProfile Profile)> PastSessions(string product, int count, (int Open, int Close)? cash, long since = long.MinValue)
+    {
+        var sessions = new List<(long From, long To, UiProfile Profile)>();
+        var at = SessionProfileRules.TradingSession(SessionCalendar.SessionDate(DateTimeOffset.FromUnixTimeSeconds(_now - 1))).Start;
+        for (var i = 0; i < count; i++)
+        {
+            var session = SessionProfileRules.PreviousSession(at);
+            if ((at = session.Start) < since) break;
+            var (from, to) = cash is { } hours ? CashHours.Bounds(session.Start, hours) : session;
+            if (ProfileOf(product, from, to) is { Levels.Length: > 0 } profile) sessions.Add((from, to, profile));
+        }
+        sessions.Reverse();
+        return sessions;
+    }
+
+    /// <summary>The current session merged with the past ones, newest first: all of them (mode 0), or as
+    /// long as each one's value area (1) or range (2) overlaps the one after it.</summary>
+    private static UiProfile Composite(UiProfile current, List<(long From, long To, UiProfile Profile)> past, int mode, double vaPercent)
+    {
+        var chain = current.Levels.Length > 0 ? new List<UiProfile> { current } : [];
+        foreach (var (_, _, profile) in Enumerable.Reverse(past))
+        {
+            if (mode != 0 && chain.Count > 0 && !(mode == 1
+                ? profile.Val <= chain[^1].Vah && chain[^1].Val <= profile.Vah
+                : profile.Levels.Min(l => l.P) <= chain[^1].Levels.Max(l => l.P) && chain[^1].Levels.Min(l => l.P) <= profile.Levels.Max(l => l.P))) break;
+            chain.Add(profile);
+        }
+        return SessionProfileRules.Merge(chain, vaPercent);
     }
 
     protected override void OnPanelUpdated()
@@ -101,6 +191,9 @@ public sealed class ChartPanelView : PanelView
         _chart.Items = state.Drawings;
         var series = Host.Store.Series(Model.Product, Chart.Timeframe);
         _chart.SetCandles(series.Candles, series.Revision);
+        _chart.Cash = CashHours.For(Model.Product);
+        _now = series.Candles.Length > 0 ? series.Candles[^1].Time + Chart.Timeframe : 0;
+        FeedProfiles(series.Candles, state.Drawings);
         var trading = Host.TradingFor(Model.Product, Account);
         if (Chart.Look.PositionAtFlat) trading = trading.AtFlat();
         _chart.PointValue = trading.PointValue;
