@@ -1,5 +1,6 @@
 using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Input;
 using Avalonia.Layout;
 using Avalonia.Media;
 using Welteno.Host;
@@ -10,6 +11,7 @@ namespace Welteno.App.Views;
 /// <summary>
 /// La liste des comptes : une ligne par compte (état, position, ordres, P&amp;L du jour, frais, net,
 /// solde, connexion), puis les totaux. Les colonnes de droite tombent quand la place manque.
+/// Le clic droit sur une ligne ouvre le menu du compte : renommer, risque, verrous.
 /// </summary>
 public sealed class AccountsView : Border
 {
@@ -29,7 +31,10 @@ public sealed class AccountsView : Border
     {
         _host = host;
         Padding = new Thickness(12, 8);
-        Child = new StackPanel { Spacing = 6, Children = { _rows, _totals } };
+        var logins = Ui.Btn(Lang.T("Identifiants…"), Lang.T("Les identifiants Welteno : reconnecter, ajouter, retirer"), () => Open(new LoginsWindow(host)));
+        logins.Name = "accounts-logins";
+        logins.HorizontalAlignment = HorizontalAlignment.Left;
+        Child = new StackPanel { Spacing = 6, Children = { _rows, _totals, logins } };
         AttachedToVisualTree += (_, _) => { host.TradingChanged += Refresh; Refresh(); };
         DetachedFromVisualTree += (_, _) => host.TradingChanged -= Refresh;
     }
@@ -58,11 +63,53 @@ public sealed class AccountsView : Border
                 row.Orders.ToString(Ui.French), Pnl(row.OpenPnl), Pnl(row.DayPnl), Ui.Money(-row.Fees),
                 Pnl(row.NetPnl), Pnl(row.Balance), row.Connection,
             ];
-            _rows.Children.Add(Line(shown, cells, Ui.Text, row.NetPnl ?? row.DayPnl));
+            var line = Line(shown, cells, Ui.Text, row.NetPnl ?? row.DayPnl);
+            line.Background = Brushes.Transparent;
+            line.PointerPressed += (_, e) =>
+            {
+                if (!e.GetCurrentPoint(line).Properties.IsRightButtonPressed) return;
+                ShowMenu(row);
+                e.Handled = true;
+            };
+            _rows.Children.Add(line);
         }
         _totals.Text = summary.Rows.Count == 0
             ? Lang.T("Aucun compte connecté.")
             : Lang.T($"Jour {Ui.Money(summary.DayPnl)} · frais {Ui.Money(-summary.Fees)} · net {Ui.Money(summary.NetPnl)}");
+    }
+
+    /// <summary>
+    /// Le menu d'un compte. Il s'ouvre sur la liste elle-même, que les rafraîchissements ne
+    /// retirent pas, et s'en détache à la fermeture.
+    /// </summary>
+    private void ShowMenu(AccountRow row)
+    {
+        var id = row.AccountId;
+        MenuItem Item(string header, string name, System.Action click)
+        {
+            var item = new MenuItem { Header = header, Name = name };
+            item.Click += (_, _) => click();
+            return item;
+        }
+        var items = new System.Collections.Generic.List<Control>
+        {
+            Item(Lang.T("Renommer…"), "account-menu-rename", () => Open(new RenameAccountWindow(_host, id))),
+            Item(Lang.T("Risque Welteno…"), "account-menu-risk", () => Open(new AccountRiskWindow(_host, id, row.Name))),
+            new Separator(),
+            _host.IsLocked(id)
+                ? Item(Lang.T("Déverrouiller…"), "account-menu-unlock", () => Open(new UnlockWindow(_host, id)))
+                : Item(Lang.T("Verrouiller"), "account-menu-lock", () => _host.LockAccount(id)),
+            Item(Lang.T("Verrouiller jusqu'à une heure…"), "account-menu-hardlock", () => Open(new HardLockWindow(_host, id, row.Name))),
+        };
+        var menu = new ContextMenu { ItemsSource = items, Name = "account-menu" };
+        ContextMenu = menu;
+        menu.Closed += (_, _) => ContextMenu = null;
+        menu.Open(this);
+    }
+
+    private void Open(Window window)
+    {
+        if (TopLevel.GetTopLevel(this) is Window owner) window.Show(owner); else window.Show();
     }
 
     private static string Pnl(double? value) => value is { } v ? Ui.Money(v) : "—";

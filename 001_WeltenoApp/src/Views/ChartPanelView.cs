@@ -14,6 +14,11 @@ namespace Welteno.App.Views;
 public sealed class ChartPanelView : PanelView
 {
     private readonly ChartView _chart = new() { Name = "chart" };
+    private readonly DrawingToolbar _toolbar = new();
+    private readonly ChartLegend _legend;
+    private StudySettingsWindow? _settings;
+    /// <summary>The studies the legend's "hide all" turned off, to show again as they were; null while shown.</summary>
+    private HashSet<string>? _hiddenByAll;
 
     private ChartPanel Chart => (ChartPanel)Model;
 
@@ -31,7 +36,78 @@ public sealed class ChartPanelView : PanelView
         _chart.FlatRequested += () => Host.FlattenProduct(Model.Product, Account);
         _chart.HotkeyTrade += (side, price) =>
             Host.PlaceOrder(Model.Product, side, null, null, Account, TicketScope, OrderOrigin($"raccourci clavier {side}"));
-        SetBody(_chart);
+        _legend = new ChartLegend(_chart)
+        {
+            ToggleVisible = s => SetStudies(Chart.Studies.Select(x => x.Id == s.Id ? x with { Visible = !x.Visible } : x)),
+            OpenSettings = OpenStudySettings,
+            Remove = s => SetStudies(Chart.Studies.Where(x => x.Id != s.Id)),
+            ToggleAll = ToggleAllStudies,
+        };
+        _toolbar.ToolSelected += tool => _chart.Tool = tool;
+        _toolbar.CursorSelected += mode => { _chart.CursorStyle = mode; _chart.InvalidateVisual(); };
+        _toolbar.MagnetChanged += on => Host.ChangeWorkspace(Host.Workspace.UpdatePanel(Chart with { Look = Chart.Look with { Magnet = on } }));
+        _toolbar.StayChanged += on => _chart.StayInDrawMode = on;
+        _toolbar.LockChanged += on => { _chart.DrawingsLocked = on; _chart.InvalidateVisual(); };
+        _toolbar.HideChanged += on => { _chart.DrawingsHidden = on; _chart.InvalidateVisual(); };
+        _toolbar.DeleteSelected += () =>
+        {
+            if (_chart.SelectedId is not { } id) return;
+            _chart.SelectedId = null;
+            Host.SaveDrawings(Model.Product, _chart.Items.Where(d => d.Id != id).ToList());
+        };
+        _toolbar.DeleteAll += () => Host.SaveDrawings(Model.Product, []);
+        _chart.ToolFinished += () => { _chart.Tool = DrawingTool.None; _toolbar.SetTool(DrawingTool.None); };
+        _toolbar.IsVisible = Host.DrawingToolbarShown;
+        foreach (var strategies in new[] { false, true })
+        {
+            var pick = Ui.Btn(strategies ? Lang.T("Stratégies") : Lang.T("Indicateurs"), () => OpenPicker(strategies));
+            pick.Name = strategies ? "chart-strategies" : "chart-studies";
+            Controls.Children.Add(pick);
+        }
+        DockPanel.SetDock(_toolbar, Dock.Left);
+        SetBody(new DockPanel { Children = { _toolbar, new Grid { Children = { _chart, _legend } } } });
+    }
+
+    private void SetStudies(IEnumerable<Study> studies) =>
+        Host.ChangeWorkspace(Host.Workspace.UpdatePanel(Chart with { Studies = studies.ToList() }));
+
+    private void Show(Window window)
+    {
+        if (TopLevel.GetTopLevel(this) is Window owner) window.Show(owner); else window.Show();
+    }
+
+    /// <summary>The indicators or strategies picker: a pick adds the study (as the user saved it, if so),
+    /// a template adds its set to the chart's.</summary>
+    private void OpenPicker(bool strategies) => Show(new StudyPickerWindow(strategies, Host.Library,
+        type => SetStudies([.. Chart.Studies, Host.Library.NewStudy(type)]),
+        type => Chart.Studies.Count(s => s.Type == type),
+        strategies ? null : () => Chart.Studies, strategies ? null : set => SetStudies([.. Chart.Studies, .. set])) { Host = Host });
+
+    /// <summary>One settings dialog per chart: the open one comes forward for its own study.</summary>
+    private void OpenStudySettings(Study study)
+    {
+        if (_settings is { } open && open.StudyId == study.Id) { open.Activate(); return; }
+        _settings?.Close();
+        var window = _settings = new StudySettingsWindow(study,
+            edited => SetStudies(Chart.Studies.Select(x => x.Id == edited.Id ? edited : x)), Host.Library, Host, Model.Product);
+        window.Closed += (_, _) => { if (_settings == window) _settings = null; };
+        Show(window);
+    }
+
+    /// <summary>Hides every shown study, or shows again those it hid.</summary>
+    private void ToggleAllStudies()
+    {
+        if (_hiddenByAll is { } hidden)
+        {
+            _hiddenByAll = null;
+            SetStudies(Chart.Studies.Select(x => hidden.Contains(x.Id) ? x with { Visible = true } : x));
+        }
+        else
+        {
+            _hiddenByAll = Chart.Studies.Where(x => x.Visible).Select(x => x.Id).ToHashSet();
+            SetStudies(Chart.Studies.Select(x => x with { Visible = false }));
+        }
+        _legend.AllHidden = _hiddenByAll is not null;
     }
 
     /// <summary>The series of each study of the chart that the host computes apart, by study id.</summary>
@@ -177,6 +253,10 @@ public sealed class ChartPanelView : PanelView
         _chart.Look = Chart.Look;
         _chart.Studies = Chart.Studies;
         _chart.Timeframe = Chart.Timeframe;
+        _toolbar.SetMagnet(Chart.Look.Magnet);
+        _legend.DayChange = Chart.Look.HeaderDayChange;
+        _legend.SetSymbol(Model.Product);
+        _legend.Sync(Chart.Studies);
         _chart.InvalidateVisual();
     }
 

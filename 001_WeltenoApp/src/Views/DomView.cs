@@ -4,6 +4,7 @@ using Avalonia.Controls;
 using Avalonia.Input;
 using Avalonia.Media;
 using Welteno.Analytics.Engine;
+using Welteno.App.Rendering;
 using Welteno.Host;
 using Welteno.MarketData;
 using Welteno.Protocol;
@@ -197,6 +198,7 @@ public sealed class DomView : Control
         var orders = _orders.ToLookup(o => Ladder.RowKey(o.Price, Tick, Group));
         var flow = VisibleFlow().ToLookup(a => Ladder.RowKey(a.Price, Tick, Group));
         var netKey = _net != 0 ? Ladder.RowKey(_avg, Tick, Group) : (long?)null;
+        var icons = new List<(BookAct Act, float X, float Y)>();
         for (var i = 0; i < rows; i++)
         {
             var key = _topKey - i;
@@ -233,7 +235,15 @@ public sealed class DomView : Control
                         Text(context, marker.Label, cell, y, RowHeight, Ui.Brush(marker.Color));
                         break;
                     case DomColumn.Flow when flow[key].Any():
-                        Text(context, string.Join(" ", flow[key].Select(a => a.Kind.ToString()[..1])), cell, y, RowHeight, Ui.Accent);
+                        // Un pictogramme par repère, côte à côte depuis la gauche de la cellule.
+                        var step = (float)Math.Max(4, RowHeight - 4);
+                        var ix = cell.X + 2 + step / 2;
+                        foreach (var act in flow[key])
+                        {
+                            if (ix + step / 2 > cell.X + cell.Width) break;
+                            icons.Add((act, ix, (float)(y + RowHeight / 2)));
+                            ix += step + 2;
+                        }
                         break;
                     case DomColumn.BidAsk when _analysis.Session.TryGetValue(key, out var s):
                         Bar(context, cell, y, s.Total, _analysis.MaxSession, Color.FromArgb(bar, 0x4a, 0xa3, 0xff));
@@ -255,6 +265,15 @@ public sealed class DomView : Control
                         break;
                 }
             }
+        }
+        if (icons.Count > 0)
+        {
+            var size = (float)Math.Max(4, RowHeight - 4);
+            var color = SkiaSharp.SKColor.Parse("#4aa3ff");
+            context.Custom(new SkiaDrawOp(new Rect(Bounds.Size), (c, _) =>
+            {
+                foreach (var (act, x, iy) in icons) BookActIcons.Draw(c, act.Kind, act.Buyers, x, iy, size, color, act.State);
+            }, "dom-flow"));
         }
         var ry = HeaderHeight + 4;
         foreach (var readout in _readouts)
