@@ -1,4 +1,7 @@
+using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Input;
+using Avalonia.Layout;
 using Welteno.Analytics;
 using Welteno.Analytics.Engine;
 using Welteno.Host;
@@ -43,6 +46,11 @@ public sealed class ChartPanelView : PanelView
             Remove = s => SetStudies(Chart.Studies.Where(x => x.Id != s.Id)),
             ToggleAll = ToggleAllStudies,
         };
+        _chart.DrawingEditRequested += EditDrawing;
+        _chart.DrawingMenuRequested += (drawing, _) => EditDrawing(drawing);
+        _chart.TextRequested += (_, at) => AskText(Lang.T("Texte"), text => new TextDrawing(Drawings.NewId(), at, text, Drawings.TextColor));
+        _chart.NoteRequested += (_, at) => AskText(Lang.T("Note"), text => new TextDrawing(Drawings.NewId(), at, text, Drawings.NoteColor)
+            { Options = new Dictionary<string, double> { ["note"] = 1 } });
         _toolbar.ToolSelected += tool => _chart.Tool = tool;
         _toolbar.CursorSelected += mode => { _chart.CursorStyle = mode; _chart.InvalidateVisual(); };
         _toolbar.MagnetChanged += on => Host.ChangeWorkspace(Host.Workspace.UpdatePanel(Chart with { Look = Chart.Look with { Magnet = on } }));
@@ -65,7 +73,8 @@ public sealed class ChartPanelView : PanelView
             Controls.Children.Add(pick);
         }
         DockPanel.SetDock(_toolbar, Dock.Left);
-        SetBody(new DockPanel { Children = { _toolbar, new Grid { Children = { _chart, _legend } } } });
+        var crosshair = new CrosshairLayer(_chart, () => Model.Product, () => Chart.Look.SharedCrosshair);
+        SetBody(new DockPanel { Children = { _toolbar, new Grid { Children = { _chart, crosshair, _legend } } } });
     }
 
     private void SetStudies(IEnumerable<Study> studies) =>
@@ -92,6 +101,38 @@ public sealed class ChartPanelView : PanelView
             edited => SetStudies(Chart.Studies.Select(x => x.Id == edited.Id ? edited : x)), Host.Library, Host, Model.Product);
         window.Closed += (_, _) => { if (_settings == window) _settings = null; };
         Show(window);
+    }
+
+    /// <summary>The drawing's settings dialog: each change is saved for the product as it is made.</summary>
+    private void EditDrawing(Drawing drawing) => Show(new DrawingSettingsWindow(drawing, _chart.Tick,
+        edited => Host.SaveDrawings(Model.Product, _chart.Items.Select(x => x.Id == edited.Id ? edited : x).ToList()), Chart.Look.Up, Chart.Look.Down)
+        { Duplicate = d => Host.SaveDrawings(Model.Product, [.. _chart.Items, Drawings.Duplicate(d, 10 * Chart.Timeframe)]) });
+
+    /// <summary>Asks for the text of a text or note drawing; OK or Enter puts it, an empty text puts nothing.</summary>
+    private void AskText(string title, Func<string, Drawing> make)
+    {
+        var box = new TextBox { Name = "drawing-text" };
+        var window = new Window
+        {
+            Title = title, Width = 380, SizeToContent = SizeToContent.Height, CanResize = false, ShowInTaskbar = false,
+            WindowStartupLocation = WindowStartupLocation.CenterOwner, Background = Ui.Bar,
+        };
+        box.KeyDown += (_, e) => { if (e.Key == Key.Enter) Go(); else if (e.Key == Key.Escape) window.Close(); };
+        var ok = Ui.Btn(Lang.T("OK"), null, Go); ok.IsDefault = true;
+        window.Content = new StackPanel { Margin = new Thickness(16), Spacing = 8, Children =
+        {
+            box,
+            new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right, Spacing = 6,
+                Children = { Ui.Btn(Lang.T("Annuler"), null, window.Close), ok } },
+        } };
+        window.Opened += (_, _) => box.Focus();
+        Show(window);
+
+        void Go()
+        {
+            if (!string.IsNullOrWhiteSpace(box.Text)) Host.SaveDrawings(Model.Product, [.. _chart.Items, make(box.Text)]);
+            window.Close();
+        }
     }
 
     /// <summary>Hides every shown study, or shows again those it hid.</summary>

@@ -207,7 +207,7 @@ public sealed class QuareviaClientTests
 
         var entry = await gateway.SubmitAsync(new OrderRequest(_symbol, "CME", OrderSide.Buy, OrderKind.Market, 1,
             Bracket: new BracketPlan(StopTicks: 4, TargetTicks: 8)));
-        await Until(() => gateway.Book.Orders("DEMO-1").Count == 2, "the two exits");
+        await Until(() => gateway.Book.Orders("DEMO-1").Count == 2 && gateway.Book.Position("DEMO-1", _symbol)?.Net == 1, "the two exits");
 
         var compound = _server.ReceivedCompoundOrders.Single();
         Assert.That((compound.IsBracket, compound.ProfitTickOffset, compound.LossTickOffset), Is.EqualTo((true, 8, 4)));
@@ -220,7 +220,8 @@ public sealed class QuareviaClientTests
 
         // The target fills: the stop goes with it and the position is flat.
         _server.Fill(target.BasketId);
-        await Until(() => gateway.Book.Orders("DEMO-1").Count == 0 && gateway.Book.Position("DEMO-1", _symbol)?.Net == 0, "the flat book");
+        await Until(() => gateway.Book.Orders("DEMO-1").Count == 0 && gateway.Book.Position("DEMO-1", _symbol)?.Net == 0
+            && gateway.Book.Fills("DEMO-1").Count == 2, "the flat book");
         Assert.That(gateway.Book.Fills("DEMO-1").Select(f => (f.Side, f.Price)),
             Is.EqualTo(new[] { (OrderSide.Buy, 5000.0), (OrderSide.Sell, 5002.0) }));
     }
