@@ -25,10 +25,10 @@ namespace Welteno.Host;
 /// break-even is triggered.</param>
 /// <param name="ClickTrading">Whether clicking a ladder row sends an order, the <c>ACTIVE</c> switch of the
 /// ticket. Serialized as <c>clickActive</c>.</param>
-/// <param name="TrailingStops">Whether a bracket's protective stop is submitted as a native trailing stop.
-/// Off by default.</param>
-/// <param name="Oco">Whether a bracket's Take Profit and protective Stop cancel each other when one fills.
-/// Off by default.</param>
+/// <param name="TrailingStops">Whether a stop placed from the ticket follows the market at the distance it
+/// has when placed, moved by this app. Off by default.</param>
+/// <param name="Oco">Whether the next two orders placed are tied, the first filled cancelling the other;
+/// unticked once the pair is placed. Off by default.</param>
 public sealed record TicketSettings(
     int Quantity = 1,
     bool Bracket = false,

@@ -28,21 +28,28 @@ public sealed partial class TradingCoordinator
                 ? new BracketPlan(ticket.StopTicks, ticket.TargetTicks, ticket.TrailTriggerTicks,
                     ticket.BreakEvenTriggerTicks, ticket.BreakEvenOffsetTicks)
                 : null;
+            // With the ticket's Suiveur on, a stop follows the market at the distance it has when
+            // placed, in whole ticks, never below 1.
+            var trail = ticket.TrailingStops && kind == OrderKind.StopMarket && level is { } stopLevel && LastPrice(product) is { } last
+                ? Math.Max(1, (int)Math.Round(Math.Abs(last - stopLevel) / OrderSpec(symbol).TickSize))
+                : 0;
             // A stop carries its level as the trigger, a limit as its price; a market order has
             // neither.
             var request = new OrderRequest(symbol, ExchangeOf(symbol), side, kind, ticket.Quantity,
                 kind is OrderKind.Limit or OrderKind.StopLimit ? level : null,
                 kind is OrderKind.StopMarket or OrderKind.StopLimit ? level : null,
-                bracket, 0, origin);
+                bracket, trail, origin);
+            CheckMaxQuantity(service, account, symbol, side, request.Quantity);
             var basket = await service.SubmitAsync(request, account);
             _host.PlaySound(SoundEvent.OrderPlaced);
             if (basket is not null && bracket is not null) RememberBracket(basket, bracket);
             WatchBreakEven(account, symbol, ticket);
-            if (basket is not null && ticket.Oco) await PairOcoAsync(service, account, symbol, basket);
+            if (basket is not null && ticket.Oco) await PairOcoAsync(service, account, symbol, basket, scope);
             _tradingDirty = true;
             await ForFollowers(account, async (follower, followerAccount, f) =>
             {
-                var copy = await follower.SubmitAsync(request with { Quantity = f.QuantityFor(ticket.Quantity) }, followerAccount);
+                // A trailing copy is moved with its leader's stop (MoveTrailing), not on its own.
+                var copy = await follower.SubmitAsync(request with { Quantity = f.QuantityFor(ticket.Quantity), TrailTicks = 0 }, followerAccount);
                 if (basket is not null && copy is not null) RememberCopy(basket, followerAccount, copy);
             });
         }));
@@ -118,6 +125,7 @@ public sealed partial class TradingCoordinator
             if (stopTicks <= 0 || targetTicks <= 0)
                 throw new TradingRefusedException(Lang.T("Le stop doit être du côté de la perte et l'objectif du côté du gain."));
             var side = isLong ? OrderSide.Buy : OrderSide.Sell;
+            CheckMaxQuantity(service, account, symbol, side, quantity);
             var kind = KindAt(product, side, level) ?? OrderKind.Limit;
             var bracket = new BracketPlan(stopTicks, targetTicks);
             var request = new OrderRequest(symbol, ExchangeOf(symbol), side, kind, quantity,
@@ -197,6 +205,7 @@ public sealed partial class TradingCoordinator
             var net = service.Book.Position(account, symbol)?.Net ?? 0;
             if (net == 0) throw new TradingRefusedException(Lang.T("Aucune position ouverte à retourner sur ce contrat."));
             var side = net > 0 ? OrderSide.Sell : OrderSide.Buy;
+            CheckMaxQuantity(service, account, symbol, side, 2 * Math.Abs(net));
             await service.CancelSymbolAsync(symbol, account);
             await service.SubmitAsync(new OrderRequest(symbol, ExchangeOf(symbol), side, OrderKind.Market, 2 * Math.Abs(net),
                 Origin: "retournement"), account);
@@ -224,10 +233,22 @@ public sealed partial class TradingCoordinator
     }
 
     /// <summary>
-    /// The second order of an OCO ticket is tied to the first one of the same contract: on the
-    /// server when it can, otherwise by the app's OCO pass.
+    /// Refuses, before it is sent, an order larger than the maximum quantity of the trading
+    /// settings; an order that only reduces the position (opposite it, no larger) is never limited.
     /// </summary>
-    private async Task PairOcoAsync(ITradingGateway service, string account, string symbol, string basket)
+    private void CheckMaxQuantity(ITradingGateway service, string account, string symbol, OrderSide side, long quantity)
+    {
+        var max = TradingLimits.MaxOrderQuantity;
+        var net = service.Book.Position(account, symbol)?.Net ?? 0;
+        if (max <= 0 || quantity <= max || net != 0 && net > 0 == (side == OrderSide.Sell) && quantity <= Math.Abs(net)) return;
+        throw new TradingRefusedException(Lang.T($"Ordre de {quantity} contrats refusé : la quantité maximale par ordre est de {max} (Réglages › Trading)."));
+    }
+
+    /// <summary>
+    /// The second order of an OCO ticket is tied to the first one of the same contract: on the
+    /// server when it can, otherwise by the app's OCO pass. Once paired, the ticket's OCO unticks.
+    /// </summary>
+    private async Task PairOcoAsync(ITradingGateway service, string account, string symbol, string basket, string? scope)
     {
         string? first;
         lock (_ocoFirst)
@@ -240,6 +261,7 @@ public sealed partial class TradingCoordinator
         }
         var server = await service.LinkAsync(first, basket, account);
         lock (_ocoPairs) _ocoPairs.Add(new OcoPair(account, symbol, first, basket, server));
+        SetTicket(scope, TicketOf(scope) with { Oco = false });
         _log.Log("info", $"OCO {symbol} : {first} et {basket} liés {(server ? "par le serveur" : "par l'application")}");
     }
 

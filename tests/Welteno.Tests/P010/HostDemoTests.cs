@@ -67,6 +67,30 @@ public sealed class HostDemoTests
     }
 
     [Test]
+    public async Task OrderOverTheMaximumQuantityIsRefusedBeforeItIsSent()
+    {
+        using var store = new LocalStore(Path.Combine(_root, "settings.db"));
+        var ui = new PumpedUi();
+        await using var host = Started(store, ui);
+        var notices = new List<string>();
+        host.NoticeRaised += notices.Add;
+        await Until(ui, () => host.TradingFor("ES").Problem is null && host.Store.Product("ES").Tape is { Length: > 0 }, "demo ready");
+        host.TradingLimits = host.TradingLimits with { MaxOrderQuantity = 5 };
+
+        // Ten contracts against a maximum of five: a notice, and nothing reaches the account.
+        host.Trading.Ticket = host.Trading.Ticket with { Quantity = 10 };
+        host.PlaceOrder("ES", OrderSide.Buy, origin: "test");
+        await Until(ui, () => notices.Any(n => n.Contains("quantité maximale")), "refusal notice");
+        Assert.That(host.TradingFor("ES").Net, Is.Zero);
+        Assert.That(host.TradingFor("ES").Orders, Is.Empty);
+
+        // Five contracts, the maximum itself, go through.
+        host.Trading.Ticket = host.Trading.Ticket with { Quantity = 5 };
+        host.PlaceOrder("ES", OrderSide.Buy, origin: "test");
+        await Until(ui, () => host.TradingFor("ES").Net == 5, "long five contracts");
+    }
+
+    [Test]
     public async Task LayoutIsSavedAndLoadedBack()
     {
         using var store = new LocalStore(Path.Combine(_root, "settings.db"));
