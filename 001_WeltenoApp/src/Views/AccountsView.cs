@@ -19,6 +19,9 @@ public sealed class AccountsView : Border
     private readonly StackPanel _rows = new() { Spacing = 2, Name = "accounts-rows" };
     private readonly TextBlock _totals = Ui.Label("", Ui.Dim, 12);
     private double _available = double.PositiveInfinity;
+    /// <summary>The columns shown and the accounts listed, in order: the rows are made again when it changes.</summary>
+    private string _shape = "";
+    private IReadOnlyList<AccountRow> _shown = [];
 
     private static readonly (string Title, double Width)[] Columns =
     [
@@ -53,25 +56,39 @@ public sealed class AccountsView : Border
         for (double used = 0; shown < Columns.Length && used + Columns[shown].Width <= Math.Max(_available - 24, Columns[0].Width); shown++)
             used += Columns[shown].Width;
 
-        _rows.Children.Clear();
-        _rows.Children.Add(Line(shown, Columns.Select(c => c.Title).ToArray(), Ui.Dim, null));
-        foreach (var row in summary.Rows)
+        // The rows are made again only when the columns or the accounts change; otherwise their cells
+        // are rewritten in place, so the row under the pointer stays there to take its right-click.
+        var shape = shown + ":" + string.Join(",", summary.Rows.Select(r => r.AccountId));
+        if (shape != _shape)
         {
+            _shape = shape;
+            _rows.Children.Clear();
+            _rows.Children.Add(Line(shown, Columns.Select(c => c.Title).ToArray(), Ui.Dim, null));
+            for (var i = 0; i < summary.Rows.Count; i++)
+            {
+                var index = i;
+                var line = Line(shown, new string[shown], Ui.Text, null);
+                line.Background = Brushes.Transparent;
+                line.PointerPressed += (_, e) =>
+                {
+                    if (!e.GetCurrentPoint(line).Properties.IsRightButtonPressed) return;
+                    ShowMenu(_shown[index]);
+                    e.Handled = true;
+                };
+                _rows.Children.Add(line);
+            }
+        }
+        _shown = summary.Rows;
+        for (var i = 0; i < summary.Rows.Count; i++)
+        {
+            var row = summary.Rows[i];
             string[] cells =
             [
                 row.IsDemo ? $"{row.Name} · {Lang.T("démo")}" : row.Name, row.Status, row.Net.ToString(Ui.French),
                 row.Orders.ToString(Ui.French), Pnl(row.OpenPnl), Pnl(row.DayPnl), Ui.Money(-row.Fees),
                 Pnl(row.NetPnl), Pnl(row.Balance), row.Connection,
             ];
-            var line = Line(shown, cells, Ui.Text, row.NetPnl ?? row.DayPnl);
-            line.Background = Brushes.Transparent;
-            line.PointerPressed += (_, e) =>
-            {
-                if (!e.GetCurrentPoint(line).Properties.IsRightButtonPressed) return;
-                ShowMenu(row);
-                e.Handled = true;
-            };
-            _rows.Children.Add(line);
+            Fill((Grid)_rows.Children[i + 1], cells, Ui.Text, row.NetPnl ?? row.DayPnl);
         }
         _totals.Text = summary.Rows.Count == 0
             ? Lang.T("Aucun compte connecté.")
@@ -114,21 +131,33 @@ public sealed class AccountsView : Border
 
     private static string Pnl(double? value) => value is { } v ? Ui.Money(v) : "—";
 
-    /// <summary>Une ligne du tableau ; le net est teinté selon son signe.</summary>
+    /// <summary>Une ligne du tableau, une cellule par colonne montrée.</summary>
     private static Grid Line(int shown, string[] cells, IBrush brush, double? tone)
     {
         var grid = new Grid { MinHeight = 24 };
         for (var c = 0; c < shown; c++)
         {
             grid.ColumnDefinitions.Add(new ColumnDefinition(Columns[c].Width, GridUnitType.Pixel));
-            var net = c == 7 && tone is { } t && t != 0;
-            var text = Ui.Label(cells[c], net ? Ui.Brush(tone > 0 ? "#26a69a" : "#ef5350") : brush, 12);
+            var text = Ui.Label("", brush, 12);
             text.TextTrimming = TextTrimming.CharacterEllipsis;
             text.HorizontalAlignment = c == 0 ? HorizontalAlignment.Left : HorizontalAlignment.Right;
             text.Margin = new Thickness(0, 0, 10, 0);
             Grid.SetColumn(text, c);
             grid.Children.Add(text);
         }
+        Fill(grid, cells, brush, tone);
         return grid;
+    }
+
+    /// <summary>Écrit les cellules d'une ligne ; le net est teinté selon son signe.</summary>
+    private static void Fill(Grid line, string[] cells, IBrush brush, double? tone)
+    {
+        for (var c = 0; c < line.Children.Count; c++)
+        {
+            var text = (TextBlock)line.Children[c];
+            var net = c == 7 && tone is { } t && t != 0;
+            text.Text = cells[c];
+            text.Foreground = net ? Ui.Brush(tone > 0 ? "#26a69a" : "#ef5350") : brush;
+        }
     }
 }

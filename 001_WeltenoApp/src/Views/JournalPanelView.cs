@@ -14,6 +14,8 @@ public sealed class JournalPanelView : PanelView
 {
     private readonly JournalDashboardView _dashboard;
     private int _revision = -1;
+    /// <summary>The sessions picked in the P&amp;L calendar; none shows the whole journal.</summary>
+    private (DateOnly From, DateOnly To)? _marked;
 
     public JournalPanelView(HostController host, JournalPanel panel) : base(host, panel)
     {
@@ -21,6 +23,16 @@ public sealed class JournalPanelView : PanelView
         HideCustomize();
 
         _dashboard = new JournalDashboardView(host);
+        // A click picks that session, a second click on it picks none again, shift + click runs
+        // from the picked session up to this one.
+        _dashboard.Calendar.DaySelected += (day, shift) =>
+        {
+            _marked = day is not { } d ? null
+                : shift && _marked is var (from, _) ? (from <= d ? (from, d) : (d, from))
+                : (d, d);
+            _revision = -1;
+            Refresh();
+        };
         var pages = new Control[]
         {
             new ScrollViewer { Content = _dashboard },
@@ -59,7 +71,10 @@ public sealed class JournalPanelView : PanelView
         if (Host.JournalRevision == _revision) return;
         _revision = Host.JournalRevision;
         var trades = Host.Trades();
-        var stats = TradeStats.Compute(trades);
-        _dashboard.Show(stats, trades.Count(t => t.ExitAt is null), stats.Days);
+        var all = TradeStats.Compute(trades);
+        // The calendar keeps every session; the figures and the curve cover the picked ones.
+        var stats = _marked is var (from, to) ? Host.Statistics(null, from, to) : all;
+        _dashboard.Show(stats, trades.Count(t => t.ExitAt is null), all.Days,
+            _marked, _marked is var (day, last) && day == last ? day : null);
     }
 }

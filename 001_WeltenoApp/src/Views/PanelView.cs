@@ -32,6 +32,8 @@ public abstract class PanelView : Border
     private readonly TextBlock _kind;
     private readonly Button _product;
     private readonly Button _customize;
+    private readonly Button _detach;
+    private PanelSettingsWindow? _settingsWindow;
     private readonly TextBlock _contract = Ui.Label("", Ui.Dim);
     private TradeBar? _tradeBar;
     private bool _refreshPosted;
@@ -71,13 +73,20 @@ public abstract class PanelView : Border
         _product.Name = "panel-product";
         _customize = Ui.Btn("⚙", Lang.T("Réglages du panneau"), () =>
         {
-            var window = new PanelSettingsWindow(Host, Model);
+            // One settings window per panel: it follows the panel through Update.
+            if (_settingsWindow is { } open) { open.Activate(); return; }
+            var window = _settingsWindow = new PanelSettingsWindow(Host, Model);
+            window.Closed += (_, _) => { if (_settingsWindow == window) _settingsWindow = null; };
             if (TopLevel.GetTopLevel(this) is Window owner) window.Show(owner); else window.Show();
         });
+        _detach = Ui.Btn("⧉", Lang.T("Détacher le panneau dans sa propre fenêtre"),
+            () => Host.ChangeWorkspace(Host.Workspace.DetachPanel(Model.Id).Workspace, true));
+        _detach.Name = "panel-detach";
+        _detach.IsVisible = panel.Window == Workspace.MainWindow;
         var close = Ui.Btn("×", Lang.T("Fermer le panneau"), () => Host.ChangeWorkspace(Host.Workspace.RemovePanel(Model.Id)));
 
         var header = new DockPanel { Margin = new Thickness(8, 4), LastChildFill = true };
-        var right = Ui.Row(_contract, _customize, close);
+        var right = Ui.Row(_contract, _customize, _detach, close);
         DockPanel.SetDock(right, Dock.Right);
         header.Children.Add(right);
         header.Children.Add(Ui.Row(_kind, _product, Controls));
@@ -150,6 +159,8 @@ public abstract class PanelView : Border
     {
         Model = panel;
         _product.Content = panel.Product;
+        _detach.IsVisible = panel.Window == Workspace.MainWindow;
+        _settingsWindow?.Update(panel);
         if (_tradeBar is not null) _tradeBar.IsVisible = panel.TradeOpen;
         if (!_attached) return;
         // The bar follows the trading events by itself; a new product or link is not one of them.
@@ -168,6 +179,8 @@ public abstract class PanelView : Border
     public virtual void Release()
     {
         Unsubscribe();
+        // The view no longer follows the panel, so neither does its settings window.
+        _settingsWindow?.Close();
         if (Parent is Avalonia.Controls.Panel parent) parent.Children.Remove(this);
     }
 
