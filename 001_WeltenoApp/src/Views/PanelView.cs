@@ -79,7 +79,7 @@ public abstract class PanelView : Border
             window.Closed += (_, _) => { if (_settingsWindow == window) _settingsWindow = null; };
             if (TopLevel.GetTopLevel(this) is Window owner) window.Show(owner); else window.Show();
         });
-        _detach = Ui.Btn("⧉", Lang.T("Détacher le panneau dans sa propre fenêtre"),
+        _detach = Ui.Btn("↗", Lang.T("Détacher le panneau dans sa propre fenêtre"),
             () => Host.ChangeWorkspace(Host.Workspace.DetachPanel(Model.Id).Workspace, true));
         _detach.Name = "panel-detach";
         _detach.IsVisible = panel.Window == Workspace.MainWindow;

@@ -1,12 +1,15 @@
 using System.Reflection;
 using Avalonia;
+using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless;
+using Avalonia.Interactivity;
 using Avalonia.Media;
 using Avalonia.VisualTree;
 using Welteno.App;
 using Welteno.App.Views;
 using Welteno.Host;
+using Welteno.Protocol;
 
 namespace Welteno.Tests.P001;
 
@@ -54,5 +57,27 @@ public sealed class StartupTests
 
         var shown = Main.GetVisualDescendants().OfType<PanelView>().Select(v => v.Kind).Distinct();
         Assert.That(shown, Is.EquivalentTo(Enum.GetValues<PanelKind>()));
+    }
+
+    [Test, Order(3)]
+    public void EachEditInAPanelsSettingsWindowKeepsTheEarlierOnes()
+    {
+        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var tape = Main.GetVisualDescendants().OfType<TapePanelView>().First();
+        tape.GetVisualDescendants().OfType<Button>().First(b => b.Content as string == "⚙").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+        var settings = _desktop.Windows.OfType<PanelSettingsWindow>().Single();
+        settings.CaptureRenderedFrame();
+
+        // Two boxes ticked off one after the other, as a click does: the box turns, then its Click.
+        foreach (var label in new[] { Lang.T("Millisecondes"), Lang.T("Colonne agresseur") })
+        {
+            var box = settings.GetVisualDescendants().OfType<DockPanel>()
+                .First(row => row.Children.OfType<TextBlock>().Any(t => t.Text == label)).Children.OfType<CheckBox>().Single();
+            box.IsChecked = false;
+            box.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+        }
+
+        var look = ((TapePanel)host.Workspace.Find(tape.Model.Id)!).Look;
+        Assert.That((look.ShowMillis, look.ShowAggressor), Is.EqualTo((false, false)));
     }
 }
