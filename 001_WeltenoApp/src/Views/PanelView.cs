@@ -11,7 +11,7 @@ using Welteno.Protocol;
 namespace Welteno.App.Views;
 
 /// <summary>
-/// La tuile d'un panneau : un en-tête (type, produit, contrat, réglages de la sous-classe, ⚙, ×),
+/// La tuile d'un panneau : un en-tête (type, produit, contrat, réglages de la sous-classe, ⚙, détacher, ×),
 /// la barre d'ordres quand la sous-classe en a une, et son corps. Elle se redessine quand le
 /// produit, ses bougies ou le trading changent, une fois par passe du fil d'interface.
 /// </summary>
