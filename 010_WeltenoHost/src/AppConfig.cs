@@ -207,6 +207,8 @@ public sealed class AppConfig
             BookStaleSeconds = (int)(Num(root, "MarketData", "BookStaleSeconds") ?? defaults.BookStaleSeconds),
             PushIntervalMs = Math.Clamp((int)(Num(root, "MarketData", "PushIntervalMs") ?? defaults.PushIntervalMs), 16, 2000),
             ProfileIntervalMs = Math.Clamp((int)(Num(root, "MarketData", "ProfileIntervalMs") ?? defaults.ProfileIntervalMs), 100, 10_000),
+            KeepWeekendTrades = root.TryGetProperty("MarketData", out var ms)
+                && ms.TryGetProperty("KeepWeekendTrades", out var kw) && kw.ValueKind == JsonValueKind.True,
             DemoHistoryHours = Math.Clamp(Num(root, "Demo", "HistoryHours") ?? defaults.DemoHistoryHours, 0, 24),
             HistoryEnabled = !root.TryGetProperty("History", out var hs)
                 || !hs.TryGetProperty("Enabled", out var he) || he.ValueKind != JsonValueKind.False,

@@ -147,6 +147,9 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         // The delayed real feed is used with a local folder, or with a remote URL only when a
         // token is present too.
         DemoOnDxFeed = settings.Folder is not null || settings.RemoteUrl is not null && settings.HasToken;
+        // A new demo feed replays its history again: it starts on a fresh engine, which keeps the
+        // weekend trades of the simulated market.
+        ResetEngine(synthetic: !DemoOnDxFeed);
         _demoDelay = new DemoDelay();
         var server = DemoServer();
         server.OnSubscribe = DemoOnDxFeed

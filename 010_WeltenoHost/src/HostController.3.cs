@@ -50,7 +50,9 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         // Real accounts are closed only after the stop, since StopAsync itself may reopen them
         // when it leaves an earlier replay.
         await Trading.CloseRealAccountsAsync();
-        ResetEngine();
+        // A recording of the demo (its file is named after the mode, demo-…) replays the simulated
+        // market, weekend trades included.
+        ResetEngine(synthetic: label.StartsWith("demo-", StringComparison.OrdinalIgnoreCase));
         // The engine and replay are captured in locals so the background run keeps its own
         // instances. A later restart replaces the fields without touching a run that is still in
         // progress.

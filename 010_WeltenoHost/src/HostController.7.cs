@@ -205,16 +205,12 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
             null, _replay?.Position);
     }
 
-    /// <summary>Construit le rapport du replay et le remet à l'affichage, en retenant le nombre
-    /// d'exécutions déjà présentées.</summary>
+    /// <summary>Construit le rapport du replay et le remet à l'affichage, sauvegardé au passage
+    /// quand ses exécutions ne l'ont pas encore été.</summary>
     public void ShowReplayReport()
     {
-        var report = BuildReplayReport();
+        var report = PendingReplayReport() ?? BuildReplayReport();
         if (report is null) return;
-        // -1 marks a report shown with no fills, so any later fill count, even 1, differs and lets
-        // PendingReplayReport save again; otherwise the current count stops an unchanged report
-        // from being saved twice.
-        _replayReportFills = report.Trades.Count == 0 ? -1 : Trading.DemoFills().Count;
         ReplayReportReady?.Invoke(report);
     }
 

@@ -11,8 +11,8 @@ public sealed partial class HostController
     /// <summary>
     /// Plays a replay in the background: its frames are loaded, then fed at the chosen speed to the
     /// replay's engine and to the demo account, which trades them. The state shown follows
-    /// (loading, replaying, finished); a failure is told to the user. A replay replaced meanwhile
-    /// no longer touches the state.
+    /// (loading, replaying, finished, its report saved when it was traded); a failure is told to
+    /// the user. A replay replaced meanwhile no longer touches the state.
     /// </summary>
     private async Task RunReplayAsync(MarketEngine engine, ReplayEngine replay,
         Func<MarketEngine, CancellationToken, Task<IEnumerable<RecordedFrame>>> load, double speed, CancellationToken ct)
@@ -30,7 +30,14 @@ public sealed partial class HostController
                 }
             }, speed, ct);
             _log.Log("info", $"replay : {delivered} messages rejoués ({_replayFile})");
-            Ui(() => { if (ReferenceEquals(_replay, replay)) { _replayState = "Finished"; SendStatus(); } });
+            Ui(() =>
+            {
+                if (!ReferenceEquals(_replay, replay)) return;
+                _replayState = "Finished";
+                SendStatus();
+                // A replay traded to its end keeps its report, which opens by itself.
+                if (PendingReplayReport() is { } report) ReplayReportReady?.Invoke(report);
+            });
         }
         catch (OperationCanceledException) { }
         catch (Exception ex) when (ex is not OutOfMemoryException)

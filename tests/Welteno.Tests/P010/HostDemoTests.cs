@@ -132,6 +132,65 @@ public sealed class HostDemoTests
         Assert.That(host.Engine.ContractFor("ES"), Is.EqualTo(symbol));
     }
 
+    [Test]
+    public async Task RestartedDemoFeedReachesTheChartAndTape()
+    {
+        using var store = new LocalStore(Path.Combine(_root, "settings.db"));
+        var ui = new PumpedUi();
+        // Four hours of history, which the restarted feed replays again.
+        await using var host = Started(store, ui, new AppConfig { DemoHistoryHours = 4 });
+        var started = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        await Until(ui, () => host.Store.Product("ES").Tape is [var first, ..] && first.T > started, "ES history played, the market live");
+        var timeframe = host.Workspace.Panels.OfType<ChartPanel>().First(p => p.Product == "ES").Timeframe;
+
+        // "Déconnecter" then "Démo".
+        var restart = host.StartDemoAccountAsync();
+        await Until(ui, () => restart.IsCompleted, "demo restarted");
+        await restart;
+        var restarted = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+        // The tape and the chart follow the new feed.
+        await Until(ui, () => host.Store.Product("ES").Tape is [var last, ..] && last.T > restarted
+            && host.Store.Series("ES", timeframe).Candles is [.., var candle] && (candle.Time + timeframe) * 1000 > restarted, "the new feed's trades on the tape and chart");
+    }
+
+    [Test]
+    public async Task TradedReplayKeepsItsReportAtItsEndAndAfterItsBilan()
+    {
+        using var store = new LocalStore(Path.Combine(_root, "settings.db"));
+        var ui = new PumpedUi();
+        var folder = Path.Combine(_root, "recordings");
+        await using var host = Started(store, ui, new AppConfig { DemoHistoryHours = 0, RecordingFolder = folder, RecordingMinFreeBytes = 0, ReplaySpeed = 1 });
+        await Until(ui, () => host.Store.Product("ES").Tape is { Length: > 0 }, "ES trades on screen");
+        host.SetRecordingOn(true);
+        var recording = Stopwatch.StartNew();
+        await Until(ui, () => recording.Elapsed > TimeSpan.FromSeconds(6), "six seconds of market");
+        host.SetRecordingOn(false);
+        var file = Directory.GetFiles(folder, "*.sxrec").Single();
+
+        // A replay traded and run to its end.
+        await BuyInReplay(host, ui, file);
+        await Until(ui, () => host.Status.State == "Finished", "replay finished");
+        Assert.That(host.ReplaySessions.Records, Has.Count.EqualTo(1));
+
+        // A replay traded, its Bilan opened, then quit.
+        await BuyInReplay(host, ui, file);
+        host.SetReplayPaused(true);
+        host.ShowReplayReport();
+        host.CloseReplay();
+        await Until(ui, () => host.Status.Mode == "demo", "back on the demo");
+        Assert.That(host.ReplaySessions.Records, Has.Count.EqualTo(2));
+    }
+
+    private static async Task BuyInReplay(HostController host, PumpedUi ui, string file)
+    {
+        host.OpenReplayFile(file);
+        await Until(ui, () => host.Status.Mode == "replay" && host.Status.State == "Replaying"
+            && host.Store.Product("ES").Tape is { Length: > 0 } && host.TradingFor("ES").Problem is null, "replay playing");
+        host.PlaceOrder("ES", OrderSide.Buy, origin: "test");
+        await Until(ui, () => host.TradingFor("ES").Net == 1, "long one contract in the replay");
+    }
+
     private static AccountRow? DemoRow(HostController host) => host.Accounts().Rows.FirstOrDefault(r => r.IsDemo);
 
     /// <summary>The host started as the program starts it: no saved login, so the demo comes up.</summary>
