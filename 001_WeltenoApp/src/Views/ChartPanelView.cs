@@ -38,7 +38,7 @@ public sealed class ChartPanelView : PanelView
         _chart.AlertRemoved += basket => Host.CancelOrder(basket, Account);
         _chart.FlatRequested += () => Host.FlattenProduct(Model.Product, Account);
         _chart.HotkeyTrade += (side, price) =>
-            Host.PlaceOrder(Model.Product, side, null, null, Account, TicketScope, OrderOrigin($"raccourci clavier {side}"));
+            Host.PlaceOrder(Model.Product, side, price, null, Account, TicketScope, OrderOrigin($"raccourci clavier {side}"));
         _legend = new ChartLegend(_chart)
         {
             ToggleVisible = s => SetStudies(Chart.Studies.Select(x => x.Id == s.Id ? x with { Visible = !x.Visible } : x)),
@@ -321,6 +321,10 @@ public sealed class ChartPanelView : PanelView
         _chart.OrderLines = OrderLine.For(Host, Model.Product, trading);
         _chart.Exits = ExitButtons.For(Host, trading);
         _chart.Trades = Host.TradesFor(Model.Product, onAccount: Account);
+        // The trading keys of Réglages › Trading, followed at each pass.
+        var keys = Host.TradingLimits;
+        _chart.Hotkeys = keys.Hotkeys ? (Named(keys.HotkeyBuy), Named(keys.HotkeySell), Named(keys.HotkeyFlat)) : null;
+        static Key Named(string name) => Enum.TryParse(name, true, out Key key) ? key : Key.None;
         FeedStudies();
         _chart.InvalidateVisual();
     }

@@ -5,6 +5,7 @@ using Avalonia.Layout;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
 using Welteno.Host;
+using Welteno.MarketData.Trading;
 using Panel = Welteno.Host.Panel;
 using Welteno.Protocol;
 
@@ -105,6 +106,43 @@ public abstract class PanelView : Border
             RequestRefresh();
         };
         DetachedFromVisualTree += (_, _) => Unsubscribe();
+        AddHandler(KeyDownEvent, OnShortcut, Avalonia.Interactivity.RoutingStrategies.Tunnel);
+    }
+
+    /// <summary>
+    /// Les raccourcis de Réglages › Raccourcis, pour le panneau qui a le focus et qui a un ticket :
+    /// une touche seule, jamais pendant la saisie d'un texte, rien quand ils sont désactivés.
+    /// </summary>
+    private void OnShortcut(object? sender, KeyEventArgs e)
+    {
+        if (_tradeBar is null || e.Source is TextBox || e.KeyModifiers != KeyModifiers.None
+            || Host.Shortcuts.ActionOf(e.Key.ToString()) is not { } action) return;
+        var (product, ticket, bbo) = (Model.Product, Host.TicketOf(TicketScope), Host.Store.Product(Model.Product).Bbo);
+        switch (action)
+        {
+            case ShortcutAction.BuyMarket or ShortcutAction.SellMarket:
+                Host.PlaceOrder(product, action == ShortcutAction.BuyMarket ? OrderSide.Buy : OrderSide.Sell, null, null, Account, TicketScope, OrderOrigin($"raccourci {action}"));
+                break;
+            case ShortcutAction.BuyAtBid when bbo?.Bid is { } bid:
+                Host.PlaceOrder(product, OrderSide.Buy, bid, OrderKind.Limit, Account, TicketScope, OrderOrigin($"raccourci {action}"));
+                break;
+            case ShortcutAction.SellAtAsk when bbo?.Ask is { } ask:
+                Host.PlaceOrder(product, OrderSide.Sell, ask, OrderKind.Limit, Account, TicketScope, OrderOrigin($"raccourci {action}"));
+                break;
+            case ShortcutAction.CancelOrders: Host.CancelProductOrders(product, Account); break;
+            case ShortcutAction.Flat: Host.FlattenProduct(product, Account); break;
+            case ShortcutAction.FlatAll: Host.FlattenEverything(); break;
+            case ShortcutAction.QuantityUp or ShortcutAction.QuantityDown:
+                Host.SetTicket(TicketScope, ticket with { Quantity = Math.Clamp(ticket.Quantity + (action == ShortcutAction.QuantityUp ? 1 : -1), 1, 10_000) });
+                break;
+            case ShortcutAction.TimeframeUp or ShortcutAction.TimeframeDown when Model is ChartPanel chart:
+                var timeframes = Host.AllTimeframes.ToList();
+                var at = timeframes.IndexOf(chart.Timeframe) + (action == ShortcutAction.TimeframeUp ? 1 : -1);
+                Host.ChangeWorkspace(Host.Workspace.UpdatePanel(chart with { Timeframe = timeframes[Math.Clamp(at, 0, timeframes.Count - 1)] }));
+                break;
+            default: return;
+        }
+        e.Handled = true;
     }
 
     /// <summary>La vue qui convient au type du panneau.</summary>
