@@ -111,11 +111,11 @@ public abstract class PanelView : Border
 
     /// <summary>
     /// Les raccourcis de Réglages › Raccourcis, pour le panneau qui a le focus et qui a un ticket :
-    /// une touche seule, jamais pendant la saisie d'un texte, rien quand ils sont désactivés.
+    /// une touche seule, jamais pendant la saisie d'un texte ni avec Ctrl ou Alt, rien quand ils sont désactivés.
     /// </summary>
     private void OnShortcut(object? sender, KeyEventArgs e)
     {
-        if (_tradeBar is null || e.Source is TextBox || e.KeyModifiers != KeyModifiers.None
+        if (_tradeBar is null || e.Source is TextBox || (e.KeyModifiers & (KeyModifiers.Control | KeyModifiers.Alt)) != 0
             || Host.Shortcuts.ActionOf(e.Key.ToString()) is not { } action) return;
         var (product, ticket, bbo) = (Model.Product, Host.TicketOf(TicketScope), Host.Store.Product(Model.Product).Bbo);
         switch (action)
