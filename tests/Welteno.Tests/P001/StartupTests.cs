@@ -3,6 +3,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless;
+using Avalonia.Input;
 using Avalonia.Interactivity;
 using Avalonia.Media;
 using Avalonia.VisualTree;
@@ -79,5 +80,40 @@ public sealed class StartupTests
 
         var look = ((TapePanel)host.Workspace.Find(tape.Model.Id)!).Look;
         Assert.That((look.ShowMillis, look.ShowAggressor), Is.EqualTo((false, false)));
+    }
+
+    [Test, Order(4)]
+    public void AShortcutKeyActsOnTheFocusedPanelOnlyWhenOnAndNeverWhileTyping()
+    {
+        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var view = Main.GetVisualDescendants().OfType<ChartPanelView>().First();
+        var timeframes = host.AllTimeframes.ToList();
+        int Timeframe() => ((ChartPanel)host.Workspace.Find(view.Model.Id)!).Timeframe;
+        void Press(Control focused, Key key)
+        {
+            Assert.That(focused.Focus(), Is.True);
+            Main.KeyPress(key, RawInputModifiers.None, PhysicalKey.None, null);
+            Main.KeyRelease(key, RawInputModifiers.None, PhysicalKey.None, null);
+        }
+        var chart = view.GetVisualDescendants().OfType<ChartView>().Single();
+        var quantity = host.TicketOf(null!).Quantity;
+        var start = Timeframe();
+
+        host.Shortcuts = ShortcutSettings.Defaults;
+        Press(chart, Key.Add);
+        Assert.That(Timeframe(), Is.EqualTo(start), "raccourcis désactivés : rien");
+
+        host.Shortcuts = ShortcutSettings.Defaults with { Enabled = true };
+        Press(chart, Key.Add);
+        Assert.That(Timeframe(), Is.EqualTo(timeframes[timeframes.IndexOf(start) + 1]), "+ : unité de temps suivante");
+        Press(chart, Key.Up);
+        Assert.That(host.TicketOf(null!).Quantity, Is.EqualTo(quantity + 1), "flèche haut : quantité du ticket +1");
+        // The ticket's quantity box, shown once the panel's order strip is unfolded.
+        host.ChangeWorkspace(host.Workspace.UpdatePanel(view.Model with { TradeOpen = true }));
+        Press(view.GetVisualDescendants().OfType<TradeBar>().Single().GetVisualDescendants().OfType<TextBox>().First(), Key.Subtract);
+        Assert.That(Timeframe(), Is.EqualTo(timeframes[timeframes.IndexOf(start) + 1]), "une saisie dans un champ n'est pas un raccourci");
+        host.Shortcuts = ShortcutSettings.Defaults.WithKey(ShortcutAction.TimeframeDown, "T") with { Enabled = true };
+        Press(chart, Key.T);
+        Assert.That(Timeframe(), Is.EqualTo(start), "touche changée : T, unité de temps précédente");
     }
 }
