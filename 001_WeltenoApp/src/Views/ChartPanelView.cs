@@ -22,6 +22,15 @@ public sealed class ChartPanelView : PanelView
     private StudySettingsWindow? _settings;
     /// <summary>The studies the legend's "hide all" turned off, to show again as they were; null while shown.</summary>
     private HashSet<string>? _hiddenByAll;
+    /// <summary>The header's timeframe choice: the host's favourites and the chart's own.</summary>
+    private readonly ComboBox _timeframe = new() { Name = "chart-timeframe", Width = 74 };
+    private List<int> _timeframes = [];
+    /// <summary>Why a cash chart is still empty (no relay, no session served…).</summary>
+    private readonly TextBlock _cashNote = new()
+    {
+        Name = "chart-cash-note", Foreground = Ui.Dim, FontSize = 13, TextWrapping = Avalonia.Media.TextWrapping.Wrap,
+        HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center, IsVisible = false,
+    };
 
     private ChartPanel Chart => (ChartPanel)Model;
 
@@ -34,8 +43,27 @@ public sealed class ChartPanelView : PanelView
         _chart.PriceRightClicked += price =>
             TradeMenu.Show(_chart, Host, Model.Product, price, OrderLine.From(Host.TradingFor(Model.Product, Account)),
                 Host.Store.Product(Model.Product).TickSize, Account, TicketScope);
-        _chart.OrderMoved += (basket, price) => Host.MoveOrder(Model.Product, basket, price, Account);
-        _chart.AlertRemoved += basket => Host.CancelOrder(basket, Account);
+        // An alert line's id names its product and level: it moves or goes in the alert book, not as an order.
+        _chart.OrderMoved += (basket, price) =>
+        {
+            if (AlertBasket.TryParse(basket, out var product, out var level)) Host.MoveAlert(product, level, price);
+            else Host.MoveOrder(Model.Product, basket, price, Account);
+        };
+        _chart.AlertRemoved += basket => { if (AlertBasket.TryParse(basket, out var product, out var level)) Host.RemoveAlert(product, level); };
+        _chart.OrderCancelRequested += basket => Host.CancelOrder(basket, Account);
+        _chart.OrderClicked += (order, _) => TradeMenu.Quantities(Host,
+            Host.TradingFor(Model.Product, Account).Orders.Where(o => o.BasketId == order.Basket).ToList(), Account).Open(_chart);
+        // An exit button with a basket belongs to a pending entry (bracket); without one the exit is sent at once.
+        _chart.ExitPlaced += (plan, target, price) =>
+        {
+            if (plan.Basket is { } basket) Host.PlaceEntryExit(Model.Product, basket, target, price, Account);
+            else Host.PlaceExit(Model.Product, target, price, Account);
+        };
+        _chart.ProfileRightClicked += (_, price) =>
+            TradeMenu.Show(_chart, Host, Model.Product, price, OrderLine.From(Host.TradingFor(Model.Product, Account)),
+                Host.Store.Product(Model.Product).TickSize, Account, TicketScope);
+        _chart.StudyAlert += text => { Host.ShowNotice(text); Host.PlaySound(SoundEvent.StudyAlert); };
+        _chart.SignalFired += () => Host.PlaySound(SoundEvent.StrategySignal);
         _chart.FlatRequested += () => Host.FlattenProduct(Model.Product, Account);
         _chart.HotkeyTrade += (side, price) =>
             Host.PlaceOrder(Model.Product, side, null, null, Account, TicketScope, OrderOrigin($"raccourci clavier {side}"));
@@ -72,9 +100,23 @@ public sealed class ChartPanelView : PanelView
             pick.Name = strategies ? "chart-strategies" : "chart-studies";
             Controls.Children.Add(pick);
         }
+        _timeframe.SelectionChanged += (_, _) =>
+        {
+            if (_timeframe.SelectedIndex >= 0 && _timeframes[_timeframe.SelectedIndex] != Chart.Timeframe)
+                Host.ChangeWorkspace(Host.Workspace.UpdatePanel(Chart with { Timeframe = _timeframes[_timeframe.SelectedIndex] }));
+        };
+        Controls.Children.Add(_timeframe);
+        AttachedToVisualTree += (_, _) => Host.CashChanged += OnCashChanged;
+        DetachedFromVisualTree += (_, _) => Host.CashChanged -= OnCashChanged;
         DockPanel.SetDock(_toolbar, Dock.Left);
         var crosshair = new CrosshairLayer(_chart, () => Model.Product, () => Chart.Look.SharedCrosshair);
-        SetBody(new DockPanel { Children = { _toolbar, new Grid { Children = { _chart, crosshair, _legend } } } });
+        SetBody(new DockPanel { Children = { _toolbar, new Grid { Children = { _chart, crosshair, _legend, _cashNote } } } });
+    }
+
+    /// <summary>A cash chart's bars came in or its state changed: its note follows.</summary>
+    private void OnCashChanged(string symbol)
+    {
+        if (symbol == Model.Product) Refresh();
     }
 
     private void SetStudies(IEnumerable<Study> studies) =>
@@ -106,7 +148,13 @@ public sealed class ChartPanelView : PanelView
     /// <summary>The drawing's settings dialog: each change is saved for the product as it is made.</summary>
     private void EditDrawing(Drawing drawing) => Show(new DrawingSettingsWindow(drawing, _chart.Tick,
         edited => Host.SaveDrawings(Model.Product, _chart.Items.Select(x => x.Id == edited.Id ? edited : x).ToList()), Chart.Look.Up, Chart.Look.Down)
-        { Duplicate = d => Host.SaveDrawings(Model.Product, [.. _chart.Items, Drawings.Duplicate(d, 10 * Chart.Timeframe)]) });
+        {
+            Duplicate = d => Host.SaveDrawings(Model.Product, [.. _chart.Items, Drawings.Duplicate(d, 10 * Chart.Timeframe)]),
+            AlertAt = price => Host.ToggleAlert(Model.Product, price),
+            // Entry at A, stop at A + Offset, objective at B, quantity from the drawing's option.
+            PlacePosition = p => Host.PlacePositionOrder(Model.Product, p.Kind == ShapeKind.LongPosition, p.A.Price, p.A.Price + p.Offset, p.B.Price,
+                (long)p.Option("qty", 1), Account),
+        });
 
     /// <summary>Asks for the text of a text or note drawing; OK or Enter puts it, an empty text puts nothing.</summary>
     private void AskText(string title, Func<string, Drawing> make)
@@ -294,6 +342,9 @@ public sealed class ChartPanelView : PanelView
         _chart.Look = Chart.Look;
         _chart.Studies = Chart.Studies;
         _chart.Timeframe = Chart.Timeframe;
+        _timeframes = Format.Sorted(Host.FavoriteTimeframes.Append(Chart.Timeframe));
+        _timeframe.ItemsSource = _timeframes.Select(Format.TimeframeLabel).ToList();
+        _timeframe.SelectedIndex = _timeframes.IndexOf(Chart.Timeframe);
         _toolbar.SetMagnet(Chart.Look.Magnet);
         _legend.DayChange = Chart.Look.HeaderDayChange;
         _legend.SetSymbol(Model.Product);
@@ -313,6 +364,8 @@ public sealed class ChartPanelView : PanelView
         var series = Host.Store.Series(Model.Product, Chart.Timeframe);
         _chart.SetCandles(series.Candles, series.Revision);
         _chart.Cash = CashHours.For(Model.Product);
+        _cashNote.Text = CashSymbols.IsCash(Model.Product) && series.Candles.Length == 0 ? Host.CashFor(Model.Product).Note : null;
+        _cashNote.IsVisible = !string.IsNullOrEmpty(_cashNote.Text);
         _now = series.Candles.Length > 0 ? series.Candles[^1].Time + Chart.Timeframe : 0;
         FeedProfiles(series.Candles, state.Drawings);
         var trading = Host.TradingFor(Model.Product, Account);
