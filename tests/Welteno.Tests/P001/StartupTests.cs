@@ -2,11 +2,14 @@ using System.Reflection;
 using Avalonia;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless;
+using Avalonia.Input;
+using Avalonia.Threading;
 using Avalonia.Media;
 using Avalonia.VisualTree;
 using Welteno.App;
 using Welteno.App.Views;
 using Welteno.Host;
+using Welteno.MarketData;
 
 namespace Welteno.Tests.P001;
 
@@ -54,5 +57,39 @@ public sealed class StartupTests
 
         var shown = Main.GetVisualDescendants().OfType<PanelView>().Select(v => v.Kind).Distinct();
         Assert.That(shown, Is.EquivalentTo(Enum.GetValues<PanelKind>()));
+    }
+
+    [Test, Order(3)]
+    public void TheCrossOfAnAlertLineOnTheChartRemovesTheAlert()
+    {
+        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        Main.GetVisualDescendants().OfType<HomeView>().Single().IsVisible = false;
+        var panel = Main.GetVisualDescendants().OfType<ChartPanelView>().First();
+        var chart = panel.GetVisualDescendants().OfType<ChartView>().First();
+        // The demo's history in, so the plot spans more than the last few trades.
+        var series = () => host.Store.Series(panel.Model.Product, ((ChartPanel)panel.Model).Timeframe).Candles;
+        for (var waited = 0; waited < 200 && series().Length < 30; waited++)
+        {
+            Thread.Sleep(100);
+            Dispatcher.UIThread.RunJobs();
+        }
+        Main.CaptureRenderedFrame();
+        // An alert a quarter of the plot from its edge on the far side of the last price, where
+        // the chart draws it with its ×, out of the trades' way.
+        var main = chart.Geometry.Main;
+        var above = chart.Geometry.PriceY(series()[^1].Close) > main.MidY;
+        var price = TickMath.RoundToTick(chart.Geometry.YPrice(above ? main.Top + main.Height / 4 : main.Bottom - main.Height / 4), chart.Tick);
+        host.ToggleAlert(panel.Model.Product, price);
+        Dispatcher.UIThread.RunJobs();
+        Main.CaptureRenderedFrame();
+        Assert.That(host.AlertsFor(panel.Model.Product), Does.Contain(price));
+
+        var g = chart.Geometry;
+        var cross = chart.TranslatePoint(new Point(g.PlotWidth - OrderLine.CrossGap - OrderLine.CrossSize / 2, g.PriceY(price)), Main)!.Value;
+        Main.MouseDown(cross, MouseButton.Left);
+        Main.MouseUp(cross, MouseButton.Left);
+        Dispatcher.UIThread.RunJobs();
+
+        Assert.That(host.AlertsFor(panel.Model.Product), Does.Not.Contain(price), "le × de la ligne retire l'alerte");
     }
 }
