@@ -67,7 +67,7 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         var took = takeovers[0];
         await StopAsync();
         _liveLogin = (took.Options, took.Credentials);
-        var feed = await SelectLiveFeedAsync(took.Credentials, login, _liveTransport);
+        var feed = await SelectLiveFeedAsync(took.Options, took.Credentials, login, _liveTransport);
         _feed = _feedHome = feed;
         // The owner named in the log and notice is the takeover whose gateway matches the chosen
         // feed, falling back to the feed's system name when none matches.

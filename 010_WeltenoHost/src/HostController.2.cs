@@ -376,7 +376,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         await ResolveAgreementsAsync(options, credentials, false);
         // The chosen feed may use different options and credentials from those typed in. Both the
         // current and home feed start out as this choice.
-        var feed = await SelectLiveFeedAsync(credentials, null, _liveTransport); _feed = _feedHome = feed;
+        var feed = await SelectLiveFeedAsync(options, credentials, null, _liveTransport); _feed = _feedHome = feed;
         // If the feed picked another login, that login gets its own agreement review before it
         // connects.
         if (feed.Credentials.LoginKey() != credentials.LoginKey()) await ResolveAgreementsAsync(feed.Options, feed.Credentials, false);

@@ -103,9 +103,8 @@ public sealed partial class HostController:
     /// Rang 2 book, now or in a remembered session, is preferred, then the best connection.
     /// </summary>
     private async Task<(WeltenoClientOptions Options, WeltenoCredentials Credentials)> SelectLiveFeedAsync(
-        WeltenoCredentials main, WeltenoCredentials? skip, FrameTransportFactory transport)
+        WeltenoClientOptions mainOptions, WeltenoCredentials main, WeltenoCredentials? skip, FrameTransportFactory transport)
     {
-        var mainOptions = _config.ToClientOptions();
         var extraLogins = Trading.ExtraLogins
             .Where(e => skip is null || !skip.SameLogin(e.User, e.System))
             .ToList();
