@@ -158,8 +158,9 @@ public sealed class HomeView : Border
     private void Refresh(AppStatus s)
     {
         // A null status counts as neither live nor demo, which shows "Hors connexion". The empty
-        // contract array keeps the Length checks below from failing.
-        var live = s?.Mode == "live";
+        // contract array keeps the Length checks below from failing. A live session that is
+        // Disconnected, Stopped or Failed is not connected, as in the toolbar.
+        var live = s?.Mode == "live" && s.State is not ("Disconnected" or "Stopped" or "Failed");
         var demo = s?.Mode == "demo";
         // Probes the DxFeed reachability before it is read into the key, so the badge and the
         // DxFeed card reflect the latest check.
