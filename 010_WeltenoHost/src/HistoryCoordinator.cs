@@ -207,6 +207,9 @@ internal sealed partial class HistoryCoordinator
             if (s.State == ConnectionState.LoggedIn) loggedIn.TrySetResult();
             else if (s.State == ConnectionState.Disconnected) loggedIn.TrySetException(new WeltenoException("login History Plant : " + s.Detail));
         };
+        // No load may be waiting when the login fails (no contract resolved), so the failure is
+        // read here rather than left to the unobserved-task handler.
+        _ = loggedIn.Task.ContinueWith(t => t.Exception, TaskContinuationOptions.OnlyOnFaulted);
         _historyClient = client;
         _historyMainLogin = creds;
         _historyAltTransport = transport;

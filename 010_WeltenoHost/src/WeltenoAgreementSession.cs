@@ -44,6 +44,8 @@ public sealed partial class WeltenoAgreementSession : IAsyncDisposable
         }
         catch
         {
+            // Settled before the client stops, so the stop's status fails no task left unread.
+            ready.TrySetCanceled();
             await client.DisposeAsync();
             throw;
         }
