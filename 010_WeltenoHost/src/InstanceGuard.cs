@@ -142,7 +142,10 @@ public sealed partial class InstanceGuard : IDisposable
             Process process;
             try { process = Process.GetProcessById(pid); }
             catch (ArgumentException) { return null; }                                  // not running
-            if (!process.HasExited && Mark(process) == parts[0] + ";" + parts[1]) return process;
+            // Another process reads the start time a few milliseconds off the one recorded (on
+            // Linux it is derived from the boot time), so within a second counts as the same start.
+            if (!process.HasExited && long.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out long started)
+                && Math.Abs(process.StartTime.ToUniversalTime().Ticks - started) < TimeSpan.TicksPerSecond) return process;
             process.Dispose();
             return null;
         }
