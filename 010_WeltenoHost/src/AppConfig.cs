@@ -156,9 +156,10 @@ public sealed class AppConfig
 
     public static AppConfig Load(string path)
     {
+        var local = LocalWelteno();
         // With no main document, the built-in defaults apply, yet the machine-local folders are
         // still honoured.
-        if (!File.Exists(path)) return new AppConfig
+        if (!File.Exists(path) && local is null) return new AppConfig
         {
             LocalTicksFolder = ReadLocalTicksFolder(LocalSettingsPath),
             BookActLogFolder = Path.Combine(DataDirectory, "logs"),
@@ -166,9 +167,12 @@ public sealed class AppConfig
         };
         // Unlike the local settings, a present but malformed main document throws out of Load
         // instead of falling back.
-        using var doc = JsonDocument.Parse(File.ReadAllText(path),
+        using var doc = JsonDocument.Parse(File.Exists(path) ? File.ReadAllText(path) : "{}",
             new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
         var root = doc.RootElement;
+        // The "Welteno" section of the per-machine settings, when there is one, stands for the
+        // installed document's.
+        var gatewayRoot = local ?? root;
 
         // Read defensively with the canned values as fallbacks, which is what
         // makes the added settings backward compatible: a document written
@@ -184,7 +188,7 @@ public sealed class AppConfig
                 && v.TryGetDouble(out var d) ? d : null;
 
         var defaults = new AppConfig();
-        var host = Str(root, "Welteno", "GatewayUri");
+        var host = Str(gatewayRoot, "Welteno", "GatewayUri");
 
         // Older documents had no Gateways, and a shipped appsettings.json stays
         // the older one after an upgrade, so the catalogue falls back to the
@@ -192,7 +196,7 @@ public sealed class AppConfig
         var gateways = new List<GatewayOption>();
         // Only absolute wss URIs are kept; an entry without a usable Name is labelled with its
         // host.
-        if (root.TryGetProperty("Welteno", out var welteno) && welteno.TryGetProperty("Gateways", out var gws) && gws.ValueKind == JsonValueKind.Array)
+        if (gatewayRoot.TryGetProperty("Welteno", out var welteno) && welteno.TryGetProperty("Gateways", out var gws) && gws.ValueKind == JsonValueKind.Array)
             foreach (var g in gws.EnumerateArray())
                 if (g.TryGetProperty("Uri", out var gu) && Uri.TryCreate(gu.GetString(), UriKind.Absolute, out var u) && u.Scheme == "wss")
                     gateways.Add(new(g.TryGetProperty("Name", out var gn) ? gn.GetString() ?? u.Host : u.Host, u));
@@ -201,9 +205,9 @@ public sealed class AppConfig
         {
             GatewayUri = host is null ? defaults.GatewayUri : new Uri(host),
             Gateways = gateways.Count > 0 ? gateways : defaults.Gateways,
-            DefaultSystem = Str(root, "Welteno", "DefaultSystem") ?? defaults.DefaultSystem,
-            AppName = Str(root, "Welteno", "AppName") ?? defaults.AppName,
-            TemplateVersion = Str(root, "Welteno", "TemplateVersion") ?? defaults.TemplateVersion,
+            DefaultSystem = Str(gatewayRoot, "Welteno", "DefaultSystem") ?? defaults.DefaultSystem,
+            AppName = Str(gatewayRoot, "Welteno", "AppName") ?? defaults.AppName,
+            TemplateVersion = Str(gatewayRoot, "Welteno", "TemplateVersion") ?? defaults.TemplateVersion,
             BookStaleSeconds = (int)(Num(root, "MarketData", "BookStaleSeconds") ?? defaults.BookStaleSeconds),
             PushIntervalMs = Math.Clamp((int)(Num(root, "MarketData", "PushIntervalMs") ?? defaults.PushIntervalMs), 16, 2000),
             ProfileIntervalMs = Math.Clamp((int)(Num(root, "MarketData", "ProfileIntervalMs") ?? defaults.ProfileIntervalMs), 100, 10_000),
@@ -224,6 +228,20 @@ public sealed class AppConfig
             RecordingFolder = ReadLocalRecordingFolder(LocalSettingsPath),
         };
         return config;
+    }
+
+    /// <summary>The per-machine settings (<see cref="LocalSettingsPath"/>) when they hold a "Welteno"
+    /// section (GatewayUri, Gateways, DefaultSystem…, as in appsettings.json): a gateway on this
+    /// machine, say. Null when they hold none or cannot be read.</summary>
+    static JsonElement? LocalWelteno()
+    {
+        try
+        {
+            if (!File.Exists(LocalSettingsPath)) return null;
+            using var doc = JsonDocument.Parse(File.ReadAllText(LocalSettingsPath), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip });
+            return doc.RootElement.ValueKind == JsonValueKind.Object && doc.RootElement.TryGetProperty("Welteno", out _) ? doc.RootElement.Clone() : null;
+        }
+        catch (JsonException) { return null; }
     }
 
     /// <summary>The Welteno TRADING gateway — order entry, fills, accounts,
