@@ -52,10 +52,10 @@ public sealed class BrokerStandIn : IAsyncDisposable
         foreach (var (id, title) in agreements)
             Server.PendingAgreements.Add((id, title, "usage capacity", $"<p>{WebUtility.HtmlEncode(title)}</p><p>Accord de démonstration du courtier simulé.</p>"));
         Serve();
-        Certificate = MakeCertificate();
         _listener = new TcpListener(IPAddress.Loopback, port);
         _listener.Start();
         Port = ((IPEndPoint) _listener.LocalEndpoint).Port;
+        Certificate = MakeCertificate(Port);
     }
 
     public SimulatedWeltenoServer Server { get; }
@@ -136,10 +136,12 @@ public sealed class BrokerStandIn : IAsyncDisposable
 
     private InstrumentSpec SpecOf(string symbol) => _specs.GetValueOrDefault(symbol) ?? InstrumentSpec.Nq;
 
-    private static X509Certificate2 MakeCertificate()
+    /// <summary>Self-signed for 127.0.0.1; the port in its name keeps two stand-ins' certificates
+    /// apart in one trusted file.</summary>
+    private static X509Certificate2 MakeCertificate(int port)
     {
         using var key = RSA.Create(2048);
-        var request = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        var request = new CertificateRequest($"CN=127.0.0.1, OU=broker stand-in {port}", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         var names = new SubjectAlternativeNameBuilder();
         names.AddIpAddress(IPAddress.Loopback);
         names.AddDnsName("localhost");
