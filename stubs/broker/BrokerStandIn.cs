@@ -7,7 +7,7 @@
 //
 // Start:  dotnet run --project stubs/broker -- [--port 8780] [--user trader] [--password secret]
 //             [--system "Welteno Paper Trading"]... [--agreement "CME-1=CME Market Data"]...
-//             [--cert FILE]
+//             [--account BROKER-1] [--cert FILE]
 // Only --user with --password logs in; any other pair is refused (rp_code 13). Each --agreement is
 // pending until accepted (pro / non-pro), and until then every plant but the Repository Plant
 // refuses the login. Subscriptions are fed as the demo account feeds them (SyntheticFeedRunner);
@@ -72,7 +72,7 @@ public sealed class BrokerStandIn : IAsyncDisposable
     public static async Task<int> Main(string[] args)
     {
         int port = 8780;
-        string user = "trader", password = "secret", cert = Path.Combine(Path.GetTempPath(), "broker-stand-in.pem");
+        string user = "trader", password = "secret", account = "BROKER-1", cert = Path.Combine(Path.GetTempPath(), "broker-stand-in.pem");
         var systems = new List<string>();
         var agreements = new List<(string, string)>();
         for (var i = 0; i + 1 < args.Length; i += 2)
@@ -88,16 +88,18 @@ public sealed class BrokerStandIn : IAsyncDisposable
                     var cut = value.IndexOf('=');
                     agreements.Add(cut > 0 ? (value[..cut], value[(cut + 1)..]) : (value, value));
                     break;
+                case "--account": account = value; break;
                 case "--cert": cert = value; break;
                 default: Console.Error.WriteLine("option inconnue : " + args[i]); return 2;
             }
         }
         await using var broker = new BrokerStandIn(port, user, password, systems.Count > 0 ? systems : new SimulatedWeltenoServer().Systems, agreements);
+        broker.Server.Orders.Account = account;
         File.WriteAllText(cert, broker.Certificate.ExportCertificatePem() + "\n");
         broker.Start();
         Console.WriteLine($"listening {broker.Port}");
         Console.WriteLine($"certificate {Path.GetFullPath(cert)}");
-        Console.WriteLine($"gateway {broker.Gateway}, systems {string.Join(", ", broker.Server.Systems)}, user {user}");
+        Console.WriteLine($"gateway {broker.Gateway}, systems {string.Join(", ", broker.Server.Systems)}, user {user}, account {account}");
         var ended = new TaskCompletionSource();
         Console.CancelKeyPress += (_, e) => { e.Cancel = true; ended.TrySetResult(); };
         AppDomain.CurrentDomain.ProcessExit += (_, _) => ended.TrySetResult();
@@ -130,6 +132,8 @@ public sealed class BrokerStandIn : IAsyncDisposable
         }
         Server.OnSubscribe = SyntheticFeedRunner.Create(TimeProvider.System, TimeSpan.FromMilliseconds(100),
             symbol => prices.GetValueOrDefault(symbol, 21000), TimeSpan.Zero, symbol => SpecOf(symbol).TickSize);
+        // The simulation's own account id is the one the program keeps for its demo account.
+        Server.Orders.Account = "BROKER-1";
         Server.Orders.TickSizeOf = symbol => SpecOf(symbol).TickSize;
         Server.Orders.PointValueOf = symbol => SpecOf(symbol).PointValue;
     }

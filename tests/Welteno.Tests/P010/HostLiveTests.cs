@@ -1,9 +1,12 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Security.Cryptography.X509Certificates;
 using Welteno.Host;
+using Welteno.MarketData.Trading;
 using Welteno.Protocol;
 using Welteno.Protocol.Simulation;
 using Welteno.Recorder.Storage;
+using Welteno.Stubs.Broker;
 
 namespace Welteno.Tests.P010;
 
@@ -41,6 +44,47 @@ public sealed class HostLiveTests
         finally { Directory.Delete(root, true); }
     }
 
+    [Test]
+    public async Task LoginReachesTheBrokerOverTheNetworkAndTrades()
+    {
+        var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h010-" + Guid.NewGuid().ToString("N"))).FullName;
+        // The stand-in broker on 127.0.0.1, its certificate trusted as a user trusts it.
+        await using var broker = new BrokerStandIn(0, "trader", "secret", ["Welteno Test"], []);
+        broker.Start();
+        using var roots = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+        roots.Open(OpenFlags.ReadWrite);
+        var trusted = X509CertificateLoader.LoadCertificate(broker.Certificate.RawData);
+        roots.Add(trusted);
+        try
+        {
+            var ui = new Ui();
+            using var store = new LocalStore(Path.Combine(root, "settings.db"));
+            // No transport given: the program's own WebSocketTransport, over the network.
+            await using var host = new HostController(new AppConfig { HistoryEnabled = false }, store, new CredentialVault(store, null),
+                NullLogSink.Instance, ui, new AgreeingShell(broker.Gateway.ToString())) { UpdateChecksEnabled = false };
+
+            // As the program runs: started (on the demo), then the login typed in.
+            Environment.SetEnvironmentVariable("SXC_NO_AUTOCONNECT", "1");
+            host.Start();
+            host.ConnectLive();
+
+            var account = broker.Server.Orders.Account;
+            await Until(ui, () => host.Status.Mode == "live" && host.Status.State is "LoggedIn" or "Streaming", () => $"live login ({host.Status.State} {host.Status.Detail})");
+            await Until(ui, () => host.Engine.ContractFor("NQ") is not null, () => "the NQ contract from the broker");
+            await Until(ui, () => host.Accounts().Rows.Any(r => r.AccountId == account), () => "the broker's account");
+            host.UnlockAccount(account, account);
+            host.PlaceOrder("NQ", OrderSide.Buy, onAccount: account, origin: "test");
+
+            await Until(ui, () => host.TradingFor("NQ", account).Net == 1, () => $"long one contract ({host.TradingFor("NQ", account).Problem})");
+            Assert.That(broker.Server.Orders.NetOf(host.Engine.ContractFor("NQ")!), Is.EqualTo(1));
+        }
+        finally
+        {
+            roots.Remove(trusted);
+            Directory.Delete(root, true);
+        }
+    }
+
     [TestCase("#ef5350", "red")]
     [TestCase("#f05552", "red")]
     [TestCase("#4aa3ff", "blue")]
@@ -49,8 +93,19 @@ public sealed class HostLiveTests
     public void AccountColourTakesTheNearestLink(string colour, string? link) =>
         Assert.That(TradingCoordinator.LinkOfColor(colour), Is.EqualTo(link));
 
+    private static async Task Until(Ui ui, Func<bool> condition, Func<string> what)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!condition())
+        {
+            ui.Pump();
+            if (clock.Elapsed > TimeSpan.FromSeconds(30)) Assert.Fail("timed out waiting for " + what());
+            await Task.Delay(50);
+        }
+    }
+
     /// <summary>Types the login, then reads and accepts every agreement the host shows.</summary>
-    private sealed class AgreeingShell : IShell
+    private sealed class AgreeingShell(string gateway = "wss://simulation.local") : IShell
     {
         public List<string> Shown { get; } = [];
 
@@ -67,7 +122,7 @@ public sealed class HostLiveTests
         }
 
         public Task<LoginResult> ShowLoginAsync(LoginRequest request) => Task.FromResult(new LoginResult(true, false,
-            new SavedLogin("wss://simulation.local", "Welteno Test", "trader", "secret", false), false));
+            new SavedLogin(gateway, "Welteno Test", "trader", "secret", false), false));
 
         public void OpenWindow(string windowId, WindowBounds bounds) { }
 
