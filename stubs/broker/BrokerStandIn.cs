@@ -39,7 +39,7 @@ public sealed class BrokerStandIn : IAsyncDisposable
     private readonly Dictionary<string, InstrumentSpec> _specs = new(StringComparer.OrdinalIgnoreCase);
     private Task _accepting = Task.CompletedTask;
 
-    /// <summary>The products served: the program's instruments, then one its catalogue lacks.</summary>
+    /// <summary>A product the program's catalogue lacks, served beside its instruments.</summary>
     private static readonly (InstrumentSpec Spec, string Name, double Price)[] Extra =
         [(new InstrumentSpec("LBR", "CME", 0.5, 27.5), "Lumber", 600)];
 
