@@ -46,7 +46,7 @@ public sealed class BookmapPanelView : PanelView
         // Dragging a working order on the map reprices it through the host for this tile's
         // account.
         _map.OrderMoved += (basket, price) => Host.MoveOrder(Model.Product, basket, price, Account);
-        _map.AlertRemoved += basket => Host.CancelOrder(basket, Account); // the × on a level alert
+        _map.AlertRemoved += basket => { if (AlertBasket.TryParse(basket, out var product, out var level)) Host.RemoveAlert(product, level); }; // the × on a level alert
         _map.OrderCancelRequested += basket => Host.CancelOrder(basket, Account); // a resting entry limit: drag → drop back, the map cancels it
         // An exit button with a basket belongs to a pending entry, so its exit is attached to that
         // entry as a bracket; without one the exit is sent at once.
