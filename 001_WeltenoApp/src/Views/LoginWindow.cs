@@ -89,13 +89,14 @@ public sealed class LoginWindow : Window
         _gateway = new ComboBox { ItemsSource = _gateways.Select(g => g.ToString()).ToList(),
             IsTextSearchEnabled = false };
         var saved = request.Saved;
-        // The saved gateway is matched by URI text; if it is not in the list it is still shown as
-        // typed text below.
-        var initial = _gateways.FirstOrDefault(g => g.Uri.ToString() == saved?.Gateway);
+        // The saved gateway, else the default one, is matched by URI text; if it is not in the list
+        // it is still shown as typed text below.
+        var start = saved?.Gateway ?? request.DefaultGateway.ToString();
+        var initial = _gateways.FirstOrDefault(g => g.Uri.ToString() == start);
         if (initial is not null) _gateway.SelectedItem = initial.ToString();
         // Éditable : on peut saisir n'importe quelle gateway sur le même format.
         _gateway.IsEditable = true;
-        _gateway.Text = initial?.ToString() ?? saved?.Gateway ?? "";
+        _gateway.Text = initial?.ToString() ?? start;
         // Posted rather than run inline so the combo box's Text has caught up with the new
         // selection before SelectedGateway reads it.
         _gateway.SelectionChanged += (_, _) => Avalonia.Threading.Dispatcher.UIThread.Post(() => _ = RefreshSystemsAsync());
@@ -103,7 +104,7 @@ public sealed class LoginWindow : Window
 
         _refresh = Ui.Btn(Lang.T("Actualiser"), Lang.T("Vérifier les passerelles et leurs latences, et lister les systèmes"),
             () => { _listedGateway = null; _ = RefreshSystemsAsync(); });
-        _system = new TextBox { Watermark = Lang.T("Sélectionner un système"), Text = request.Saved?.System ?? "",
+        _system = new TextBox { Watermark = Lang.T("Sélectionner un système"), Text = request.Saved?.System ?? request.DefaultSystem,
             Width = 220, Focusable = true };
         _system.LostFocus += (_, _) => _ = RefreshGatewaysAsync();
         // Systèmes trouvés chez la gateway choisie : un choix dans la liste remplit le champ.
