@@ -25,7 +25,11 @@ public sealed class StartupTests
     public void Start()
     {
         // A data folder of its own: no saved layout, no other copy running, no saved login.
-        Environment.SetEnvironmentVariable("SXC_DATA_DIR", Directory.CreateTempSubdirectory("sxc-p001-").FullName);
+        var data = Directory.CreateTempSubdirectory("sxc-p001-").FullName;
+        Environment.SetEnvironmentVariable("SXC_DATA_DIR", data);
+        // The Welteno gateways on this machine, where nothing answers: the login window's lookups stay here.
+        File.WriteAllText(Path.Combine(data, "appsettings.local.json"),
+            """{"Welteno":{"GatewayUri":"wss://127.0.0.1:9/","DefaultSystem":"Welteno Paper Trading","Gateways":[{"Name":"Autre","Uri":"wss://127.0.0.1:8/"},{"Name":"Courtier local","Uri":"wss://127.0.0.1:9/"}]}}""");
         _desktop = new ClassicDesktopStyleApplicationLifetime();
         // The real application with the program's fonts, on the headless platform instead of a
         // windowing system. With no saved login, the host's start connects the simulated demo.
@@ -151,5 +155,22 @@ public sealed class StartupTests
         Dispatcher.UIThread.RunJobs();
 
         Assert.That(host.AlertsFor(panel.Model.Product), Does.Not.Contain(price), "le × de la ligne retire l'alerte");
+    }
+
+    [Test, Order(6)]
+    public void WithNoSavedLoginTheLoginWindowStartsOnTheConfiguredGatewayAndSystem()
+    {
+        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        host.ConnectLive();
+        Dispatcher.UIThread.RunJobs();
+        var login = _desktop.Windows.OfType<LoginWindow>().Single();
+        var texts = login.GetVisualDescendants().ToList();
+
+        Assert.That(texts.OfType<ComboBox>().Single().Text, Is.EqualTo("Courtier local — 127.0.0.1"));
+        Assert.That(texts.OfType<TextBox>().Single(t => t.Watermark == Lang.T("Sélectionner un système")).Text, Is.EqualTo("Welteno Paper Trading"));
+        Assert.That(texts.OfType<TextBlock>().Where(t => t.IsVisible).Select(t => t.Text),
+            Has.None.EqualTo(Lang.T("Adresse de gateway invalide (wss://hôte:port attendu).")));
+        login.Close();
+        Dispatcher.UIThread.RunJobs();
     }
 }
