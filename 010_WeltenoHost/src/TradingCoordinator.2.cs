@@ -33,7 +33,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
             _log), demo: false);
         _credentialsOf[service] = credentials;
         // À chaque changement de comptes, on retient leurs identifiants pour ce login.
-        service.Changed += () => RememberFeedAccounts(login, service.Accounts.Select(a => a.AccountId).ToList());
+        service.Changed += () => _host.Ui(() => RememberFeedAccounts(login, service.Accounts.Select(a => a.AccountId).ToList()));
         return service;
     }
 

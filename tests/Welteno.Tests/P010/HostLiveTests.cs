@@ -85,6 +85,35 @@ public sealed class HostLiveTests
         }
     }
 
+    [Test]
+    public async Task AnAccountTheLoginNoLongerReturnsIsRetiredOnTheUiThread()
+    {
+        var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h010-" + Guid.NewGuid().ToString("N"))).FullName;
+        try
+        {
+            using var store = new LocalStore(Path.Combine(root, "settings.db"));
+            var notices = new List<(string Text, bool OnUi)>();
+            // The same login, first on a broker serving BROKER-1, then on one serving BROKER-3.
+            foreach (var account in new[] { "BROKER-1", "BROKER-3" })
+            {
+                var server = new SimulatedWeltenoServer();
+                server.Orders.Account = account;
+                var ui = new Ui();
+                await using var host = new HostController(new AppConfig { HistoryEnabled = false }, store, new CredentialVault(store, null),
+                    NullLogSink.Instance, ui, new AgreeingShell(), server.CreateTransport);
+                host.NoticeRaised += text => notices.Add((text, ui.Pumping));
+
+                host.ConnectLive();
+
+                await Until(ui, () => host.Accounts().Rows.Any(r => r.AccountId == account && r.Status == Lang.T("connecté")), () => account + " connected");
+                ui.Pump();
+            }
+            Assert.That(notices.Where(n => n.Text.Contains("BROKER-1") && n.Text.Contains("retiré")), Has.Exactly(1).Items);
+            Assert.That(notices.Where(n => !n.OnUi).Select(n => n.Text), Is.Empty);
+        }
+        finally { Directory.Delete(root, true); }
+    }
+
     [TestCase("#ef5350", "red")]
     [TestCase("#f05552", "red")]
     [TestCase("#4aa3ff", "blue")]
@@ -141,9 +170,16 @@ public sealed class HostLiveTests
 
         public IDisposable StartTimer(TimeSpan interval, Action tick) => new Timer(_ => { }, null, Timeout.Infinite, Timeout.Infinite);
 
+        [ThreadStatic] private static bool _pumping;
+
+        /// <summary>Whether the calling thread is the one running the posted work.</summary>
+        public bool Pumping => _pumping;
+
         public void Pump()
         {
-            while (_posted.TryDequeue(out var action)) action();
+            _pumping = true;
+            try { while (_posted.TryDequeue(out var action)) action(); }
+            finally { _pumping = false; }
         }
     }
 }
