@@ -80,6 +80,17 @@ public static class ContractChain
             ThirdFriday(year, month));
     }
 
+    /// <summary>The quarterly contract current on <paramref name="today"/>: the first whose rule roll
+    /// is still ahead. The quarter after today's always lies ahead; its predecessor is current until
+    /// its roll.</summary>
+    public static FutureExpiry Current(string product, DateOnly today)
+    {
+        var next = today.AddMonths(3);
+        var (year, month) = (next.Year, (next.Month + 2) / 3 * 3);
+        var front = new FutureExpiry(product, SymbolFor(product, year, month), year, month, ThirdFriday(year, month));
+        return Previous(front) is var previous && previous.RuleRoll > today ? previous : front;
+    }
+
     /// <summary>Quarters preceding the current quarter, until <paramref name="months"/> are covered.</summary>
     public static IReadOnlyList<FutureExpiry> PreviousChain(FutureExpiry current, DateOnly reference, int months)
     {

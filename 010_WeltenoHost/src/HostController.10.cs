@@ -124,13 +124,9 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         server.ProductCodes.Clear();
         server.SearchableContracts.Clear();
         var today = DateOnly.FromDateTime(DateTime.UtcNow);
-        // The quarter after today's always lies ahead; its predecessor is current until its roll.
-        var next = today.AddMonths(3);
-        var (year, month) = (next.Year, (next.Month + 2) / 3 * 3);
         foreach (var spec in InstrumentSpec.Defaults)
         {
-            var front = new FutureExpiry(spec.Product, ContractChain.SymbolFor(spec.Product, year, month), year, month, ContractChain.ThirdFriday(year, month));
-            if (ContractChain.Previous(front) is var previous && previous.RuleRoll > today) front = previous;
+            var front = ContractChain.Current(spec.Product, today);
             var name = InstrumentCatalog.Find(spec.Product)?.Common ?? spec.Product;
             server.FrontMonths[spec.Product] = front.Symbol;
             server.ReferenceData[spec.Product] = (spec.TickSize, spec.PointValue, $"{name} {front.Expiration:yyyy-MM-dd}");

@@ -115,13 +115,10 @@ public sealed class BrokerStandIn : IAsyncDisposable
         Server.ProductCodes.Clear();
         Server.SearchableContracts.Clear();
         var today = DateOnly.FromDateTime(DateTime.UtcNow);
-        var next = today.AddMonths(3);
-        var (year, month) = (next.Year, (next.Month + 2) / 3 * 3);
         var prices = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase);
         foreach (var (spec, given, price) in InstrumentSpec.Defaults.Select(s => (s, (string?) null, InstrumentSpec.SyntheticPrice(s.Product))).Concat(Extra.Select(e => (e.Spec, (string?) e.Name, e.Price))))
         {
-            var front = new FutureExpiry(spec.Product, ContractChain.SymbolFor(spec.Product, year, month), year, month, ContractChain.ThirdFriday(year, month));
-            if (ContractChain.Previous(front) is var previous && previous.RuleRoll > today) front = previous;
+            var front = ContractChain.Current(spec.Product, today);
             var name = given ?? InstrumentCatalog.Find(spec.Product)?.Common ?? spec.Product;
             Server.FrontMonths[spec.Product] = front.Symbol;
             Server.ReferenceData[spec.Product] = (spec.TickSize, spec.PointValue, $"{name} {front.Expiration:yyyy-MM-dd}");
