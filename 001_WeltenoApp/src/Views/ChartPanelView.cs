@@ -42,9 +42,7 @@ public sealed class ChartPanelView : PanelView
         // Les tracés modifiés sur le graphique sont enregistrés pour le produit.
         _chart.DrawingsEdited += items => Host.SaveDrawings(Model.Product, items);
         _chart.OldestApproached += () => Host.LoadOlderCandles(Model.Product, Chart.Timeframe);
-        _chart.PriceRightClicked += price =>
-            TradeMenu.Show(_chart, Host, Model.Product, price, OrderLine.From(Host.TradingFor(Model.Product, Account)),
-                Host.Store.Product(Model.Product).TickSize, Account, TicketScope);
+        _chart.PriceRightClicked += ShowPriceMenu;
         // An alert line's id names its product and level: it moves or goes in the alert book, not as an order.
         _chart.OrderMoved += (basket, price) =>
         {
@@ -61,9 +59,7 @@ public sealed class ChartPanelView : PanelView
             if (plan.Basket is { } basket) Host.PlaceEntryExit(Model.Product, basket, target, price, Account);
             else Host.PlaceExit(Model.Product, target, price, Account);
         };
-        _chart.ProfileRightClicked += (_, price) =>
-            TradeMenu.Show(_chart, Host, Model.Product, price, OrderLine.From(Host.TradingFor(Model.Product, Account)),
-                Host.Store.Product(Model.Product).TickSize, Account, TicketScope);
+        _chart.ProfileRightClicked += (_, price) => ShowPriceMenu(price);
         _chart.StudyAlert += text => { Host.ShowNotice(text); Host.PlaySound(SoundEvent.StudyAlert); };
         _chart.SignalFired += () => Host.PlaySound(SoundEvent.StrategySignal);
         _chart.FlatRequested += () => Host.FlattenProduct(Model.Product, Account);
@@ -114,6 +110,11 @@ public sealed class ChartPanelView : PanelView
         var crosshair = new CrosshairLayer(_chart, () => Model.Product, () => Chart.Look.SharedCrosshair);
         SetBody(new DockPanel { Children = { _toolbar, new Grid { Children = { _chart, crosshair, _legend, _cashNote } } } });
     }
+
+    /// <summary>The price menu (orders, alert, cancel, flat) at a price of the chart or of a profile.</summary>
+    private void ShowPriceMenu(double price) =>
+        TradeMenu.Show(_chart, Host, Model.Product, price, OrderLine.From(Host.TradingFor(Model.Product, Account)),
+            Host.Store.Product(Model.Product).TickSize, Account, TicketScope);
 
     /// <summary>A cash chart's bars came in or its state changed: its note follows.</summary>
     private void OnCashChanged(string symbol)
