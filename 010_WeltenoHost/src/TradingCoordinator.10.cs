@@ -80,7 +80,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         // never below 1.
         if (order is not null && order.TrailTicks > 0 && LastPrice(product) is { } last)
             service.Book.NoteTrailing(basket,
-                Math.Max(1, (int)Math.Round(Math.Abs(last - rounded) / OrderSpec(order.Symbol).TickSize)));
+                TrailDistance(last, rounded, OrderSpec(order.Symbol).TickSize));
         await service.ModifyAsync(basket, rounded, account);
         foreach (var (follower, target, followerBasket) in CopiesOf(account, basket, order))
             await GuardedCopy(target, () => follower.ModifyAsync(followerBasket, rounded, target));

@@ -380,6 +380,9 @@ public sealed partial class TradingCoordinator : IProtectionExecution
     /// Un prix arrondi au pas de l'instrument de l'ordre.
     private double OrderPrice(string symbolOrProduct, double price) => TickMath.RoundToTick(price, OrderSpec(symbolOrProduct).TickSize);
 
+    /// <summary>A trailing stop's distance: from the last price to its level in whole ticks, never below 1.</summary>
+    private static int TrailDistance(double last, double level, double tickSize) => Math.Max(1, (int)Math.Round(Math.Abs(last - level) / tickSize));
+
     private void SizedByHand(string basket, IEnumerable<string> copies)
     {
         lock (_exitGate)

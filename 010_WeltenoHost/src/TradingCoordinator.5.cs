@@ -349,7 +349,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
                 foreach (var stop in ReducingStops(service, account, position))
                 {
                     if (on && (last is null || stop.Trigger is not { } trigger)) continue;
-                    var ticks = on ? Math.Max(1, (int)Math.Round(Math.Abs(last!.Value - stop.Trigger!.Value) / spec!.TickSize)) : 0;
+                    var ticks = on ? TrailDistance(last!.Value, stop.Trigger!.Value, spec!.TickSize) : 0;
                     service.Book.NoteTrailing(stop.BasketId, ticks);
                     lock (_appTrailed)
                         if (on) _appTrailed.Add(stop.BasketId);

@@ -31,7 +31,7 @@ public sealed partial class TradingCoordinator
             // With the ticket's Suiveur on, a stop follows the market at the distance it has when
             // placed, in whole ticks, never below 1.
             var trail = ticket.TrailingStops && kind == OrderKind.StopMarket && level is { } stopLevel && LastPrice(product) is { } last
-                ? Math.Max(1, (int)Math.Round(Math.Abs(last - stopLevel) / OrderSpec(symbol).TickSize))
+                ? TrailDistance(last, stopLevel, OrderSpec(symbol).TickSize)
                 : 0;
             // A stop carries its level as the trigger, a limit as its price; a market order has
             // neither.
