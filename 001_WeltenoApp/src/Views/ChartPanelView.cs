@@ -42,7 +42,7 @@ public sealed class ChartPanelView : PanelView
         // Les tracés modifiés sur le graphique sont enregistrés pour le produit.
         _chart.DrawingsEdited += items => Host.SaveDrawings(Model.Product, items);
         _chart.OldestApproached += () => Host.LoadOlderCandles(Model.Product, Chart.Timeframe);
-        _chart.PriceRightClicked += ShowPriceMenu;
+        _chart.PriceRightClicked += price => ShowPriceMenu(price);
         // An alert line's id names its product and level: it moves or goes in the alert book, not as an order.
         _chart.OrderMoved += (basket, price) =>
         {
@@ -59,7 +59,7 @@ public sealed class ChartPanelView : PanelView
             if (plan.Basket is { } basket) Host.PlaceEntryExit(Model.Product, basket, target, price, Account);
             else Host.PlaceExit(Model.Product, target, price, Account);
         };
-        _chart.ProfileRightClicked += (_, price) => ShowPriceMenu(price);
+        _chart.ProfileRightClicked += (start, price) => ShowPriceMenu(price, start);
         _chart.StudyAlert += text => { Host.ShowNotice(text); Host.PlaySound(SoundEvent.StudyAlert); };
         _chart.SignalFired += () => Host.PlaySound(SoundEvent.StrategySignal);
         _chart.FlatRequested += () => Host.FlattenProduct(Model.Product, Account);
@@ -111,10 +111,32 @@ public sealed class ChartPanelView : PanelView
         SetBody(new DockPanel { Children = { _toolbar, new Grid { Children = { _chart, crosshair, _legend, _cashNote } } } });
     }
 
-    /// <summary>The price menu (orders, alert, cancel, flat) at a price of the chart or of a profile.</summary>
-    private void ShowPriceMenu(double price) =>
-        TradeMenu.Show(_chart, Host, Model.Product, price, OrderLine.From(Host.TradingFor(Model.Product, Account)),
+    /// <summary>The price menu (orders, alert, cancel, flat) at a price of the chart or of a profile; on the
+    /// profile starting at <paramref name="profile"/>, « Fusionner avec » the other sessions shown and
+    /// « Séparer » a merged group, the chart redrawn at once.</summary>
+    private void ShowPriceMenu(double price, long? profile = null)
+    {
+        var menu = TradeMenu.Build(Host, Model.Product, price, OrderLine.From(Host.TradingFor(Model.Product, Account)),
             Host.Store.Product(Model.Product).TickSize, Account, TicketScope);
+        // An absorbed session stands for the composite that took it.
+        if ((_vpGroups.FirstOrDefault(g => g.From == profile) ?? _vpAbsorbed.FirstOrDefault(a => a.From == profile)?.Into) is { } group)
+        {
+            var (product, session) = (Model.Product, Chart.Look.VpSession);
+            var others = _vpGroups.Where(g => g != group).Select(g => TradeMenu.Item(g.Label, () =>
+            {
+                Host.ProfileMerges.Merge(product, session, [group.Days[^1], g.Days[^1]]);
+                Refresh();
+            })).ToList();
+            var items = new List<Control>((IEnumerable<Control>)menu.ItemsSource!)
+            {
+                new Separator(),
+                new MenuItem { Header = Lang.T("Fusionner avec"), ItemsSource = others, IsEnabled = others.Count > 0 },
+            };
+            if (group.Merged) items.Add(TradeMenu.Item(Lang.T("Séparer"), () => { Host.ProfileMerges.Split(product, session, group.Days); Refresh(); }));
+            menu.ItemsSource = items;
+        }
+        menu.Open(_chart);
+    }
 
     /// <summary>A cash chart's bars came in or its state changed: its note follows.</summary>
     private void OnCashChanged(string symbol)
@@ -276,10 +298,10 @@ public sealed class ChartPanelView : PanelView
             ? PastSessions(product, look.VpCount - 1, vpCash, since).Append(CurrentSession(product, vpCash))
                 .Select(x => (x.From, x.To, x.Profile, Day: SessionCalendar.SessionDate(DateTimeOffset.FromUnixTimeSeconds(x.To - 1)))).ToList()
             : [];
-        var (groups, absorbed) = ProfileMerges.Group(vp, Host.ProfileMerges.Of(product, look.VpSession), look.VpValueArea);
-        _chart.ChartProfiles = groups.Select(g => (g.From, g.To, g.Profile)).ToList();
-        _chart.ScatteredProfiles = groups.Where(g => g.Scattered).ToDictionary(g => g.From, g => g.Label);
-        _chart.AbsorbedSessions = absorbed.Select(a => (a.From, a.To, a.Into.Days[^1].ToString("dd/MM", System.Globalization.CultureInfo.InvariantCulture))).ToList();
+        (_vpGroups, _vpAbsorbed) = ProfileMerges.Group(vp, Host.ProfileMerges.Of(product, look.VpSession), look.VpValueArea);
+        _chart.ChartProfiles = _vpGroups.Select(g => (g.From, g.To, g.Profile)).ToList();
+        _chart.ScatteredProfiles = _vpGroups.Where(g => g.Scattered).ToDictionary(g => g.From, g => g.Label);
+        _chart.AbsorbedSessions = _vpAbsorbed.Select(a => (a.From, a.To, a.Into.Days[^1].ToString("dd/MM", System.Globalization.CultureInfo.InvariantCulture))).ToList();
         var segments = new Dictionary<long, UiProfile>();
         if (tpoVolume && look.TpoProfile != TpoProfiles.Eth)
             foreach (var c in candles)
@@ -288,6 +310,10 @@ public sealed class ChartPanelView : PanelView
                     segments[start] = profile;
         _chart.TpoVolumes = segments;
     }
+
+    /// <summary>The volume-profile chart's sessions as last fed, merged groups and absorbed sessions, for its right-click menu.</summary>
+    private List<ProfileGroup> _vpGroups = [];
+    private List<AbsorbedSession> _vpAbsorbed = [];
 
     /// <summary>The end of the chart's last candle: "now" for the sessions, replay included.</summary>
     private long _now;

@@ -429,6 +429,7 @@ public sealed class PanelSettingsWindow : Window
         [
             ("Graphique",
             [
+                new ChoiceField("chartType", Lang.T("Type de graphique"), ChartTypes.All),
                 new BoolField("headerDayChange", Lang.T("En-tête : variation du jour à la place de l'OHLC")),
                 new ColorField("background", Lang.T("Fond")),
                 new NumField("fontSize", Lang.T("Taille du texte"), 1, 16),
