@@ -17,7 +17,7 @@ using Welteno.Protocol;
 namespace Welteno.Tests.P001;
 
 /// <summary>The program's own start, <see cref="SxcApp"/> into <see cref="MainWindow"/>, on the headless platform.</summary>
-public sealed class StartupTests
+public sealed partial class StartupTests
 {
     private ClassicDesktopStyleApplicationLifetime _desktop = null!;
 
