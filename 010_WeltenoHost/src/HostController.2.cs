@@ -369,6 +369,9 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         // The current session is stopped before the new login is recorded, so teardown never runs
         // against the new login.
         await StopAsync();
+        // A live login starts on its own market data, as the demo's start does: a fresh engine.
+        ResetEngine();
+        SendAllSnapshots();
         _liveLogin = (options, credentials);
         // The systems list runs in the background and its result is discarded. Failures are only
         // logged and never block the connect; OutOfMemoryException is not caught.

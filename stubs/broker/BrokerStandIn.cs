@@ -10,11 +10,14 @@
 //             [--account BROKER-1] [--cert FILE]
 // Only --user with --password logs in; any other pair is refused (rp_code 13). Each --agreement is
 // pending until accepted (pro / non-pro), and until then every plant but the Repository Plant
-// refuses the login. Subscriptions are fed as the demo account feeds them (SyntheticFeedRunner);
-// the program's instruments are served under their current quarterly contracts, and one product
+// refuses the login. Each contract has one market, made as the demo account's is (SyntheticFeedRunner),
+// started HistoryHours before the stand-in and kept going: every subscription is fed from it, and
+// its trades are the History Plant's tick history, so the history ends where the feed goes on.
+// The program's instruments are served under their current quarterly contracts, and one product
 // the program's catalogue lacks (LBR, lumber) is served too. Orders fill at the fed prices.
 // Prints "listening <port>" once ready (--port 0 picks a free port), then "certificate <file>".
 
+using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -38,6 +41,17 @@ public sealed class BrokerStandIn : IAsyncDisposable
     private readonly string _user, _password;
     private readonly Dictionary<string, InstrumentSpec> _specs = new(StringComparer.OrdinalIgnoreCase);
     private Task _accepting = Task.CompletedTask;
+    private Task _recording = Task.CompletedTask;
+    private Func<SimulatedSubscription, SimulatedTransport, CancellationToken, Task> _runner = null!;
+    /// <summary>Each contract's market, subscribed on a connection of the stand-in's own.</summary>
+    private readonly Dictionary<string, (SimulatedSubscription Sub, SimulatedTransport Transport)> _markets = new(StringComparer.OrdinalIgnoreCase);
+    /// <summary>The run of each market in progress.</summary>
+    private readonly ConcurrentDictionary<string, CancellationTokenSource> _runs = new();
+    /// <summary>The connections each market feeds, one key per subscription.</summary>
+    private readonly ConcurrentDictionary<string, ConcurrentDictionary<object, SimulatedTransport>> _watchers = new();
+
+    /// <summary>The hours of tick history made before the stand-in's start.</summary>
+    public const int HistoryHours = 8;
 
     /// <summary>A product the program's catalogue lacks, served beside its instruments.</summary>
     private static readonly (InstrumentSpec Spec, string Name, double Price)[] Extra =
@@ -127,8 +141,22 @@ public sealed class BrokerStandIn : IAsyncDisposable
             _specs[front.Symbol] = spec;
             prices[front.Symbol] = price;
         }
-        Server.OnSubscribe = SyntheticFeedRunner.Create(TimeProvider.System, TimeSpan.FromMilliseconds(100),
-            symbol => prices.GetValueOrDefault(symbol, 21000), TimeSpan.Zero, symbol => SpecOf(symbol).TickSize);
+        // Each market starts HistoryHours back and catches up to now here, before the stand-in listens.
+        _runner = SyntheticFeedRunner.Create(TimeProvider.System, TimeSpan.FromMilliseconds(100),
+            symbol => prices.GetValueOrDefault(symbol, 21000), TimeSpan.FromHours(HistoryHours), symbol => SpecOf(symbol).TickSize);
+        Server.OnSubscribe = WatchAsync;
+        var recordings = new List<Task>();
+        foreach (var (symbol, spec) in _specs)
+        {
+            var market = (SimulatedTransport) Server.CreateTransport();
+            _stop.Token.Register(market.Drop);
+            _markets[symbol] = (new SimulatedSubscription(symbol, spec.Exchange, 0, 0), market);
+            _watchers[symbol] = new();
+            Server.HistoryBySymbol[symbol] = [];
+            recordings.Add(RecordAsync(symbol, market));
+            Run(symbol);
+        }
+        _recording = Task.WhenAll(recordings);
         // The simulation's own account id is the one the program keeps for its demo account.
         Server.Orders.Account = "BROKER-1";
         Server.Orders.TickSizeOf = symbol => SpecOf(symbol).TickSize;
@@ -136,6 +164,48 @@ public sealed class BrokerStandIn : IAsyncDisposable
     }
 
     private InstrumentSpec SpecOf(string symbol) => _specs.GetValueOrDefault(symbol) ?? InstrumentSpec.Nq;
+
+    /// <summary>(Re)starts a contract's market: a restart goes on where it stands, from a fresh image of the book.</summary>
+    private void Run(string symbol)
+    {
+        var (sub, market) = _markets[symbol];
+        var run = CancellationTokenSource.CreateLinkedTokenSource(_stop.Token);
+        lock (market)
+        {
+            if (_runs.TryGetValue(symbol, out var previous)) previous.Cancel();
+            _runs[symbol] = run;
+        }
+        _ = _runner(sub, market, run.Token);
+    }
+
+    /// <summary>A subscription: the connection is fed the contract's market, from an image of its book,
+    /// until it unsubscribes or drops.</summary>
+    private async Task WatchAsync(SimulatedSubscription sub, SimulatedTransport transport, CancellationToken ct)
+    {
+        if (!_watchers.TryGetValue(sub.Symbol, out var watchers)) return;
+        var key = new object();
+        watchers[key] = transport;
+        Run(sub.Symbol);
+        try { await Task.Delay(Timeout.Infinite, ct); }
+        catch (OperationCanceledException) { }
+        finally { watchers.TryRemove(key, out _); }
+    }
+
+    /// <summary>Hands the market's frames to the connections it feeds and writes its trades down, as
+    /// the tick replay serves them.</summary>
+    private async Task RecordAsync(string symbol, SimulatedTransport market)
+    {
+        await Task.Yield();
+        var ticks = Server.HistoryBySymbol[symbol];
+        while (await market.ReceiveAsync(CancellationToken.None) is { } frame)
+        {
+            foreach (var watcher in _watchers[symbol].Values) watcher.PushRaw(frame);
+            if (MessageRouter.PeekTemplateId(frame) != TemplateIds.LastTrade) continue;
+            var trade = LastTrade.Parser.ParseFrom(frame);
+            lock (ticks) ticks.Add((UnixMicros.ToTime(trade.Ssboe * 1_000_000L + trade.Usecs), trade.TradePrice, trade.TradeSize64,
+                trade.Aggressor == LastTrade.Types.TransactionType.Sell));
+        }
+    }
 
     /// <summary>Self-signed for 127.0.0.1; the port in its name keeps two stand-ins' certificates
     /// apart in one trusted file.</summary>
@@ -278,6 +348,7 @@ public sealed class BrokerStandIn : IAsyncDisposable
         _stop.Cancel();
         _listener.Stop();
         await _accepting;
+        await _recording;
         Certificate.Dispose();
     }
 }

@@ -465,10 +465,13 @@ public sealed class SimulatedWeltenoServer
                     break;
                 }
                 // Per-symbol history takes priority; without an entry every symbol replays
-                // HistoryTicks. Both range ends are inclusive and compared in whole Unix seconds.
-                var all = (HistoryBySymbol.TryGetValue(bars.Symbol, out var perSymbol) ? perSymbol : HistoryTicks)
-                    .Where(h => h.When.ToUnixTimeSeconds() >= bars.StartIndex && h.When.ToUnixTimeSeconds() <= bars.FinishIndex)
-                    .ToList();
+                // HistoryTicks. Both range ends are inclusive and compared in whole Unix seconds. A
+                // history still being written to is read under its lock.
+                var source = HistoryBySymbol.TryGetValue(bars.Symbol, out var perSymbol) ? perSymbol : HistoryTicks;
+                List<(DateTimeOffset When, double Price, ulong Volume, bool IsBid)> all;
+                lock (source)
+                    all = source.Where(h => h.When.ToUnixTimeSeconds() >= bars.StartIndex && h.When.ToUnixTimeSeconds() <= bars.FinishIndex)
+                        .ToList();
                 // A start older than the retention window empties the whole result rather than
                 // trimming it, which yields the "no data" ending.
                 if (HistoryRetention is { } retention && bars.StartIndex < (DateTimeOffset.UtcNow - retention).ToUnixTimeSeconds())
