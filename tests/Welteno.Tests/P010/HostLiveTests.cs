@@ -60,17 +60,26 @@ public sealed class HostLiveTests
             var ui = new Ui();
             using var store = new LocalStore(Path.Combine(root, "settings.db"));
             // No transport given: the program's own WebSocketTransport, over the network.
-            await using var host = new HostController(new AppConfig { HistoryEnabled = false }, store, new CredentialVault(store, null),
-                NullLogSink.Instance, ui, new AgreeingShell(broker.Gateway.ToString())) { UpdateChecksEnabled = false };
+            await using var host = new HostController(new AppConfig { HistoryDatabase = Path.Combine(root, "market.db"), KeepWeekendTrades = true },
+                store, new CredentialVault(store, null), NullLogSink.Instance, ui, new AgreeingShell(broker.Gateway.ToString())) { UpdateChecksEnabled = false };
 
-            // As the program runs: started (on the demo), then the login typed in.
+            // As the program runs: started (on the demo, whose trades reach the chart), then the login typed in.
             Environment.SetEnvironmentVariable("SXC_NO_AUTOCONNECT", "1");
             host.Start();
+            await Until(ui, () => host.Engine.EarliestTradeSeconds("NQ") is not null, () => "the demo's NQ trades");
+            var login = DateTimeOffset.UtcNow;
             host.ConnectLive();
 
             var account = broker.Server.Orders.Account;
             await Until(ui, () => host.Status.Mode == "live" && host.Status.State is "LoggedIn" or "Streaming", () => $"live login ({host.Status.State} {host.Status.Detail})");
             await Until(ui, () => host.Engine.ContractFor("NQ") is not null, () => "the NQ contract from the broker");
+            // The hours before the login come from the broker's History Plant, and only from there.
+            var served = broker.Server.HistoryBySymbol[host.Engine.ContractFor("NQ")!];
+            HashSet<long> times;
+            lock (served) times = served.Select(t => UnixMicros.From(t.When)).ToHashSet();
+            await Until(ui, () => host.Engine.EarliestTradeSeconds("NQ") <= login.AddHours(-BrokerStandIn.HistoryHours + 1).ToUnixTimeSeconds(), () => "the NQ history");
+            var before = host.Engine.TradesBetween("NQ", 0, login.ToUnixTimeSeconds()).Trades;
+            Assert.That(before.Where(t => !times.Contains(t.TimeMicros)).Select(t => UnixMicros.ToTime(t.TimeMicros)), Is.Empty);
             await Until(ui, () => host.Accounts().Rows.Any(r => r.AccountId == account), () => "the broker's account");
             host.UnlockAccount(account, account);
             host.PlaceOrder("NQ", OrderSide.Buy, onAccount: account, origin: "test");
