@@ -49,6 +49,8 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 	private double _bookBid, _bookAsk;
 	private long _bookBidSize, _bookAskSize;
 	private bool _bookOpen;
+	// Heure du dernier tick envoyé : une reprise repart de là.
+	private double? _sent;
 
 	public async Task RunAsync(string product, Func<CancellationToken, Task<ITickSource>> sourceOf, DateTimeOffset since,
 		Action<long>? progress = null, CancellationToken ct = default)
@@ -56,8 +58,18 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 		// `after` is in Unix seconds with millisecond precision, the same unit as the tick
 		// timestamps.
 		var after = since.ToUnixTimeMilliseconds() / 1000.0;
+		// Un second appel sur le même flux (réabonnement de la même connexion) le reprend là où il en est, comme un vrai
+		// serveur : la cote en place (l'image du carnet s'il était ouvert), puis les ticks d'après le dernier envoyé, sans
+		// refondre le passé dans l'historique.
+		var first = _sent is null;
+		if (_sent is { } sent)
+		{
+			(after, since) = (sent, DateTimeOffset.FromUnixTimeMilliseconds((long)(sent * 1000)));
+			var book = _bookOpen;
+			_bookOpen = false;
+			PushQuote(sent, book);
+		}
 		var firstDay = DateOnly.FromDateTime(since.UtcDateTime);
-		var first = true;
 		var slow = false;
 		// Jusqu'où lire dans chaque jour, pour ne pas relire toute la journée à chaque passage (§29.17).
 		var seen = new Dictionary<DateOnly, long>();
@@ -227,15 +239,10 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 
 	private void Send(LocalTick t)
 	{
-		// Seconds and microseconds are split from one rounded value. For example, Ts 12.3456789
-		// gives us = 12345679, s = 12 and u = 345679.
-		var us = (long)Math.Round(t.Ts * 1_000_000);
-		var s = (int)(us / 1_000_000);
-		var u = (int)(us % 1_000_000);
+		_sent = t.Ts;
 		// Serveur (temps réel, templateId 150) et moteur (BestBidOffer + TradeEvent) pour un même produit, comme le feed direct.
 		// Le carnet ne suit que les ticks qui portent leur cote (colonnes <c>bid</c>/<c>ask</c> de <c>ticks.csv</c>, §31.30).
-		if (Quote(t)) PushBook(s, u);
-		_push(new Renlarex.BestBidOffer { TemplateId = 151, Symbol = _symbol, Exchange = _exchange, PresenceBits = 3, BidPrice = _bid, AskPrice = _ask, BidSize64 = (ulong)Math.Max(0, _bidSize), AskSize64 = (ulong)Math.Max(0, _askSize), Ssboe = s, Usecs = u });
+		var (s, u) = PushQuote(t.Ts, Quote(t));
 		// Negative sizes count as zero in the running volume.
 		_volume += (ulong)Math.Max(0, t.Size);
 		var trade = new Renlarex.LastTrade
@@ -247,6 +254,18 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 		// En démo le moteur lit ce drapeau pour le côté bid/offer du trade (§39.2) ; sans lui, tout le flux de démo tombe dans le pick-off.
 		if (t.Aggressor != Aggressor.Unknown) trade.Aggressor = t.Aggressor == Aggressor.Buy ? Renlarex.LastTrade.Types.TransactionType.Buy : Renlarex.LastTrade.Types.TransactionType.Sell;
 		_push(trade);
+	}
+	/// <summary>La cote en place, datée de <paramref name="ts"/> : le carnet quand <paramref name="book"/>, puis le meilleur Bid / Ask.</summary>
+	private (int Seconds, int Usecs) PushQuote(double ts, bool book)
+	{
+		// Seconds and microseconds are split from one rounded value. For example, Ts 12.3456789
+		// gives us = 12345679, s = 12 and u = 345679.
+		var us = (long)Math.Round(ts * 1_000_000);
+		var s = (int)(us / 1_000_000);
+		var u = (int)(us % 1_000_000);
+		if (book) PushBook(s, u);
+		_push(new Renlarex.BestBidOffer { TemplateId = 151, Symbol = _symbol, Exchange = _exchange, PresenceBits = 3, BidPrice = _bid, AskPrice = _ask, BidSize64 = (ulong)Math.Max(0, _bidSize), AskSize64 = (ulong)Math.Max(0, _askSize), Ssboe = s, Usecs = u });
+		return (s, u);
 	}
 	/// Tire la cote couramment du tick, plus fiable que le miroir qu'on en reconstituait : un marché voisin posé à un tick du prix comptait pour le meilleur côté, et chaque trade du côté d'en face se lisait en pick-off (§41.63).
 	bool Quote(LocalTick t)

@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using Welteno.Analytics;
 using Welteno.MarketData;
 using Welteno.Protocol;
@@ -80,7 +81,14 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         NoticeRaised?.Invoke(Lang.T($"Connexion principale déconnectée : le marché passe par {owner}."));
     }
 
-    private async Task RelayDemoFeedAsync(SimulatedWeltenoServer server, SimulatedSubscription sub, SimulatedTransport transport, CancellationToken ct)
+    /// <summary>
+    /// Feeds a demo subscription from DxFeed. <paramref name="markets"/> holds the demo server's
+    /// markets by connection and symbol: a resubscribe on the same connection (a recording started,
+    /// a book asked again) resumes its market where it stands, as a real server does, rather than
+    /// merging its history into the engine a second time.
+    /// </summary>
+    private async Task RelayDemoFeedAsync(ConcurrentDictionary<(int Connection, string Symbol), (DemoTickFeed Feed, SemaphoreSlim Turn)> markets,
+        SimulatedSubscription sub, SimulatedTransport transport, CancellationToken ct)
     {
         // An instrument matches by product against the exchange or by any of its symbols; with no
         // match the subscription gets no prices at all.
@@ -90,9 +98,13 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         {
             var engine = _engine;
             var key = $"{spec.Product} démo";
-            var fallback = new DemoTickFeed(sub.Symbol, sub.Exchange, spec.TickSize, transport.Push,
+            var (fallback, turn) = markets.GetOrAdd((sub.ConnectionNumber, sub.Symbol), _ => (new DemoTickFeed(sub.Symbol, sub.Exchange, spec.TickSize, transport.Push,
                 trades => Task.Run(() => engine.MergeHistory(sub.Symbol, trades)),
-                _log) { Sync = _demoDelay };
+                _log) { Sync = _demoDelay }, new SemaphoreSlim(1)));
+            // The feed this subscribe replaces was cancelled by the server; it hands the market on
+            // once its last tick is pushed.
+            try { await turn.WaitAsync(ct); }
+            catch (OperationCanceledException) { return; }
             try
             {
                 // This first call only tests whether the product itself has a source; when it does
@@ -109,6 +121,7 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
             }
             catch (OperationCanceledException) { }
             catch (Exception ex) { _log.Log("warn", $"démo {spec.Product} : {ex.Message}"); SetHistoryStatus(key, Lang.T("DxFeed en échec : aucun prix")); }
+            finally { turn.Release(); }
         }
     }
 
@@ -148,8 +161,9 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         ResetEngine(synthetic: !DemoOnDxFeed);
         _demoDelay = new DemoDelay();
         var server = DemoServer();
+        var markets = new ConcurrentDictionary<(int Connection, string Symbol), (DemoTickFeed Feed, SemaphoreSlim Turn)>();
         server.OnSubscribe = DemoOnDxFeed
-            ? (sub, transport, ct) => RelayDemoFeedAsync(server, sub, transport, ct)
+            ? (sub, transport, ct) => RelayDemoFeedAsync(markets, sub, transport, ct)
             : SyntheticFeedRunner.Create(TimeProvider.System, TimeSpan.FromMilliseconds(100),
                 symbol => InstrumentSpec.SyntheticPrice(SpecOfSymbol(symbol).Product),
                 TimeSpan.FromHours(_config.DemoHistoryHours),

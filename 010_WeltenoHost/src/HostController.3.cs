@@ -34,6 +34,8 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
             _beforeReplay = before;
         }
 
+        // A seek within a replay hands back its own loader; StopAsync forgets it below.
+        bool seeking = resume is not null && ReferenceEquals(load, _replayLoad);
         Trading.SaveDemoNow();
         // StopAsync reads this flag and then skips reopening the real accounts, because the replay
         // is being restarted rather than left. The finally block clears the flag even when
@@ -60,9 +62,9 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         ReplayEngine replay = _replay = new ReplayEngine(null);
         _replayFile = label;
         _replayReportFills = -1;
-        // A resumed replay keeps its session id, so a backward seek stays in the same session. A
-        // fresh open, or a resume with no id yet, gets a new 32-character hex id.
-        if (resume is null || _replaySessionId.Length == 0)
+        // A backward seek keeps its replay's session id, so it stays one entry of the history. Any
+        // other opening, a day from a start hour included, gets a new 32-character hex id.
+        if (!seeking)
         {
             _replaySessionId = Guid.NewGuid().ToString("N");
         }
@@ -77,7 +79,7 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IAsyncD
         _replayCts = new CancellationTokenSource();
         _mode = "replay";
         _replayState = "Loading";
-        _log.Log("info", resume is { } seek
+        _log.Log("info", seeking && resume is { } seek
             ? $"replay : retour en arrière à {seek.At:HH:mm:ss}Z ({label})"
             : "replay : ouverture (" + label + ")");
         await Trading.RestartDemoAccountAsync();

@@ -165,7 +165,7 @@ public sealed partial class ReplayBar : Border
         _syncing = true;
         try
         {
-            _file.Text = System.IO.Path.GetFileName(r.File);
+            _file.Text = r.File;
             _clock.Text = r.At is { } at ? at.ToLocalTime().ToString("dd/MM/yyyy  HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) : "";
             _state.Text = r.Paused ? Lang.T("En pause") : Lang.T("Lecture");
             if (_pauseShown != r.Paused)
