@@ -12,7 +12,7 @@ namespace Welteno.Tests.P010;
 /// the simulated order and P&amp;L plants for the account.
 /// </summary>
 [NonParallelizable]
-public sealed class HostDemoTests
+public sealed partial class HostDemoTests
 {
     private string _root = "";
 
@@ -193,12 +193,12 @@ public sealed class HostDemoTests
         var file = Directory.GetFiles(folder, "*.sxrec").Single();
 
         // A replay traded and run to its end.
-        await BuyInReplay(host, ui, file);
+        await BuyInReplay(host, ui, () => host.OpenReplayFile(file));
         await Until(ui, () => host.Status.State == "Finished", "replay finished");
         Assert.That(host.ReplaySessions.Records, Has.Count.EqualTo(1));
 
         // A replay traded, its Bilan opened, then quit.
-        await BuyInReplay(host, ui, file);
+        await BuyInReplay(host, ui, () => host.OpenReplayFile(file));
         host.SetReplayPaused(true);
         host.ShowReplayReport();
         host.CloseReplay();
@@ -206,9 +206,9 @@ public sealed class HostDemoTests
         Assert.That(host.ReplaySessions.Records, Has.Count.EqualTo(2));
     }
 
-    private static async Task BuyInReplay(HostController host, PumpedUi ui, string file)
+    private static async Task BuyInReplay(HostController host, PumpedUi ui, Action open)
     {
-        host.OpenReplayFile(file);
+        open();
         await Until(ui, () => host.Status.Mode == "replay" && host.Status.State == "Replaying"
             && host.Store.Product("ES").Tape is { Length: > 0 } && host.TradingFor("ES").Problem is null, "replay playing");
         host.PlaceOrder("ES", OrderSide.Buy, origin: "test");
