@@ -32,8 +32,13 @@ public sealed partial class TradingCoordinator : IProtectionExecution
             account => AccessProblem(account),
             _log), demo: false);
         _credentialsOf[service] = credentials;
-        // À chaque changement de comptes, on retient leurs identifiants pour ce login.
-        service.Changed += () => _host.Ui(() => RememberFeedAccounts(login, service.Accounts.Select(a => a.AccountId).ToList()));
+        // À chaque changement de comptes, on retient leurs identifiants pour ce login, une fois sa
+        // première lecture faite (FillsReady) : le P&L et le risque que Welteno pousse avant la liste
+        // des comptes lèvent Changed sur une liste encore vide, qui ne retire aucun compte.
+        service.Changed += () => _host.Ui(() =>
+        {
+            if (service.FillsReady) RememberFeedAccounts(login, service.Accounts.Select(a => a.AccountId).ToList());
+        });
         return service;
     }
 

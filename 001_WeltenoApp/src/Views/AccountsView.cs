@@ -11,7 +11,8 @@ namespace Welteno.App.Views;
 /// <summary>
 /// La liste des comptes : une ligne par compte (état, position, ordres, P&amp;L du jour, frais, net,
 /// solde, connexion), puis les totaux. Les colonnes de droite tombent quand la place manque.
-/// Le clic droit sur une ligne ouvre le menu du compte : renommer, risque, verrous.
+/// Le nom se lit dans la couleur du compte, suivi de ses liens. Le clic droit sur une ligne ouvre
+/// le menu du compte : renommer, risque, couleur (et son lien), verrous.
 /// </summary>
 public sealed class AccountsView : Border
 {
@@ -84,11 +85,11 @@ public sealed class AccountsView : Border
             var row = summary.Rows[i];
             string[] cells =
             [
-                row.IsDemo ? $"{row.Name} · {Lang.T("démo")}" : row.Name, row.Status, row.Net.ToString(Ui.French),
+                (row.IsDemo ? $"{row.Name} · {Lang.T("démo")}" : row.Name) + (row.Links is { Length: > 0 } links ? " · " + Lang.T($"lien {links}") : ""), row.Status, row.Net.ToString(Ui.French),
                 row.Orders.ToString(Ui.French), Pnl(row.OpenPnl), Pnl(row.DayPnl), Ui.Money(-row.Fees),
                 Pnl(row.NetPnl), Pnl(row.Balance), row.Connection,
             ];
-            Fill((Grid)_rows.Children[i + 1], cells, Ui.Text, row.NetPnl ?? row.DayPnl);
+            Fill((Grid)_rows.Children[i + 1], cells, Ui.Text, row.NetPnl ?? row.DayPnl, row.Color);
         }
         _totals.Text = summary.Rows.Count == 0
             ? Lang.T("Aucun compte connecté.")
@@ -112,6 +113,14 @@ public sealed class AccountsView : Border
         {
             Item(Lang.T("Renommer…"), "account-menu-rename", () => Open(new RenameAccountWindow(_host, id))),
             Item(Lang.T("Risque Welteno…"), "account-menu-risk", () => Open(new AccountRiskWindow(_host, id, row.Name))),
+            new Separator(),
+            // A palette colour takes its link with it; none leaves the account with neither.
+            new MenuItem
+            {
+                Header = Lang.T("Couleur et lien"), Name = "account-menu-color",
+                ItemsSource = PanelView.LinkItems(TradingCoordinator.LinkOfColor(row.Color), Lang.T("Aucune"),
+                    link => _host.SetAccountColor(id, PanelLinks.Find(link)?.Hex ?? "")).ToList(),
+            },
             new Separator(),
             _host.IsLocked(id)
                 ? Item(Lang.T("Déverrouiller…"), "account-menu-unlock", () => Open(new UnlockWindow(_host, id)))
@@ -149,15 +158,15 @@ public sealed class AccountsView : Border
         return grid;
     }
 
-    /// <summary>Écrit les cellules d'une ligne ; le net est teinté selon son signe.</summary>
-    private static void Fill(Grid line, string[] cells, IBrush brush, double? tone)
+    /// <summary>Écrit les cellules d'une ligne ; le net est teinté selon son signe, le compte de sa couleur.</summary>
+    private static void Fill(Grid line, string[] cells, IBrush brush, double? tone, string? color = null)
     {
         for (var c = 0; c < line.Children.Count; c++)
         {
             var text = (TextBlock)line.Children[c];
             var net = c == 7 && tone is { } t && t != 0;
             text.Text = cells[c];
-            text.Foreground = net ? Ui.Brush(tone > 0 ? "#26a69a" : "#ef5350") : brush;
+            text.Foreground = net ? Ui.Brush(tone > 0 ? "#26a69a" : "#ef5350") : c == 0 && color is not null ? Brush.Parse(color) : brush;
         }
     }
 }

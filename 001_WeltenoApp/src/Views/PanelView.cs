@@ -12,7 +12,7 @@ using Welteno.Protocol;
 namespace Welteno.App.Views;
 
 /// <summary>
-/// La tuile d'un panneau : un en-tête (type, produit, contrat, réglages de la sous-classe, ⚙, détacher, ×),
+/// La tuile d'un panneau : un en-tête (type, produit, contrat, réglages de la sous-classe, lien, ⚙, détacher, ×),
 /// la barre d'ordres quand la sous-classe en a une, et son corps. Elle se redessine quand le
 /// produit, ses bougies ou le trading changent, une fois par passe du fil d'interface.
 /// </summary>
@@ -32,6 +32,7 @@ public abstract class PanelView : Border
     private readonly ContentControl _body = new();
     private readonly TextBlock _kind;
     private readonly Button _product;
+    private readonly Button _link;
     private readonly Button _customize;
     private readonly Button _detach;
     private PanelSettingsWindow? _settingsWindow;
@@ -72,6 +73,8 @@ public abstract class PanelView : Border
             new InstrumentPickerWindow(Host, Model.Product,
                 product => Host.ChangeWorkspace(Host.Workspace.ChangeProduct(Model.Id, product))).Show());
         _product.Name = "panel-product";
+        _link = Ui.Btn("", null, ShowLinkMenu);
+        _link.Name = "panel-link";
         _customize = Ui.Btn("⚙", Lang.T("Réglages du panneau"), () =>
         {
             // One settings window per panel: it follows the panel through Update.
@@ -87,10 +90,13 @@ public abstract class PanelView : Border
         var close = Ui.Btn("×", Lang.T("Fermer le panneau"), () => Host.ChangeWorkspace(Host.Workspace.RemovePanel(Model.Id)));
 
         var header = new DockPanel { Margin = new Thickness(8, 4), LastChildFill = true };
-        var right = Ui.Row(_contract, _customize, _detach, close);
+        var right = Ui.Row(_contract, _link, _customize, _detach, close);
         DockPanel.SetDock(right, Dock.Right);
         header.Children.Add(right);
-        header.Children.Add(Ui.Row(_kind, _product, Controls));
+        // The left row takes what the right group leaves and is cut there, so it never covers ⚙, ↗ or ×.
+        var left = Ui.Row(_kind, _product, Controls);
+        left.ClipToBounds = true;
+        header.Children.Add(left);
         DockPanel.SetDock(header, Dock.Top);
         _root.Children.Add(header);
         _root.Children.Add(_body);
@@ -102,6 +108,7 @@ public abstract class PanelView : Border
             Host.Store.ProductChanged += OnProductChanged;
             Host.Store.SeriesChanged += OnSeriesChanged;
             Host.TradingChanged += RequestRefresh;
+            ShowLink();
             OnPanelUpdated();
             RequestRefresh();
         };
@@ -175,6 +182,62 @@ public abstract class PanelView : Border
 
     protected void HideProduct() => _product.IsVisible = false;
 
+    /// <summary>
+    /// Les teintes de lien, « aucun » en tête, chacune dans sa couleur, celle de <paramref name="current"/> cochée.
+    /// </summary>
+    internal static IEnumerable<Control> LinkItems(string? current, string none, Action<string?> choose) =>
+        PanelLinks.All.Select(l => (Key: (string?)l.Key, l.Label, Brush: Avalonia.Media.Brush.Parse(l.Hex)))
+            .Prepend((null, none, Ui.Dim))
+            .Select(l =>
+            {
+                var item = Choice("● " + l.Label, l.Key == current, () => choose(l.Key));
+                item.Foreground = l.Brush;
+                return item;
+            });
+
+    /// <summary>Un choix parmi d'autres du menu, coché quand il est le choix en cours.</summary>
+    private static MenuItem Choice(string header, bool chosen, Action choose)
+    {
+        var item = TradeMenu.Item(header, choose);
+        item.ToggleType = MenuItemToggleType.Radio;
+        item.IsChecked = chosen;
+        return item;
+    }
+
+    /// <summary>
+    /// Le menu du lien : sa teinte, puis, lié, le compte que ce lien trade.
+    /// </summary>
+    private void ShowLinkMenu()
+    {
+        var items = LinkItems(Model.Link, Lang.T("Aucun lien (compte démo)"),
+            link => Host.ChangeWorkspace(Host.Workspace.SetLink(Model.Id, link))).ToList();
+        if (Model.Link is { } linked)
+        {
+            items.Add(new Separator());
+            items.Add(new MenuItem { Header = Lang.T($"Compte du lien {PanelLinks.Find(linked)?.Label}"), IsEnabled = false });
+            items.AddRange(Host.AccountChoices().Select(c => Choice(c.Label, c.Id == Account, () => Host.SetLinkAccount(linked, c.Id))));
+        }
+        var menu = new ContextMenu { ItemsSource = items, Name = "panel-link-menu" };
+        _link.ContextMenu = menu;
+        menu.Closed += (_, _) => _link.ContextMenu = null;
+        menu.Open(_link);
+    }
+
+    /// <summary>
+    /// Le bouton du lien, dans la couleur du lien, et le compte qu'il trade en bulle. Un panneau sans
+    /// produit n'a pas de lien, un graphique cash n'en prend pas.
+    /// </summary>
+    private void ShowLink()
+    {
+        _link.IsVisible = _product.IsVisible && Model is not ChartPanel { IsCash: true };
+        var link = PanelLinks.Find(Model.Link);
+        _link.Content = link is null ? "○" : "●";
+        _link.Foreground = link is { } l ? Avalonia.Media.Brush.Parse(l.Hex) : Ui.Dim;
+        ToolTip.SetTip(_link, link is { } found
+            ? Lang.T($"Lien {found.Label} : trade {Host.AccountLabel(Account)}")
+            : Lang.T("Sans lien : trade le compte démo. Cliquer pour lier le panneau"));
+    }
+
     protected void HideCustomize() => _customize.IsVisible = false;
 
     protected void HideKind() => _kind.IsVisible = false;
@@ -203,6 +266,7 @@ public abstract class PanelView : Border
         if (!_attached) return;
         // The bar follows the trading events by itself; a new product or link is not one of them.
         _tradeBar?.Refresh();
+        ShowLink();
         OnPanelUpdated();
         RequestRefresh();
     }
@@ -251,6 +315,8 @@ public abstract class PanelView : Border
         {
             _refreshPosted = false;
             if (!_attached) return;
+            // The link's account may have changed with the trading.
+            ShowLink();
             Refresh();
         }, DispatcherPriority.Background);
     }
