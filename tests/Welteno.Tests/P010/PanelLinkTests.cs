@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using Welteno.Host;
+using Welteno.MarketData;
 using Welteno.MarketData.Trading;
 using Welteno.Protocol;
 using Welteno.Protocol.Simulation;
@@ -28,6 +29,10 @@ public sealed class PanelLinkTests
                 var ui = new Ui();
                 // A broker that pushes the account's risk while the login reads it, before the account list is in.
                 var server = new SimulatedWeltenoServer { Orders = { SendsRisk = true, Account = account } };
+                // The live login trades on the contract the broker names for the DOM's product.
+                var front = ContractChain.Current("NQ", DateOnly.FromDateTime(DateTime.UtcNow));
+                server.FrontMonths["NQ"] = front.Symbol;
+                server.ReferenceData["NQ"] = (InstrumentSpec.Nq.TickSize, InstrumentSpec.Nq.PointValue, "E-mini Nasdaq-100");
                 await using var host = new HostController(new AppConfig { HistoryEnabled = false }, store, new CredentialVault(store, null),
                     NullLogSink.Instance, ui, new LoginShell(), () => new Distant(server.CreateTransport())) { UpdateChecksEnabled = false };
                 host.NoticeRaised += notices.Add;
