@@ -1,4 +1,3 @@
-using System.Collections.Concurrent;
 using Welteno.Analytics;
 using Welteno.MarketData;
 using Welteno.Protocol;
@@ -87,8 +86,7 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
     /// a book asked again) resumes its market where it stands, as a real server does, rather than
     /// merging its history into the engine a second time.
     /// </summary>
-    private async Task RelayDemoFeedAsync(ConcurrentDictionary<(int Connection, string Symbol), (DemoTickFeed Feed, SemaphoreSlim Turn)> markets,
-        SimulatedSubscription sub, SimulatedTransport transport, CancellationToken ct)
+    private async Task RelayDemoFeedAsync(ResumedMarkets<DemoTickFeed> markets, SimulatedSubscription sub, SimulatedTransport transport, CancellationToken ct)
     {
         // An instrument matches by product against the exchange or by any of its symbols; with no
         // match the subscription gets no prices at all.
@@ -98,30 +96,27 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         {
             var engine = _engine;
             var key = $"{spec.Product} démo";
-            var (fallback, turn) = markets.GetOrAdd((sub.ConnectionNumber, sub.Symbol), _ => (new DemoTickFeed(sub.Symbol, sub.Exchange, spec.TickSize, transport.Push,
+            await markets.RunAsync(sub, () => new DemoTickFeed(sub.Symbol, sub.Exchange, spec.TickSize, transport.Push,
                 trades => Task.Run(() => engine.MergeHistory(sub.Symbol, trades)),
-                _log) { Sync = _demoDelay }, new SemaphoreSlim(1)));
-            // The feed this subscribe replaces was cancelled by the server; it hands the market on
-            // once its last tick is pushed.
-            try { await turn.WaitAsync(ct); }
-            catch (OperationCanceledException) { return; }
-            try
+                _log) { Sync = _demoDelay }, async fallback =>
             {
-                // This first call only tests whether the product itself has a source; when it does
-                // not, the full-size product is read instead, or the same product when none is
-                // defined.
-                var source = await FallbackSourceAsync(spec.Product, ct);
-                (source as IDisposable)?.Dispose();
-                var branch = source is null
-                    ? InstrumentSpec.FullSizeOf(spec.Product) ?? spec.Product
-                    : spec.Product;
-                SetHistoryStatus(key, Lang.T("lecture de DxFeed"));
-                await fallback.RunAsync(branch, token => FallbackSourceAsync(branch, token),
-                    DateTimeOffset.UtcNow - _config.HistoryMemory(DateTimeOffset.UtcNow), received => SetHistoryStatus(key, Lang.T($"DxFeed : {received} ticks")), ct);
-            }
-            catch (OperationCanceledException) { }
-            catch (Exception ex) { _log.Log("warn", $"démo {spec.Product} : {ex.Message}"); SetHistoryStatus(key, Lang.T("DxFeed en échec : aucun prix")); }
-            finally { turn.Release(); }
+                try
+                {
+                    // This first call only tests whether the product itself has a source; when it does
+                    // not, the full-size product is read instead, or the same product when none is
+                    // defined.
+                    var source = await FallbackSourceAsync(spec.Product, ct);
+                    (source as IDisposable)?.Dispose();
+                    var branch = source is null
+                        ? InstrumentSpec.FullSizeOf(spec.Product) ?? spec.Product
+                        : spec.Product;
+                    SetHistoryStatus(key, Lang.T("lecture de DxFeed"));
+                    await fallback.RunAsync(branch, token => FallbackSourceAsync(branch, token),
+                        DateTimeOffset.UtcNow - _config.HistoryMemory(DateTimeOffset.UtcNow), received => SetHistoryStatus(key, Lang.T($"DxFeed : {received} ticks")), ct);
+                }
+                catch (OperationCanceledException) { }
+                catch (Exception ex) { _log.Log("warn", $"démo {spec.Product} : {ex.Message}"); SetHistoryStatus(key, Lang.T("DxFeed en échec : aucun prix")); }
+            }, ct);
         }
     }
 
@@ -161,7 +156,7 @@ public sealed partial class HostController : ITradingHost, IHistoryHost, IFlowHo
         ResetEngine(synthetic: !DemoOnDxFeed);
         _demoDelay = new DemoDelay();
         var server = DemoServer();
-        var markets = new ConcurrentDictionary<(int Connection, string Symbol), (DemoTickFeed Feed, SemaphoreSlim Turn)>();
+        var markets = new ResumedMarkets<DemoTickFeed>();
         server.OnSubscribe = DemoOnDxFeed
             ? (sub, transport, ct) => RelayDemoFeedAsync(markets, sub, transport, ct)
             : SyntheticFeedRunner.Create(TimeProvider.System, TimeSpan.FromMilliseconds(100),

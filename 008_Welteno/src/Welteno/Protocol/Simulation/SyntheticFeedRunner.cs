@@ -1,5 +1,3 @@
-using System.Collections.Concurrent;
-
 namespace Welteno.Protocol.Simulation;
 
 /// <summary>
@@ -15,22 +13,14 @@ public static class SyntheticFeedRunner
     {
         // Un réabonnement sur la même connexion reprend le même marché là où il en est, comme un vrai
         // serveur : l'état du carnet, puis la suite. Seul le premier abonnement part de « maintenant - history ».
-        var markets = new ConcurrentDictionary<(int Connection, string Symbol), (SyntheticMarketFeed Feed, SemaphoreSlim Turn)>();
-        return async (sub, transport, ct) =>
-        {
-            var (feed, turn) = markets.GetOrAdd((sub.ConnectionNumber, sub.Symbol), _ =>
+        var markets = new ResumedMarkets<SyntheticMarketFeed>();
+        return (sub, transport, ct) => markets.RunAsync(sub, () =>
             {
                 // Germe stable : String.GetHashCode est randomisé par process
                 var seed = sub.Symbol.Aggregate(17, (h, c) => h * 31 + c) & 0xFFFF;
                 // Le flux démarre à « maintenant - history »
-                return (new SyntheticMarketFeed(sub.Symbol, sub.Exchange, startPrice(sub.Symbol), tickSize?.Invoke(sub.Symbol) ?? 0.25, seed, time.GetUtcNow() - history, flat: flat),
-                    new SemaphoreSlim(1));
-            });
-            // The feed this subscribe replaces was cancelled by the server; it hands the market on
-            // once its last step is pushed.
-            try { await turn.WaitAsync(ct).ConfigureAwait(false); }
-            catch (OperationCanceledException) { return; }
-            try
+                return new SyntheticMarketFeed(sub.Symbol, sub.Exchange, startPrice(sub.Symbol), tickSize?.Invoke(sub.Symbol) ?? 0.25, seed, time.GetUtcNow() - history, flat: flat);
+            }, async feed =>
             {
                 foreach (var message in feed.Initial()) transport.Push(message);
 
@@ -54,8 +44,6 @@ public static class SyntheticFeedRunner
                 catch (OperationCanceledException)
                 {
                 }
-            }
-            finally { turn.Release(); }
-        };
+            }, ct);
     }
 }
