@@ -143,7 +143,7 @@ public sealed class HostLiveTests
     }
 
     /// <summary>Types the login, then reads and accepts every agreement the host shows.</summary>
-    private sealed class AgreeingShell(string gateway = "wss://simulation.local") : IShell
+    internal sealed class AgreeingShell(string gateway = "wss://simulation.local") : IShell
     {
         public List<string> Shown { get; } = [];
 

@@ -34,7 +34,7 @@ public sealed class PanelLinkTests
                 server.FrontMonths["NQ"] = front.Symbol;
                 server.ReferenceData["NQ"] = (InstrumentSpec.Nq.TickSize, InstrumentSpec.Nq.PointValue, "E-mini Nasdaq-100");
                 await using var host = new HostController(new AppConfig { HistoryEnabled = false }, store, new CredentialVault(store, null),
-                    NullLogSink.Instance, ui, new LoginShell(), () => new Distant(server.CreateTransport())) { UpdateChecksEnabled = false };
+                    NullLogSink.Instance, ui, new HostLiveTests.AgreeingShell(), () => new Distant(server.CreateTransport())) { UpdateChecksEnabled = false };
                 host.NoticeRaised += notices.Add;
                 // As the program runs: started (on the demo), then the login typed in.
                 Environment.SetEnvironmentVariable("SXC_NO_AUTOCONNECT", "1");
@@ -71,21 +71,6 @@ public sealed class PanelLinkTests
             ui.Pump(TimeSpan.FromMilliseconds(50));
             if (clock.Elapsed > TimeSpan.FromSeconds(30)) Assert.Fail("timed out waiting for " + what());
         }
-    }
-
-    /// <summary>Types the login.</summary>
-    private sealed class LoginShell : IShell
-    {
-        public Task<LoginResult> ShowLoginAsync(LoginRequest request) => Task.FromResult(new LoginResult(true, false,
-            new SavedLogin("wss://simulation.local", "Welteno Test", "trader", "secret", false), false));
-
-        public void OpenWindow(string windowId, WindowBounds bounds) { }
-
-        public void CloseWindow(string windowId) { }
-
-        public void FocusWindow(string windowId) { }
-
-        public Task<string?> PickRecordingAsync(string? directory, string extension) => Task.FromResult<string?>(null);
     }
 
     /// <summary>A broker a few milliseconds away: each frame it sends arrives that much later.</summary>
