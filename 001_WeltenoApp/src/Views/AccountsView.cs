@@ -166,7 +166,7 @@ public sealed class AccountsView : Border
             var text = (TextBlock)line.Children[c];
             var net = c == 7 && tone is { } t && t != 0;
             text.Text = cells[c];
-            text.Foreground = net ? Ui.Brush(tone > 0 ? "#26a69a" : "#ef5350") : c == 0 && color is not null ? Ui.Brush(color) : brush;
+            text.Foreground = net ? Ui.Brush(tone > 0 ? "#26a69a" : "#ef5350") : c == 0 && color is not null ? Brush.Parse(color) : brush;
         }
     }
 }

@@ -186,7 +186,7 @@ public abstract class PanelView : Border
     /// Les teintes de lien, « aucun » en tête, chacune dans sa couleur, celle de <paramref name="current"/> cochée.
     /// </summary>
     internal static IEnumerable<Control> LinkItems(string? current, string none, Action<string?> choose) =>
-        PanelLinks.All.Select(l => (Key: (string?)l.Key, l.Label, Brush: Ui.Brush(l.Hex)))
+        PanelLinks.All.Select(l => (Key: (string?)l.Key, l.Label, Brush: Avalonia.Media.Brush.Parse(l.Hex)))
             .Prepend((null, none, Ui.Dim))
             .Select(l =>
             {
@@ -232,7 +232,7 @@ public abstract class PanelView : Border
         _link.IsVisible = _product.IsVisible && Model is not ChartPanel { IsCash: true };
         var link = PanelLinks.Find(Model.Link);
         _link.Content = link is null ? "○" : "●";
-        _link.Foreground = link is { } l ? Ui.Brush(l.Hex) : Ui.Dim;
+        _link.Foreground = link is { } l ? Avalonia.Media.Brush.Parse(l.Hex) : Ui.Dim;
         ToolTip.SetTip(_link, link is { } found
             ? Lang.T($"Lien {found.Label} : trade {Host.AccountLabel(Account)}")
             : Lang.T("Sans lien : trade le compte démo. Cliquer pour lier le panneau"));
