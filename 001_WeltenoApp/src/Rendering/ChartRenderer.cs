@@ -429,6 +429,7 @@ public sealed partial class ChartRenderer
             var cd = f.Display[i];
             var rising = cd.Close >= cd.Open;
             _kit.Smooth.Color = rising ? up : down;
+            _kit.Fill.Color = _kit.Smooth.Color;
             var x = (float)g.CandleX(i);
             // At least one box per column even when high equals low; a range of 2.4 boxes rounds
             // to 2.
