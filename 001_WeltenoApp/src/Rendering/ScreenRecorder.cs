@@ -167,6 +167,7 @@ public sealed class ScreenRecorder : IDisposable
         (int Width, int Height) size = default;
         int frameMicros = 1000000 / Fps;
         long written = 0;
+        long partStart = 0;
         try
         {
             await foreach (Frame frame in _frames.Reader.ReadAllAsync(CancellationToken.None).ConfigureAwait(false))
@@ -200,13 +201,14 @@ public sealed class ScreenRecorder : IDisposable
                     size = (frame.Width, frame.Height);
                     writer = new Welteno.Recorder.AviWriter(path, frame.Width, frame.Height, Fps);
                     written = 0;
+                    partStart = frame.Number;
                     // _files is locked here on the encoder thread; Files exposes the same list
                     // without a lock.
                     lock (_files)
                         _files.Add(path);
                 }
                 // les captures manquées sont comblées en répétant l'image précédente
-                while ((double)frame.Number / Fps > (double)writer.Frames / Fps + 0.25)
+                while ((double)(frame.Number - partStart) / Fps > (double)writer.Frames / Fps + 0.25)
                     writer.WriteRepeat();
                 writer.WriteFrame(jpeg);
                 written = writer.Length;
