@@ -122,26 +122,28 @@ public sealed class EquityCurveView : Control
         return (hi, lo, maxDdTrough, trough);
     }
 
-    private float X(int index, float width)
+    private float X(int index, float width) => X(index, width, _points, _day);
+
+    private static float X(int index, float width, IReadOnlyList<EquityPoint> points, DateOnly? day)
     {
         var plotWidth = width - Left - Right;
-        if (_day is null || _points.Count == 0)
-            return Left + plotWidth * (index + 1) / Math.Max(1, _points.Count);
+        if (day is null || points.Count == 0)
+            return Left + plotWidth * (index + 1) / Math.Max(1, points.Count);
 
         // Against the span of the day's fills, with a margin either side so the first and the
         // last fill do not sit on the edges.
-        var (t0, t1) = TimeSpanOf();
+        var (t0, t1) = TimeSpanOf(points);
         // Index -1 is the origin of the curve and sits at the start of the span, left of the first
         // fill's margin.
-        var t = index < 0 ? t0 : _points[index].At.ToUnixTimeMilliseconds();
+        var t = index < 0 ? t0 : points[index].At.ToUnixTimeMilliseconds();
         return Left + plotWidth * (float)((double)(t - t0) / Math.Max(1, t1 - t0));
     }
 
     /// <summary>The span of the day's abscissa, outside of which nothing is drawn.</summary>
-    private (long From, long To) TimeSpanOf()
+    private static (long From, long To) TimeSpanOf(IReadOnlyList<EquityPoint> points)
     {
-        var first = _points[0].At.ToUnixTimeMilliseconds();
-        var last = _points[^1].At.ToUnixTimeMilliseconds();
+        var first = points[0].At.ToUnixTimeMilliseconds();
+        var last = points[^1].At.ToUnixTimeMilliseconds();
         // The margin is a sixteenth of the span, with a floor of five minutes. A lone fill or
         // fills in the same millisecond still get a span of ten minutes, so the division in X
         // never sees zero. For fills 160 minutes apart the margin is 10 minutes either side.
@@ -215,7 +217,7 @@ public sealed class EquityCurveView : Control
             var ink = values[^1] > 0 ? Palette.LevelHigh : values[^1] < 0 ? Palette.LevelLow : Palette.Text;
 
             float Y(double v) => (float)(h - Bottom - (h - Bottom - Top) * (v - low) / (high - low));
-            float XAt(int index) => X(index, w);
+            float XAt(int index) => X(index, w, points, day);
 
             var taken = new List<SKRect>();
 
@@ -374,7 +376,7 @@ public sealed class EquityCurveView : Control
             // the last date.
             if (day is not null)
             {
-                var (t0, t1) = TimeSpanOf();
+                var (t0, t1) = TimeSpanOf(points);
                 // A round label every so many minutes, coarser as the span grows; the offset is the
                 // local zone at the first fill.
                 var minutes = (t1 - t0) / 60_000.0;
