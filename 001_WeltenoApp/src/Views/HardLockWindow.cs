@@ -139,7 +139,7 @@ public sealed class HardLockWindow : Window
             await host.LockUntilAsync(account, at);
             Close();
         }
-        catch (ArgumentException ex)
+        catch (Exception ex)
         {
             // The rejection message is shown and confirm re-enabled so another time can be chosen.
             _error.Text = ex.Message;
