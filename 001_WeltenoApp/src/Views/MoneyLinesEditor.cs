@@ -48,7 +48,7 @@ public sealed class MoneyLinesEditor : StackPanel
         result.AddRange(_lines.OrderBy(l => l.Date));
         return result.AsReadOnly();
     }
-    private void TakeButton() { if (TakeTyped()) Rebuild(); }
+    private void TakeButton() { try { if (TakeTyped()) Rebuild(); } catch (FormatException) { } }
     private bool TakeTyped()
     {
         // Unparsable or empty amount is not an error: nothing is added and the row keeps its text.
@@ -93,6 +93,6 @@ public sealed class MoneyLinesEditor : StackPanel
     private void TakeKey(object? sender, KeyEventArgs e)
     {
         // Enter is only handled on the amount box, since the handler is attached there alone.
-        if (e.Key == Key.Enter && TakeTyped()) Rebuild();
+        try { if (e.Key == Key.Enter && TakeTyped()) Rebuild(); } catch (FormatException) { }
     }
 }

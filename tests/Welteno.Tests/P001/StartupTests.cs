@@ -173,4 +173,17 @@ public sealed partial class StartupTests
         login.Close();
         Dispatcher.UIThread.RunJobs();
     }
+
+    [Test, Order(8)]
+    public void EnterOnAZeroMoneyLineAmountAddsNothingAndKeepsTheText()
+    {
+        var editor = new MoneyLinesEditor("frais", [], "");
+        var window = new Window { Content = editor };
+        window.Show();
+        var amount = editor.GetVisualDescendants().OfType<TextBox>().Single(t => t.Name == "frais-amount");
+        amount.Text = "0";
+        amount.RaiseEvent(new KeyEventArgs { RoutedEvent = InputElement.KeyDownEvent, Key = Key.Enter });
+        window.Close();
+        Assert.That(amount.Text, Is.EqualTo("0"));
+    }
 }
