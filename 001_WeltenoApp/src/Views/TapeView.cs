@@ -58,6 +58,7 @@ public sealed class TapeView : Avalonia.Controls.Control
     public void SetData(UiTrade[] tape, double tick, int minSize, int largeSize)
     {
         _rows = Filter(tape, minSize, MaxRows);
+        _scroll = Math.Clamp(_scroll, 0.0, Math.Max(0.0, _rows.Length * Look.RowHeight - (Bounds.Height - HeaderHeight)));
         // The total counts the unfiltered tape, so the counter can read "N ≥ min of total".
         _total = tape.Length;
         _tick = tick;

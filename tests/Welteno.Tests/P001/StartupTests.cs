@@ -8,6 +8,7 @@ using Avalonia.Interactivity;
 using Avalonia.Media;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
+using Welteno.Analytics.Engine;
 using Welteno.App;
 using Welteno.App.Views;
 using Welteno.Host;
@@ -185,5 +186,25 @@ public sealed partial class StartupTests
         amount.RaiseEvent(new KeyEventArgs { RoutedEvent = InputElement.KeyDownEvent, Key = Key.Enter });
         window.Close();
         Assert.That(amount.Text, Is.EqualTo("0"));
+    }
+
+    [Test, Order(9)]
+    public void AfterScrollingDownARaisedMinimumSizeStillListsTheTradesThatQualify()
+    {
+        var tape = new TapeView();
+        var window = new Window { Width = 300, Height = 200, Content = tape };
+        window.Show();
+        // 400 trades of one lot, four of them of five lots.
+        var trades = Enumerable.Range(0, 400).Select(i => new UiTrade(i, 0, 5000, i % 100 == 0 ? 5 : 1, "B", false)).ToArray();
+        tape.SetData(trades, 0.25, 1, 10);
+        window.CaptureRenderedFrame();
+        window.MouseWheel(new Point(150, 100), new Vector(0, -1000));
+        tape.SetData(trades, 0.25, 5, 10);
+
+        using var frame = window.CaptureRenderedFrame()!.Lock();
+        var rows = new int[frame.RowBytes * 150 / 4];
+        System.Runtime.InteropServices.Marshal.Copy(frame.Address + frame.RowBytes * 40, rows, 0, rows.Length);
+        window.Close();
+        Assert.That(rows.Distinct().Count(), Is.GreaterThan(1), "les quatre trades ≥ 5 sont écrits sous l'en-tête");
     }
 }
