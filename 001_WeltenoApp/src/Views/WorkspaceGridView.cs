@@ -97,7 +97,13 @@ public sealed class WorkspaceGridView : ContentControl
         {
             // A view is reused only when the kind is unchanged; a different kind gets a new view.
             if (_views.TryGetValue(panel.Id, out var v) && v.Kind == panel.Kind) v.Update(panel);
-            else _views[panel.Id] = PanelView.Create(_host, panel);
+            else
+            {
+                // A replaced view is released, and clearing the signature forces the new one into
+                // the grid.
+                if (v != null) { v.Release(); _signature = ""; }
+                _views[panel.Id] = PanelView.Create(_host, panel);
+            }
         }
         var signature = Signature(layout);
         // The Content check makes the first Sync build the grid even if the layout is missing and

@@ -207,4 +207,17 @@ public sealed partial class StartupTests
         window.Close();
         Assert.That(rows.Distinct().Count(), Is.GreaterThan(1), "les quatre trades ≥ 5 sont écrits sous l'en-tête");
     }
+
+    [Test, Order(10)]
+    public void APanelThatKeepsItsIdButChangesKindShowsItsNewView()
+    {
+        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        Main.GetVisualDescendants().OfType<HomeView>().Single().IsVisible = false;
+        var tape = Main.GetVisualDescendants().OfType<TapePanelView>().First().Model;
+        host.ChangeWorkspace(host.Workspace.UpdatePanel(new GaugePanel(tape.Id, tape.Product, tape.Window, new GaugeLook())));
+        Main.CaptureRenderedFrame();
+
+        var shown = Main.GetVisualDescendants().OfType<PanelView>().Where(v => v.Model.Id == tape.Id).Select(v => v.Kind);
+        Assert.That(shown, Is.EqualTo(new[] { PanelKind.Gauges }));
+    }
 }
