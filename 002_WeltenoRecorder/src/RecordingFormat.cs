@@ -82,11 +82,22 @@ public sealed partial class RecordingWriter : IDisposable
         bool reprise = File.Exists(path) && new FileInfo(path).Length > 0;
         if (reprise) // un format différent ne se prolonge pas, il se rejette
         {
-            using var existing = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+            using var existing = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
             Span<byte> magic = stackalloc byte[8];
             if (existing.ReadAtLeast(magic, 8, false) < 8 ||
                 !magic.SequenceEqual(RecordingFormat.Magic))
                 throw new InvalidDataException("Ce fichier n'est pas au format d'enregistrement courant : impossible d'y ajouter des trames.");
+            // Drops a cut-off last block so that new blocks follow the last complete one.
+            long fin = 8;
+            Span<byte> entete = stackalloc byte[8];
+            while (existing.ReadAtLeast(entete, 8, false) == 8)
+            {
+                int comp = BinaryPrimitives.ReadInt32LittleEndian(entete.Slice(4));
+                if (comp <= 0 || fin + 8 + comp > existing.Length) break;
+                fin += 8 + comp;
+                existing.Position = fin;
+            }
+            existing.SetLength(fin);
         }
         // Append mode, so resuming adds blocks after the existing ones. FileShare.Read lets a
         // reader follow the file live.

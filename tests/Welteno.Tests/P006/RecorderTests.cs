@@ -74,6 +74,22 @@ public sealed class RecorderTests
     }
 
     [Test]
+    public void Recording_resumed_after_a_cut_off_block_stays_readable()
+    {
+        var path = Path.Combine(_dir, "resumed" + RecordingFormat.Extension);
+        using (var writer = new RecordingWriter(path) { BlockSize = 1 })
+            for (var i = 0; i < 3; i++)
+                writer.Append(Trade(5000 + i, 1), Start.AddSeconds(i));
+        File.WriteAllBytes(path, File.ReadAllBytes(path)[..^3]);
+
+        using (var writer = new RecordingWriter(path) { BlockSize = 1 })
+            writer.Append(Trade(5010, 1), Start.AddSeconds(10));
+
+        Assert.That(RecordingReader.Read(path).Select(f => f.ReceivedAt),
+            Is.EqualTo(new[] { Start, Start.AddSeconds(1), Start.AddSeconds(10) }));
+    }
+
+    [Test]
     public void A_file_of_another_format_is_not_appended_to()
     {
         var path = Path.Combine(_dir, "old" + RecordingFormat.Extension);
