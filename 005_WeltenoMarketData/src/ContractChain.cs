@@ -123,6 +123,14 @@ public static class ContractChain
         // Shifting by the tolerance first lets a to-time just before 17:00 still find that day's
         // reopening.
         var close = LastFivePm(to + tolerance);
+        // An end inside the weekend break (Friday 16:00 to Sunday 17:00) anchors on the coming
+        // Sunday reopening, which SessionStart files under Monday.
+        var end = TimeZoneInfo.ConvertTime(to + tolerance, Chicago);
+        if (end.DayOfWeek == DayOfWeek.Saturday
+            || (end.DayOfWeek == DayOfWeek.Friday && end.Hour >= 16)
+            || (end.DayOfWeek == DayOfWeek.Sunday && end.Hour < 17))
+            close = SessionStart(DateOnly.FromDateTime(end.DateTime)
+                .AddDays(((int)DayOfWeek.Monday - (int)end.DayOfWeek + 7) % 7));
         var chicago = TimeZoneInfo.ConvertTime(close, Chicago);
         // A Sunday reopening closes a break that began Friday 16:00, which is 49 hours earlier.
         // Any other reopening follows the one-hour daily break.
