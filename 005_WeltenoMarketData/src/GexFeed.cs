@@ -178,9 +178,10 @@ public sealed class GexFeed : IAsyncDisposable
             TimeSpan? asked;
             try { (refusal, asked, received) = await ReadOnceAsync(ct).ConfigureAwait(false); }
             // Le poste qui ferme : retourner nettement, sans laisser l'annulation fuir dans le fil d'arrière-plan.
-            catch (OperationCanceledException) { return; }
+            catch (OperationCanceledException) when (ct.IsCancellationRequested) { return; }
             // Déconnexion : rattraper et relancer.
             catch (Exception) { SetState(GexFeedState.Reconnecting); refusal = null; asked = null; received = false; }
+            SetState(GexFeedState.Reconnecting);
 
             // Jeton manquant : reboucler à un rythme de tentative humain, pas toutes les secondes.
             retry = refusal == HttpStatusCode.Forbidden ? BusyRetry : received ? FirstRetry : Next(retry);

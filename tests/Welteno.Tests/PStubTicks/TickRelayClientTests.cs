@@ -107,4 +107,19 @@ public sealed class TickRelayClientTests
         Assert.That(feed.LevelsOf("NQ")?.All.Select(l => (l.Name, l.Price)), Is.EqualTo(new[] { ("Call wall", 21500d) }));
         Assert.That(feed.Problem, Is.Null);
     }
+
+    [Test]
+    public async Task GexFeedReconnectsAfterASilenceLongerThanItsIdleLimit()
+    {
+        var retried = new TaskCompletionSource();
+        await using var feed = new GexFeed(_relay.Url, TickRelay.Token,
+            delay: (_, ct) => { retried.TrySetResult(); return Task.Delay(Timeout.Infinite, ct); },
+            idleLimit: TimeSpan.FromSeconds(1));
+        feed.Start();
+
+        await Task.WhenAny(retried.Task, Task.Delay(TimeSpan.FromSeconds(10)));
+
+        Assert.That(retried.Task.IsCompleted, Is.True);
+        Assert.That(feed.State, Is.EqualTo(GexFeedState.Reconnecting));
+    }
 }
