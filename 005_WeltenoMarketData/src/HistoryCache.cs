@@ -388,10 +388,10 @@ public sealed class HistoryCache : IDisposable
             }
 
             var today = DayOf(_clock());
-            // The cut line is the start of whichever is later, the newest trade's day or today.
+            // The cut line is the start of whichever is earlier, the newest trade's day or today.
             // The day that holds the newest trade, and the current day, always stay in the open
             // tail even when the clock has moved past the newest trade.
-            return CompactBeforeUnlocked(symbol, DayStartMicros(DayOf(newest) > today ? DayOf(newest) : today));
+            return CompactBeforeUnlocked(symbol, DayStartMicros(DayOf(newest) < today ? DayOf(newest) : today));
         }
     }
 
