@@ -712,9 +712,9 @@ public sealed class HistoryService
         }
 
         // Bars without a price, volume or timestamp are dropped after counting. returned is
-        // therefore the number of valid trades and can fall below PageSize even on a full page.
+        // therefore the number of bars received, so a full page still reaches PageSize.
         var trades = parsed.Select(ToTrade).OfType<TradeEvent>().OrderBy(t => t.Time).ToList();
-        return (trades, trades.Count);
+        return (trades, parsed.Count(b => b.RpCode.Count == 0));
     }
 
     /// <summary>Garde les trades antérieurs à <paramref name="oldest"/> et, parmi ceux

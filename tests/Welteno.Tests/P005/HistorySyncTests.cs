@@ -58,6 +58,24 @@ public sealed class HistorySyncTests
     }
 
     [Test]
+    public async Task AFullPageWithABarWithoutVolumeStillLeadsToTheNextPage()
+    {
+        var start = DateTimeOffset.FromUnixTimeSeconds(DateTimeOffset.UtcNow.ToUnixTimeSeconds()).AddHours(-1);
+        var server = new SimulatedWeltenoServer();
+        server.HistoryBySymbol["ESM6"] = Enumerable.Range(0, 5)
+            .Select(i => (When: start.AddSeconds(10 * i), Price: 5_600d + i, Volume: i == 1 ? 0UL : 1UL, IsBid: true))
+            .ToList();
+        await using var client = await HistoryPlantAsync(server);
+        var prices = new List<double>();
+
+        await foreach (var page in new HistoryService(() => client.Current).ForwardAsync(
+            new ContractInfo("ES", "ESM6", "CME", 0.25, 50), start.AddSeconds(-1), 0, start.AddMinutes(1), pageSize: 3))
+            prices.AddRange(page.Select(t => t.Price));
+
+        Assert.That(prices, Is.EqualTo(new[] { 5_600d, 5_602d, 5_603d, 5_604d }));
+    }
+
+    [Test]
     public async Task RefusedCurrentSessionIsReportedAndTheEarlierHistoryStillLoads()
     {
         var now = DateTimeOffset.UtcNow;
