@@ -500,14 +500,15 @@ public sealed class MarketDataService : IMarketFeed
         }
         catch (Exception ex) when (ex is not OperationCanceledException)
         {
-            // A contract that could not be subscribed is published nowhere — it
+            // A contract that could not be subscribed is withdrawn and released — it
             // would appear in status and on a chart while no data ever comes — and a
             // stream left marked incoherent would hold the connection unhealthy.
             foreach (var c in _contractsBySymbol.Values
                                                 .Where(c => c.Product.Equals(product, StringComparison.OrdinalIgnoreCase))
                                                 .ToList())
             {
-                _contractsBySymbol.TryRemove(c.Symbol, out _);
+                if (_contractsBySymbol.TryRemove(c.Symbol, out _))
+                    ContractReleased?.Invoke(c);
                 _coherent.TryRemove(c.Symbol, out _);
             }
             // WHY it failed is recorded with the product: the status code ignores
