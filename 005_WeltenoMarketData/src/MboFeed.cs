@@ -129,6 +129,8 @@ public sealed class MboFeed : IDepthByOrderFeed, IDisposable
             r.Pending = false;
             r.Subscribed = false;
             r.Full = true;
+            r.Incoming = new Dictionary<string, (bool, double, long)>(StringComparer.Ordinal);
+            Interlocked.Exchange(ref r.ImageRows, 0);
             Interlocked.Exchange(ref r.AskedAt, 0);
         }
         _top.Clear();
