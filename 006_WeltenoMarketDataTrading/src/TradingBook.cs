@@ -627,7 +627,12 @@ public sealed class TradingBook
                         ? DateTimeOffset.FromUnixTimeSeconds(n.Ssboe).AddTicks(n.Usecs * 10L)
                         : DateTimeOffset.UtcNow);
                 var wall = ParseWallClock(n.FillDate, n.FillTime);
-                LearnOffset(at, wall);
+                // Only rows with a source instant teach the offset; the fallback instant would skew
+                // it.
+                if (n.SourceSsboe > 0)
+                {
+                    LearnOffset(at, wall);
+                }
                 AddFill(new FillInfo(
                     n.AccountId, n.Symbol,
                     n.TransactionType == Rith.ExchangeOrderNotification.Types.TransactionType.Buy

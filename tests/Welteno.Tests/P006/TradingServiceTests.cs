@@ -1,3 +1,4 @@
+using Renlarex;
 using Welteno.MarketData.Trading;
 using Welteno.Protocol;
 using Welteno.Protocol.Simulation;
@@ -127,5 +128,27 @@ public sealed class TradingServiceTests
         Assert.That(refused!.Message, Is.EqualTo(latched));
         await Submit(OrderSide.Sell, OrderKind.Market, 1);
         await Until(() => Net == 0, "the reduction");
+    }
+
+    [Test]
+    public void A_replayed_fill_without_its_own_instant_does_not_shift_the_wall_clock_fills()
+    {
+        var book = new TradingBook();
+        var t0 = new DateTimeOffset(2026, 12, 14, 14, 0, 0, TimeSpan.Zero);
+        var replayedAt = (int)t0.AddHours(6).ToUnixTimeSeconds();
+        // A row with its own instant: the wall clock runs 5 hours behind.
+        book.Apply(new ResponseShowFillHistory { AccountId = Account, Symbol = Symbol, BasketId = "B1", FillId = "1",
+            FillSize = 1, FillPrice = 5000, TransactionType = "BUY", SourceSsboe = (int)t0.ToUnixTimeSeconds(),
+            FillDate = "20261214", FillTime = "09:00:00" });
+        // A replayed fill stamped only with the replay time.
+        book.Apply(new ExchangeOrderNotification { NotifyType = ExchangeOrderNotification.Types.NotifyType.Fill,
+            IsSnapshot = true, AccountId = Account, Symbol = Symbol, BasketId = "B2", FillId = "2", FillSize64 = 1,
+            FillPrice = 5001, Ssboe = replayedAt, FillDate = "20261214", FillTime = "10:00:00" });
+        // A row without its own instant is placed at its wall clock plus the offset.
+        book.Apply(new ResponseShowFillHistory { AccountId = Account, Symbol = Symbol, BasketId = "B3", FillId = "3",
+            FillSize = 1, FillPrice = 5002, TransactionType = "SELL", Ssboe = replayedAt,
+            FillDate = "20261214", FillTime = "11:00:00" });
+
+        Assert.That(book.Fills(Account).Single(f => f.Price == 5002).At, Is.EqualTo(t0.AddHours(2)));
     }
 }
