@@ -736,7 +736,11 @@ public sealed partial class TradingService : ITradingGateway, IAsyncDisposable
         }
         finally
         {
-            await Task.WhenAll(cancels).ConfigureAwait(false);
+            try { await Task.WhenAll(cancels).ConfigureAwait(false); }
+            catch (Exception ex) when (ex is WeltenoException or TradingRefusedException)
+            {
+                Refused(Lang.T($"Ordre de {symbol} non annulé pendant la fermeture : {ex.Message}"));
+            }
             await CancelSymbolAsync(symbol, account.AccountId, ct).ConfigureAwait(false);
         }
     }

@@ -151,4 +151,38 @@ public sealed class TradingServiceTests
 
         Assert.That(book.Fills(Account).Single(f => f.Price == 5002).At, Is.EqualTo(t0.AddHours(2)));
     }
+
+    [Test]
+    public async Task Closing_a_symbol_cancels_its_order_again_when_the_concurrent_cancel_times_out()
+    {
+        var order = new WeltenoClient(new WeltenoClientOptions
+        {
+            GatewayUri = new Uri("wss://127.0.0.1/"), InfraType = SysInfraType.OrderPlant, RequestTimeout = TimeSpan.FromSeconds(5),
+        }, () => new FirstCancelLost(_server.CreateTransport()));
+        await using var service = new TradingService(order, Client(SysInfraType.PnlPlant),
+            new WeltenoCredentials("trader", "secret", "Welteno Test"), _ => null, requestTimeout: TimeSpan.FromSeconds(1));
+        await service.StartAsync();
+        await Until(() => service.OrdersReady && service.PositionsReady, "the trading login");
+        var limit = await service.SubmitAsync(new OrderRequest(Symbol, "CME", OrderSide.Buy, OrderKind.Limit, 1, 4990));
+        await Until(() => service.Book.Orders(Account).Any(o => o.BasketId == limit), "the resting limit");
+
+        // The exit is refused (wrong exchange) and the concurrent cancel gets no answer.
+        var refused = Assert.ThrowsAsync<TradingRefusedException>(() => service.FlattenSymbolAsync(Symbol, "CBOT"));
+
+        Assert.That(refused!.Message, Does.Contain("not listed on CBOT"));
+        Assert.That(_server.Orders.WorkingCount, Is.Zero);
+    }
+
+    /// <summary>A transport that never delivers the first cancel request.</summary>
+    sealed class FirstCancelLost(IFrameTransport inner) : IFrameTransport
+    {
+        int _lost;
+        public Task ConnectAsync(Uri uri, CancellationToken ct) => inner.ConnectAsync(uri, ct);
+        public Task SendAsync(ReadOnlyMemory<byte> frame, CancellationToken ct) =>
+            MessageType.Parser.ParseFrom(frame.Span).TemplateId == TemplateIds.RequestCancelOrder && Interlocked.Exchange(ref _lost, 1) == 0
+                ? Task.CompletedTask : inner.SendAsync(frame, ct);
+        public Task<byte[]?> ReceiveAsync(CancellationToken ct) => inner.ReceiveAsync(ct);
+        public Task CloseAsync(CancellationToken ct) => inner.CloseAsync(ct);
+        public ValueTask DisposeAsync() => inner.DisposeAsync();
+    }
 }
