@@ -129,6 +129,29 @@ public sealed class WeltenoSimulationTests
     }
 
     [Test]
+    public async Task RealisticBuyMarketWithOnlyABidWaitsForAPrice()
+    {
+        var server = new SimulatedWeltenoServer();
+        server.Orders.Realistic = true;
+        server.Orders.OnBbo("ESM6", 4999.75, null, 5, 0);
+        await using var client = await LoggedInClient(server, SysInfraType.OrderPlant);
+        var received = new ConcurrentQueue<IMessage>();
+        client.MessageReceived += m => received.Enqueue(m.Message);
+
+        await client.Current!.RequestAsync(new RequestNewOrder
+        {
+            TemplateId = TemplateIds.RequestNewOrder, FcmId = SimulatedOrders.Fcm, IbId = SimulatedOrders.Ib,
+            AccountId = SimulatedOrders.AccountId, Symbol = "ESM6", Exchange = "CME", Quantity64 = 1,
+            TransactionType = RequestNewOrder.Types.TransactionType.Buy, Duration = RequestNewOrder.Types.Duration.Day,
+            PriceType = RequestNewOrder.Types.PriceType.Market, TradeRoute = SimulatedOrders.Route,
+        }, TimeSpan.FromSeconds(5));
+        server.Orders.OnTrade("ESM6", 5000);
+
+        await Until(() => received.OfType<ExchangeOrderNotification>().Any(), "the fill");
+        Assert.That(received.OfType<ExchangeOrderNotification>().Single().FillPrice, Is.EqualTo(5000));
+    }
+
+    [Test]
     public async Task RefusedLoginIsReportedAsFailed()
     {
         var server = new SimulatedWeltenoServer { LoginFailure = ("13", "permission denied") };

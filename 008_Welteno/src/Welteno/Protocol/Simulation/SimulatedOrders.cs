@@ -748,6 +748,11 @@ public sealed class SimulatedOrders
                 if (RefusedBracketMove(t, stopLeg, r.Level, stopLeg.StopTicks)) return true;
                 // Negative tick counts are clamped to zero.
                 stopLeg.StopTicks = Math.Max(0, r.StopTicks);
+                if (stopLeg.Parent != null && stopLeg.Type == WeltenoOrderNotification.Types.PriceType.StopMarket)
+                {
+                    stopLeg.Trigger = stopLeg.Entry + (stopLeg.Buy ? 1 : -1) * stopLeg.StopTicks * TickSizeOf(stopLeg.Symbol);
+                    PushOrder(Notification(stopLeg, WeltenoOrderNotification.Types.NotifyType.Modified, "trigger pending"));
+                }
                 return true;
 
             case RequestUpdateTargetBracketLevel r:
@@ -922,7 +927,8 @@ public sealed class SimulatedOrders
                 return;
             case WeltenoOrderNotification.Types.PriceType.Market:
                 // A market order sweeps the book as soon as there is a price.
-                if (price > 0 || bbo.Bid != 0 || bbo.Ask != 0)
+                if (price > 0 || (o.Buy ? bbo.Ask : bbo.Bid) != 0
+                    || (o.Buy ? _asks : _bids).TryGetValue(o.Symbol, out var side) && side.Count > 0)
                     Fill(o, Sweep(o.Symbol, o.Buy, o.Quantity, price));
                 return;
             default:
@@ -947,7 +953,7 @@ public sealed class SimulatedOrders
         // A trailing stop on a plain order only tightens: a buy stop moves down and a sell stop
         // moves up. With TrailBy 4, tick 0.25, and a sell stop, a trade at 100 gives a candidate
         // of 99, which is taken only if it is above the current trigger.
-        if (stop.Parent == null && stop.TrailBy > 0 && stop.Type is WeltenoOrderNotification.Types.PriceType.StopMarket
+        if (stop.Parent == null && stop.TrailBy > 0 && price > 0 && stop.Type is WeltenoOrderNotification.Types.PriceType.StopMarket
             or WeltenoOrderNotification.Types.PriceType.StopLimit)
         {
             var candidate = price + (stop.Buy ? 1 : -1) * stop.TrailBy * TickSizeOf(stop.Symbol);
