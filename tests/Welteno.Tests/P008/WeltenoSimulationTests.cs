@@ -129,6 +129,22 @@ public sealed class WeltenoSimulationTests
     }
 
     [Test]
+    public async Task ReferenceDataIsServedForTheFrontMonthSymbol()
+    {
+        var server = new SimulatedWeltenoServer();
+        await using var client = await LoggedInClient(server);
+
+        var replies = await client.Current!.RequestAsync(new RequestReferenceData
+        {
+            TemplateId = TemplateIds.RequestReferenceData, Symbol = "ESM6", Exchange = "CME",
+        }, TimeSpan.FromSeconds(5));
+
+        var data = replies.OfType<ResponseReferenceData>().Single();
+        Assert.That(ResponseCode.From(data.RpCode).IsOk, Is.True);
+        Assert.That((data.ProductCode, data.MinQpriceChange), Is.EqualTo(("ES", 0.25)));
+    }
+
+    [Test]
     public async Task RealisticBuyMarketWithOnlyABidWaitsForAPrice()
     {
         var server = new SimulatedWeltenoServer();

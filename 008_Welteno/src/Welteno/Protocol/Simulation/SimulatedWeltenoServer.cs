@@ -354,10 +354,11 @@ public sealed class SimulatedWeltenoServer
                 var referenceReply = new ResponseReferenceData { TemplateId = (int) TemplateId.ResponseReferenceData };
                 referenceReply.UserMsg.AddRange(reference.UserMsg);
                 // A trading symbol maps back to its product through FrontMonths, ignoring case, so
-                // ESM6 resolves to ES. A symbol that is not a front month is looked up as-is.
+                // ESM6 resolves to ES. Reference data is looked up by the symbol as-is first,
+                // then by the resolved product.
                 var frontMonth = FrontMonths.FirstOrDefault(kv => kv.Value.Equals(reference.Symbol, StringComparison.OrdinalIgnoreCase));
                 var product = frontMonth.Key ?? reference.Symbol;
-                if (ReferenceData.TryGetValue(product, out var data))
+                if (ReferenceData.TryGetValue(reference.Symbol, out var data) || ReferenceData.TryGetValue(product, out data))
                 {
                     referenceReply.RpCode.Add("0");
                     referenceReply.Symbol = reference.Symbol;
