@@ -519,7 +519,7 @@ public sealed class ArchiveCoordinator
                 foreach (var stale in _stackedFootprints
                     .Where(f => DateTime.UtcNow - f.Value.At > StackedFootprintKeep).Select(f => f.Key).ToList())
                     _stackedFootprints.TryRemove(stale, out _);
-                _stackedFootprints[session] = (footprint, DateTime.UtcNow);
+                if (footprint.Count > 0) _stackedFootprints[session] = (footprint, DateTime.UtcNow);
                 // Une séance lue n'attend plus le délai avant une nouvelle demande.
                 if (footprint.Count > 0) _stackedAsked.TryRemove(session, out _);
                 // Bumping the revision changes the tick key built in StackedFor, so cached stacked
