@@ -16,7 +16,7 @@ public static class AvegeteSignals
         if (n == 0) return [buy, sell];
         double tick = Studies.Auto(i, "tick", "ui.productTick", .25);
         var engines = new[] { new Engine(12, 6), new Engine(30, 15), new Engine(70, 35), new Engine(120, 60) };
-        int previousConsensus = 0; double previousCvd = 0; DateOnly? currentSession = null;
+        int previousConsensus = 0; double previousCvd = 0; DateOnly? currentSession = null; int previousTick = 0;
         for (int k = 0; k < n; k++)
         {
             var session = SessionCalendar.SessionDate(DateTimeOffset.FromUnixTimeSeconds(c[k].Time));
@@ -26,13 +26,13 @@ public static class AvegeteSignals
             {
                 // At a session change every open brick is closed with the last CVD of the old
                 // session, then CVD restarts from zero.
-                foreach (var e in engines) e.Finish(tickIndex, previousCvd);
+                foreach (var e in engines) e.Finish(previousTick, previousCvd);
                 currentSession = session;
                 previousCvd = 0;
             }
             double cvd = c[k].Cvd;
             foreach (var e in engines) e.Tick(tickIndex, previousCvd, cvd);
-            previousCvd = cvd;
+            previousCvd = cvd; previousTick = tickIndex;
             int consensus = Consensus(engines);
             // A mark is given only on the bar where consensus changes, and a return to zero gives
             // none.
