@@ -277,6 +277,8 @@ public static class Drawings
             },
             VLineDrawing v => v with { Time = v.Time + dt },
             TextDrawing t => t with { At = Shift(t.At) },
+            ShapeDrawing { Kind: ShapeKind.AnchoredVwap or ShapeKind.Arrow } s
+                => s with { A = Shift(s.A), B = Shift(s.B) },
             _ => Endpoints(d) is { } e
                 ? WithEndpoints(d, Shift(e.A), Shift(e.B))
                 : d,
@@ -398,7 +400,7 @@ public static class Drawings
         => n is JsonValue v && v.TryGetValue<string>(out string? s) ? s : null;
 
     private static Anchor? ToAnchor(JsonNode? n)
-        => Num(n?["time"]) is { } t && Num(n?["price"]) is { } p ? new Anchor(t, p) : null;
+        => n is JsonObject o && Num(o["time"]) is { } t && Num(o["price"]) is { } p ? new Anchor(t, p) : null;
 
     /// <summary>Parses the persisted JSON record. Unknown or malformed entries are skipped.</summary>
     /// <param name="json">Saved list.</param>

@@ -110,6 +110,14 @@ public sealed partial class HostDemoTests
     }
 
     [Test]
+    public void OneSavedDrawingWithABadAnchorDoesNotLoseTheOthers()
+    {
+        var saved = """[{"id":"a","kind":"trend","color":"#4aa3ff","a":5,"b":{"time":2,"price":3}}, {"id":"b","kind":"hline","color":"#e0b341","price":100}]""";
+
+        Assert.That(Drawings.Parse(saved).Select(d => d.Id), Is.EqualTo(new[] { "b" }));
+    }
+
+    [Test]
     public async Task DemoFillIsKeptInTheJournalAcrossARestart()
     {
         var path = Path.Combine(_root, "settings.db");
