@@ -220,7 +220,7 @@ public static class EconCalendar
         // The window runs from 2 minutes before to 45 minutes after; rank 0 events and events
         // without an hour never trigger watching. An empty string in Actual still counts as
         // missing.
-        return events.Any(e => e.Rank >= 1 && e.At is { } t && t - at is <= 2 * 60 and >= -45 * 60 && e.Actual is null)
+        return events.Any(e => e.Rank >= 1 && e.At is { } t && t - at is <= 2 * 60 and >= -45 * 60 && e.Actual is not { Length: > 0 })
             ? WatchRefresh : NormalRefresh;
     }
 
