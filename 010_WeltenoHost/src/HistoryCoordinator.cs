@@ -277,6 +277,7 @@ internal sealed partial class HistoryCoordinator
         void OnContractResolved(ContractInfo contract)
         {
             bool already;
+            if (ct.IsCancellationRequested) { md.ContractResolved -= OnContractResolved; return; }
             // HashSet.Add returns false when the symbol was already requested. Only then is
             // _releasedAt checked, and TryRemove means each release triggers at most one gap fill.
             lock (_historyRequested) already = !_historyRequested.Add(contract.Symbol);
