@@ -203,31 +203,37 @@ public sealed partial class HostController : IArchiveHost, ICashGexHost, IEconHo
         _journalFlush ??= new Timer(_ => FlushJournal(), null, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(1));
     }
 
+    /// <summary>Une seule écriture du journal à la fois : minuterie et appels directs.</summary>
+    private readonly object _journalFlushGate = new();
+
     /// <summary>Écrit le journal en attente, par lot borné à <see cref="MaxRebuiltBookMs"/> lignes.
     /// Sur erreur SQLite, le lot est gardé pour un nouvel essai au tic suivant.</summary>
     private void FlushJournal()
     {
-        // A batch held back by a failed write is taken first, so its rows stay ahead of newer
-        // queued events. It was already bounded, so the loop adds nothing when it is full.
-        var batch = Interlocked.Exchange(ref _journalRetry, null) ?? [];
-        while (batch.Count < MaxRebuiltBookMs && _journalQueue.TryDequeue(out var row)) batch.Add(row);
-        if (batch.Count == 0) return;
-        // When the store reports zero rows written, the batch is not retried and the revision is
-        // not raised, so views are not asked to reread for nothing.
-        try { if (_store.AddJournal(batch) == 0) return; }
-        // Verrou occupé ou disque plein : on rend le lot et on réessaie dans une seconde.
-        catch (Microsoft.Data.Sqlite.SqliteException e)
+        lock (_journalFlushGate)
         {
-            // The batch is put back for the next timer tick, one second later. Queued events are
-            // not dequeued meanwhile, so nothing is lost and the order holds.
-            Volatile.Write(ref _journalRetry, batch);
-            _log.Log("warn", $"journal des trades : {batch.Count} événement(s) non écrit(s), nouvel essai dans une seconde ({e.Message})");
-            return;
+            // A batch held back by a failed write is taken first, so its rows stay ahead of newer
+            // queued events. It was already bounded, so the loop adds nothing when it is full.
+            var batch = Interlocked.Exchange(ref _journalRetry, null) ?? [];
+            while (batch.Count < MaxRebuiltBookMs && _journalQueue.TryDequeue(out var row)) batch.Add(row);
+            if (batch.Count == 0) return;
+            // When the store reports zero rows written, the batch is not retried and the revision is
+            // not raised, so views are not asked to reread for nothing.
+            try { if (_store.AddJournal(batch) == 0) return; }
+            // Verrou occupé ou disque plein : on rend le lot et on réessaie dans une seconde.
+            catch (Microsoft.Data.Sqlite.SqliteException e)
+            {
+                // The batch is put back for the next timer tick, one second later. Queued events are
+                // not dequeued meanwhile, so nothing is lost and the order holds.
+                Volatile.Write(ref _journalRetry, batch);
+                _log.Log("warn", $"journal des trades : {batch.Count} événement(s) non écrit(s), nouvel essai dans une seconde ({e.Message})");
+                return;
+            }
+            catch (ObjectDisposedException e) { _log.Log("warn", "journal des trades : " + e.Message); return; }
+            // The revision is raised before views are told, so a view that reads JournalRevision on
+            // the event sees the new value and AllTrades rebuilds.
+            Interlocked.Increment(ref _journalRevision);
         }
-        catch (ObjectDisposedException e) { _log.Log("warn", "journal des trades : " + e.Message); return; }
-        // The revision is raised before views are told, so a view that reads JournalRevision on
-        // the event sees the new value and AllTrades rebuilds.
-        Interlocked.Increment(ref _journalRevision);
         Ui(() => JournalChanged?.Invoke());
     }
 
