@@ -280,7 +280,7 @@ public sealed partial class HostController:
         }
         // Reads _liveLogin after the switch, so now is the login that took over the market rather
         // than the one being retired.
-        if (takeovers.Count > 0 && _liveLogin is { } now && _vault.IsAvailable)
+        if (takeovers.Count > 0 && (wasSaved || saved is null) && _liveLogin is { } now && _vault.IsAvailable)
         {
             var next = _vault.LoadConnections().FirstOrDefault(c => now.Item2.SameLogin(c.User, c.System));
             if (next is not null)

@@ -123,6 +123,31 @@ public sealed class HostLiveTests
         finally { Directory.Delete(root, true); }
     }
 
+    [Test]
+    public async Task RetiringALoginTheVaultDoesNotHoldKeepsTheSavedEntry()
+    {
+        var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h010-" + Guid.NewGuid().ToString("N"))).FullName;
+        try
+        {
+            var server = new SimulatedWeltenoServer();
+            var ui = new Ui();
+            using var store = new LocalStore(Path.Combine(root, "settings.db"));
+            var vault = new CredentialVault(store, new AesGcmProtector(System.Security.Cryptography.RandomNumberGenerator.GetBytes(32)));
+            vault.SaveConnections([new SavedLogin("wss://simulation.local", "Welteno Test", "backup", "secret", false)]);
+            await using var host = new HostController(new AppConfig { HistoryEnabled = false }, store, vault,
+                NullLogSink.Instance, ui, new AgreeingShell(), server.CreateTransport);
+            host.ConnectLive();
+            await Until(ui, () => host.Status.Mode == "live" && host.Status.State is "LoggedIn" or "Streaming", () => "live login");
+            var other = new SavedLogin("wss://simulation.local", "Welteno Test", "other", "secret", true);
+            vault.Save(other);
+
+            await host.ForgetLoginAsync();
+
+            Assert.That(vault.Load()?.User, Is.EqualTo(other.User));
+        }
+        finally { Directory.Delete(root, true); }
+    }
+
     [TestCase("#ef5350", "red")]
     [TestCase("#f05552", "red")]
     [TestCase("#4aa3ff", "blue")]
