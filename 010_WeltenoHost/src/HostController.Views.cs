@@ -298,9 +298,9 @@ public sealed partial class HostController
         // share a result.
         var key = (product, study.Id);
         var stamp = _engine.TradeStamp(product);
-        // Inputs are sorted by key so that the same settings always produce the same pin, whatever
-        // order the dictionary yields them in.
-        var pin = string.Join(",", study.Inputs.OrderBy(i => i.Key).Select(i => $"{i.Key}={i.Value}"));
+        // The pin starts with the account, and inputs are sorted by key so that the same account and
+        // settings always produce the same pin, whatever order the dictionary yields them in.
+        var pin = account + "|" + string.Join(",", study.Inputs.OrderBy(i => i.Key).Select(i => $"{i.Key}={i.Value}"));
         // A cached view is reused only when the inputs are unchanged and either no new trade has
         // arrived (all three stamp parts equal) or the view is younger than SigmaReplayInterval.
         if (_sigma.TryGetValue(key, out var held) && held.Pin == pin

@@ -124,6 +124,29 @@ public sealed class HostLiveTests
     }
 
     [Test]
+    public async Task VwapSigmaSizesEachAccountByItsOwnName()
+    {
+        var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h010-" + Guid.NewGuid().ToString("N"))).FullName;
+        try
+        {
+            var server = new SimulatedWeltenoServer();
+            var account = server.Orders.Account = "BROKER-1";
+            var ui = new Ui();
+            using var store = new LocalStore(Path.Combine(root, "settings.db"));
+            await using var host = new HostController(new AppConfig { HistoryEnabled = false }, store, new CredentialVault(store, null),
+                NullLogSink.Instance, ui, new AgreeingShell(), server.CreateTransport);
+            host.ConnectLive();
+            await Until(ui, () => host.Accounts().Rows.Any(r => r.AccountId == account), () => "the broker's account");
+            host.RenameAccount(account, "Eval 25K");
+            var study = Studies.Create(VwapSigmaRules.StudyType);
+
+            Assert.That(host.VwapSigmaFor("NQ", study, account).Account, Is.EqualTo(SigmaAccounts.Small));
+            Assert.That(host.VwapSigmaFor("NQ", study, "OTHER").Account, Is.EqualTo(SigmaAccounts.Large));
+        }
+        finally { Directory.Delete(root, true); }
+    }
+
+    [Test]
     public async Task RetiringALoginTheVaultDoesNotHoldKeepsTheSavedEntry()
     {
         var root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h010-" + Guid.NewGuid().ToString("N"))).FullName;
