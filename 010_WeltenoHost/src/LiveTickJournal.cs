@@ -20,6 +20,8 @@ public sealed class LiveTickJournal : IDisposable
     readonly ConcurrentQueue<TradeEvent> _liveTicks = new();
     Timer? _liveFlush;
     List<TradeEvent>? _liveRetry;
+    /// <summary>One flush at a time: a slow write can outlast the timer's period, and the last flush can meet a timer turn.</summary>
+    readonly object _flushGate = new();
 
     /// <summary>Start the background flush; cache returns the cache to flush to.</summary>
     public void Start(Func<HistoryCache?> cache)
@@ -50,22 +52,25 @@ public sealed class LiveTickJournal : IDisposable
     public void Flush(HistoryCache? opened)
     {
         if (opened is not { } cache) return;
-        // The kept batch is taken first so it is written before newer ticks, keeping their order.
-        var batch = Interlocked.Exchange(ref _liveRetry, null) ?? [];
-        while (batch.Count < LiveTicksCap && _liveTicks.TryDequeue(out var t)) batch.Add(t);
-        // Nothing is written when no cache was given; ticks stay queued.
-        if (batch.Count == 0) return;
-        try { cache.AppendLive(batch); }
-        catch (Microsoft.Data.Sqlite.SqliteException e)
+        lock (_flushGate)
         {
-            // Only database errors keep the batch; a disposed or invalid cache drops it below.
-            Volatile.Write(ref _liveRetry, batch);
-            _log.Log("warn", $"enregistrement des ticks reçus : {batch.Count} tick(s) non écrit(s), nouvel essai au prochain passage ({e.Message})");
-        }
-        catch (Exception e) when (e is ObjectDisposedException or InvalidOperationException)
-        {
-            // This batch is lost; retrying against a closed cache would fail again.
-            _log.Log("warn", "enregistrement des ticks reçus : " + e.Message);
+            // The kept batch is taken first so it is written before newer ticks, keeping their order.
+            var batch = Interlocked.Exchange(ref _liveRetry, null) ?? [];
+            while (batch.Count < LiveTicksCap && _liveTicks.TryDequeue(out var t)) batch.Add(t);
+            // Nothing is written when no cache was given; ticks stay queued.
+            if (batch.Count == 0) return;
+            try { cache.AppendLive(batch); }
+            catch (Microsoft.Data.Sqlite.SqliteException e)
+            {
+                // Only database errors keep the batch; a disposed or invalid cache drops it below.
+                Volatile.Write(ref _liveRetry, batch);
+                _log.Log("warn", $"enregistrement des ticks reçus : {batch.Count} tick(s) non écrit(s), nouvel essai au prochain passage ({e.Message})");
+            }
+            catch (Exception e) when (e is ObjectDisposedException or InvalidOperationException)
+            {
+                // This batch is lost; retrying against a closed cache would fail again.
+                _log.Log("warn", "enregistrement des ticks reçus : " + e.Message);
+            }
         }
     }
 
