@@ -277,6 +277,12 @@ public static class Looks
         "LeftLine" or "RightLine" => DomClicks.Line.Any(c => c.Action == text),
         "LeftOnOrder" or "RightOnPendingOrder" => DomClicks.OnOrder.Any(c => c.Action == text),
         "LeftPosition" or "RightOnPosition" => DomClicks.OnPosition.Any(c => c.Action == text),
+        "ProfileMeasure" => ProfileMeasures.All.Any(m => m.Value == text),
+        "ProfileBidSide" => ProfileBidSides.All.Any(m => m.Value == text),
+        "CobScale" => CobScales.All.Any(m => m.Value == text),
+        "CobCurve" => LengthCurves.All.Any(m => m.Value == text),
+        "CvdScale" => CvdScales.All.Any(m => m.Value == text),
+        "TpoProfile" => TpoProfiles.All.Any(t => t.Value == text),
         _ => Color.IsMatch(text) && (Color.IsMatch(def) || def.StartsWith('@'))
     };
 

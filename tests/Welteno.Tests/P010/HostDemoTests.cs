@@ -110,6 +110,17 @@ public sealed partial class HostDemoTests
     }
 
     [Test]
+    public void ChosenProfileBookAndTpoSettingsAreLoadedBack()
+    {
+        var bookmap = new BookmapLook { ProfileMeasure = ProfileMeasures.Delta, ProfileBidSide = ProfileBidSides.Right,
+            CobScale = CobScales.Side, CobCurve = LengthCurves.Log, CvdScale = CvdScales.Zero };
+        var chart = new ChartLook { TpoProfile = TpoProfiles.Rth };
+
+        Assert.That(Looks.Parse<BookmapLook>(Looks.ToNode(bookmap)!), Is.EqualTo(bookmap));
+        Assert.That(Looks.Parse<ChartLook>(Looks.ToNode(chart)!).TpoProfile, Is.EqualTo(TpoProfiles.Rth));
+    }
+
+    [Test]
     public void OneSavedDrawingWithABadAnchorDoesNotLoseTheOthers()
     {
         var saved = """[{"id":"a","kind":"trend","color":"#4aa3ff","a":5,"b":{"time":2,"price":3}}, {"id":"b","kind":"hline","color":"#e0b341","price":100}]""";
