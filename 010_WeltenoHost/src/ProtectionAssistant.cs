@@ -167,9 +167,9 @@ public sealed class ProtectionAssistant
         // Only one Step runs per key; a call arriving meanwhile sets the rerun flag, so no event
         // is lost and no two passes place orders at once.
         lock (_gate) { if (!_busy.Add(key)) { _again.Add(key); return; } }
+        var repeat = true;
         try
         {
-            var repeat = true;
             while (repeat)
             {
                 // The flag is cleared before the step, so a request raised during the step
@@ -184,10 +184,10 @@ public sealed class ProtectionAssistant
                 }
                 // Steps that add the key to _again themselves (adoption, reversal, recheck) are
                 // replayed here without waiting for an outside event.
-                lock (_gate) repeat = _again.Contains(key);
+                lock (_gate) { repeat = _again.Contains(key); if (!repeat) _busy.Remove(key); }
             }
         }
-        finally { lock (_gate) _busy.Remove(key); }
+        finally { lock (_gate) if (repeat) _busy.Remove(key); }
     }
 
     private async Task Step(string account, string symbol)
