@@ -426,12 +426,13 @@ public static class TaMomentum
             // The long band may only rise while the RSI stays above it on both bars. As soon as
             // the RSI dips under it, the band resets to rsi − dar. The short band mirrors this
             // downward.
+            double pLong = longB, pShort = shortB;
             longB = rsi[t - 1] > longB && rsi[t] > longB ? Math.Max(longB, l) : l;
             shortB = rsi[t - 1] < shortB && rsi[t] < shortB ? Math.Min(shortB, s) : s;
             // The trend flips only on the bar where the RSI crosses a band. Between crossings it
             // keeps its last value, and it starts at 1 before any crossing.
-            if (rsi[t] > shortB && rsi[t - 1] <= shortB) trend = 1;
-            else if (rsi[t] < longB && rsi[t - 1] >= longB) trend = -1;
+            if (rsi[t] > pShort && rsi[t - 1] <= pShort) trend = 1;
+            else if (rsi[t] < pLong && rsi[t - 1] >= pLong) trend = -1;
             line[t] = trend == 1 ? longB : shortB;
         }
         return [rsi, line, Lv(c, 50)];

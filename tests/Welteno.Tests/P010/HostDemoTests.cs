@@ -129,6 +129,17 @@ public sealed partial class HostDemoTests
     }
 
     [Test]
+    public void QqeLineFollowsTheShortBandOnceTheRsiFalls()
+    {
+        // Fifty bars up, then fifty down, each with a wiggle.
+        var candles = Enumerable.Range(0, 100).Select(k => 100 + (k < 50 ? k : 100 - k) + Math.Sin(k))
+            .Select((p, k) => new Welteno.Analytics.Engine.UiCandle(k * 60, p, p, p, p, 1, 0, 0, 0, 0, p)).ToArray();
+        var plots = TaMomentum.Qqe(candles, n => n switch { "rsi" => 14, "smooth" => 5, _ => 4.236 });
+
+        Assert.That(plots[1][^1], Is.GreaterThan(plots[0][^1]), "the follower line sits above the RSI in the fall");
+    }
+
+    [Test]
     public async Task DemoFillIsKeptInTheJournalAcrossARestart()
     {
         var path = Path.Combine(_root, "settings.db");
