@@ -90,6 +90,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
     internal async Task StopDemoAccountAsync()
     {
         SaveDemo();
+        _demoServer = null;
         // The demo gateway, when present, comes first. OfType drops a null _demo. Each dispose is
         // caught on its own, so one failure does not stop the rest.
         var services = new List<ITradingGateway>(
@@ -103,6 +104,7 @@ public sealed partial class TradingCoordinator : IProtectionExecution
         // Cleared only after every dispose has been awaited.
         _demo = null;
         _extras.Clear();
+        _tradingDirty = true;
     }
 
     /// <summary>
