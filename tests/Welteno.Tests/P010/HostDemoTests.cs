@@ -110,6 +110,36 @@ public sealed partial class HostDemoTests
     }
 
     [Test]
+    public void ChosenProfileBookAndTpoSettingsAreLoadedBack()
+    {
+        var bookmap = new BookmapLook { ProfileMeasure = ProfileMeasures.Delta, ProfileBidSide = ProfileBidSides.Right,
+            CobScale = CobScales.Side, CobCurve = LengthCurves.Log, CvdScale = CvdScales.Zero };
+        var chart = new ChartLook { TpoProfile = TpoProfiles.Rth };
+
+        Assert.That(Looks.Parse<BookmapLook>(Looks.ToNode(bookmap)!), Is.EqualTo(bookmap));
+        Assert.That(Looks.Parse<ChartLook>(Looks.ToNode(chart)!).TpoProfile, Is.EqualTo(TpoProfiles.Rth));
+    }
+
+    [Test]
+    public void OneSavedDrawingWithABadAnchorDoesNotLoseTheOthers()
+    {
+        var saved = """[{"id":"a","kind":"trend","color":"#4aa3ff","a":5,"b":{"time":2,"price":3}}, {"id":"b","kind":"hline","color":"#e0b341","price":100}]""";
+
+        Assert.That(Drawings.Parse(saved).Select(d => d.Id), Is.EqualTo(new[] { "b" }));
+    }
+
+    [Test]
+    public void QqeLineFollowsTheShortBandOnceTheRsiFalls()
+    {
+        // Fifty bars up, then fifty down, each with a wiggle.
+        var candles = Enumerable.Range(0, 100).Select(k => 100 + (k < 50 ? k : 100 - k) + Math.Sin(k))
+            .Select((p, k) => new Welteno.Analytics.Engine.UiCandle(k * 60, p, p, p, p, 1, 0, 0, 0, 0, p)).ToArray();
+        var plots = TaMomentum.Qqe(candles, n => n switch { "rsi" => 14, "smooth" => 5, _ => 4.236 });
+
+        Assert.That(plots[1][^1], Is.GreaterThan(plots[0][^1]), "the follower line sits above the RSI in the fall");
+    }
+
+    [Test]
     public async Task DemoFillIsKeptInTheJournalAcrossARestart()
     {
         var path = Path.Combine(_root, "settings.db");
