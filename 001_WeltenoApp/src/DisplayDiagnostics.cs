@@ -12,7 +12,7 @@ namespace Welteno.App;
 /// Displays the user asked for. <b>Normal</b> lets Avalonia decide. The other two are
 /// escape hatches from a broken Direct3D. <b>Compatible</b> keeps the graphics card but
 /// presents through a plain redirection surface (flag file <c>rendu-compatible.txt</c>;
-/// command line <c>--rendu-compatible</c>; #52). <b>Software</b> drops the GPU entirely
+/// command line <c>--rendu-compatible</c>). <b>Software</b> drops the GPU entirely
 /// (flag file <c>rendu-logiciel.txt</c>; command line <c>--rendu-logiciel</c>).
 /// </summary>
 public static class DisplayChoice
@@ -22,7 +22,7 @@ public static class DisplayChoice
     public const string Software = "software";
 
     // The value Windows' own «Graphics performance preference» screen writes
-    // (<c>HKCU\Software\Microsoft\DirectX\UserGpuPreferences</c> #120).
+    // (<c>HKCU\Software\Microsoft\DirectX\UserGpuPreferences</c>).
     // Deleting it gives Windows' default.
     public const string GpuAuto = "auto";
     public const string GpuHigh = "high";
@@ -94,7 +94,7 @@ public static class DisplayChoice
             : GpuAuto;
     }
 
-    /// <summary>What the program already has, under <paramref name="program"/>: its full path, which Windows uses as key (#120).</summary>
+    /// <summary>What the program already has, under <paramref name="program"/>: its full path, which Windows uses as key.</summary>
     public static string Gpu(string program)
     {
         // Outside Windows, or with no path to key on, there is no registered choice to read.
@@ -128,15 +128,15 @@ public static class DisplayChoice
     }
 }
 
-/// <summary>What was on the screen. It is written into the log at every opening, so a report from a user can tell the graphics cards, their drivers and the display apart (#120).</summary>
+/// <summary>What was on the screen. It is written into the log at every opening, so a report from a user can tell the graphics cards, their drivers and the display apart.</summary>
 public static class DisplayDiagnostics
 {
-    /// <summary>Windows' «remote session» flag. It is only read, never set (#120).
-    /// A remote desktop client renders through RDP, where a hardware swap chain is unavailable (#185).</summary>
+    /// <summary>Windows' «remote session» flag. It is only read, never set.
+    /// A remote desktop client renders through RDP, where a hardware swap chain is unavailable.</summary>
     [DllImport("user32.dll")]
     private static extern int GetSystemMetrics(int index);
 
-    /// <summary>What is known at start-up: the machine and the OS. It is ready to be written into the log, since the window and its graphics context do not exist yet (#120).</summary>
+    /// <summary>What is known at start-up: the machine and the OS. It is ready to be written into the log, since the window and its graphics context do not exist yet.</summary>
     public static IReadOnlyList<string> Startup(bool software, bool compatible = false)
     {
         // Each entry becomes one line of the log.
@@ -154,7 +154,7 @@ public static class DisplayDiagnostics
         lines.Add(Machine());
 
         // What is registered with Windows for this program, under its full path:
-        // the key this very build reads (#120). No value is the default,
+        // the key this very build reads. No value is the default,
         // Windows' own choice between the cards.
         if (OperatingSystem.IsWindows())
         {
@@ -172,7 +172,7 @@ public static class DisplayDiagnostics
         return lines;
     }
 
-    /// <summary>The machine, its processor and its memory, to be written into the log (#120).</summary>
+    /// <summary>The machine, its processor and its memory, to be written into the log.</summary>
     public static string Machine()
     {
         // The memory and the processor are each guarded on their own, so a failure in one still
@@ -190,7 +190,7 @@ public static class DisplayDiagnostics
         return $"machine : {Processor() ?? "processeur non lu"}, {Environment.ProcessorCount} cœurs logiques, {memory}";
     }
 
-    /// <summary>The installed memory in gigabytes (1024³), rounded to half-gigabyte steps (#120).</summary>
+    /// <summary>The installed memory in gigabytes (1024³), rounded to half-gigabyte steps.</summary>
     public static string MemoryText(long bytes)
     {
         // Zero or negative means the runtime had no figure to give.
@@ -255,7 +255,7 @@ public static class DisplayDiagnostics
     private static string? Clean(string? text)
         => string.IsNullOrWhiteSpace(text) ? null : string.Join(' ', text.Split((char[]?)null, StringSplitOptions.RemoveEmptyEntries));
 
-    /// <summary>What the window ended up with: its size, its screens and the state the graphics stack settled on (#120). Asynchronous, because the compositor answers about the graphics card asynchronously.</summary>
+    /// <summary>What the window ended up with: its size, its screens and the state the graphics stack settled on. Asynchronous, because the compositor answers about the graphics card asynchronously.</summary>
     public static async Task<IReadOnlyList<string>> WindowAsync(Window window)
     {
         List<string> lines = [];
@@ -298,7 +298,7 @@ public static class DisplayDiagnostics
         return lines;
     }
 
-    /// <summary>Whether this session is a remote desktop (#185).</summary>
+    /// <summary>Whether this session is a remote desktop.</summary>
     private static string Remote()
     {
         if (!OperatingSystem.IsWindows()) return "non lu";
@@ -310,7 +310,7 @@ public static class DisplayDiagnostics
         }
     }
 
-    /// <summary>Every display adapter, not just the primary: a PC with an integrated chipset under a discrete card is not the same machine as one with only the chipset (#120).</summary>
+    /// <summary>Every display adapter, not just the primary: a PC with an integrated chipset under a discrete card is not the same machine as one with only the chipset.</summary>
     private static List<string> GraphicsCards()
     {
         List<string> cards = [];

@@ -7,23 +7,23 @@ namespace Welteno.App;
 
 public static partial class Program
 {
-    /// <summary>Flag (command line) that tells this copy to draw with software rendering: Avalonia's <b>fallback backend</b>, with no use of Direct3D or of a graphics driver (#120).
+    /// <summary>Flag (command line) that tells this copy to draw with software rendering: Avalonia's <b>fallback backend</b>, with no use of Direct3D or of a graphics driver.
     /// </summary>
     public const string SoftwareArgument = "--rendu-logiciel";
 
-    /// <summary>Flag file (in <see cref="AppConfig.DataDirectory"/>) that works when the program goes through the updater, which starts it without passing its own command-line arguments (#120).
+    /// <summary>Flag file (in <see cref="AppConfig.DataDirectory"/>) that works when the program goes through the updater, which starts it without passing its own command-line arguments.
     /// </summary>
     public const string SoftwareFlagFile = "rendu-logiciel.txt";
 
-    /// <summary>Flag (command line) of the <b>compatible</b> display. It keeps the graphics card, but presents through a redirection surface instead of the composition mode Avalonia takes on its own (#52).
+    /// <summary>Flag (command line) of the <b>compatible</b> display. It keeps the graphics card, but presents through a redirection surface instead of the composition mode Avalonia takes on its own.
     /// An <i>additional</i> mode, never a replacement.
     /// </summary>
     public const string CompatibleArgument = "--rendu-compatible";
 
-    /// <summary>The compatible display in effect at this opening (#52).</summary>
+    /// <summary>The compatible display in effect at this opening.</summary>
     public static bool CompatibleRendering { get; private set; }
 
-    /// <summary>Flag file, same as <see cref="SoftwareFlagFile"/>: the only way through the updater (#52).
+    /// <summary>Flag file, same as <see cref="SoftwareFlagFile"/>: the only way through the updater.
     /// </summary>
     public const string CompatibleFlagFile = "rendu-compatible.txt";
 
@@ -48,17 +48,17 @@ public static partial class Program
         }
         catch (Exception) when (LeavingForUpdate)
         {   // Closed in order to be replaced: the updater is launching the new
-            // copy right now (#120).
+            // copy right now.
             return 0;
         }
         catch (Exception ex)
-        {   // A failure here would otherwise leave no record and nothing on screen (#155).
+        {   // A failure here would otherwise leave no record and nothing on screen.
             // The report is written before anything else, because the upload or the alert may
             // themselves fail.
             var path = StartupFailure.Write(ex);
 
             // There may be nothing else to collect afterwards, so the logs are
-            // sent now. Bounded: a failure of the network must not hang the exit (#155).
+            // sent now. Bounded: a failure of the network must not hang the exit.
             try
             {
                 // Waits at most eight seconds; after that the exit goes on and the upload is
@@ -75,15 +75,15 @@ public static partial class Program
         }
     }
 
-    /// <summary>Set when the program closes to make way for an update: a failure on the way out is then expected (#120).
+    /// <summary>Set when the program closes to make way for an update: a failure on the way out is then expected.
     /// </summary>
     internal static bool LeavingForUpdate { get; set; }
 
-    /// <summary>Software rendering decided for this very opening: read once, at the start (#120).
+    /// <summary>Software rendering decided for this very opening: read once, at the start.
     /// </summary>
     public static bool SoftwareRendering { get; private set; }
 
-    /// <summary>The default layout asked for at this opening. It is read once, since the flag file is deleted as it is read (#120).
+    /// <summary>The default layout asked for at this opening. It is read once, since the flag file is deleted as it is read.
     /// </summary>
     public static bool DefaultLayout { get; private set; }
 
@@ -116,11 +116,11 @@ public static partial class Program
     }
 
     /// <summary>Software rendering asked for by the command line, the environment (any value but empty, "0" or "false") or the flag file.
-    /// The flag file is left in place: it holds for every opening until the user deletes it (#120).</summary>
+    /// The flag file is left in place: it holds for every opening until the user deletes it.</summary>
     public static bool WantsSoftwareRendering(IEnumerable<string> args, string? environment, string dataDirectory) =>
         Wants(args, SoftwareArgument, environment, dataDirectory, SoftwareFlagFile);
 
-    /// <summary>The compatible display asked for, read the same way as <see cref="WantsSoftwareRendering"/> (#52).</summary>
+    /// <summary>The compatible display asked for, read the same way as <see cref="WantsSoftwareRendering"/>.</summary>
     public static bool WantsCompatibleRendering(IEnumerable<string> args, string? environment, string dataDirectory) =>
         Wants(args, CompatibleArgument, environment, dataDirectory, CompatibleFlagFile);
 
@@ -151,7 +151,7 @@ public static partial class Program
     /// </summary>
     public static AppBuilder BuildAvaloniaApp(bool software, bool compatible = false)
     {
-        // A larger cap on the GPU resources Skia may hold (#193).
+        // A larger cap on the GPU resources Skia may hold.
         var app = AppBuilder.Configure<SxcApp>()
             .UsePlatformDetect()
             .UseSkia()

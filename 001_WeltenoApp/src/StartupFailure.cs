@@ -5,13 +5,13 @@ using Welteno.Protocol;
 
 namespace Welteno.App;
 
-/// <summary>What keeps a failure at start-up from passing unseen: a report on disk and, on macOS, an alert that says where it is (#155).
+/// <summary>What keeps a failure at start-up from passing unseen: a report on disk and, on macOS, an alert that says where it is.
 /// </summary>
 public static class StartupFailure
 {
     public const string FileName = "demarrage-erreur.txt";
 
-    /// <summary>Written on the console and into the first folder that takes it: the data folder's logs, else the temporary folder. Returns the path of the report, or <c>null</c> (#155).
+    /// <summary>Written on the console and into the first folder that takes it: the data folder's logs, else the temporary folder. Returns the path of the report, or <c>null</c>.
     /// </summary>
     public static string? Write(Exception ex, string? dataDirectory = null)
     {
@@ -65,7 +65,7 @@ public static class StartupFailure
         yield return Path.Combine(Path.GetTempPath(), "SquirrelX");
     }
 
-    /// <summary>On the macOS bundle nothing visible comes of stderr: Finder opens and closes the bundle without any sign. An alert names the failure and says where the report is (#155).
+    /// <summary>On the macOS bundle nothing visible comes of stderr: Finder opens and closes the bundle without any sign. An alert names the failure and says where the report is.
     /// </summary>
     public static void Announce(string? reportPath, Exception ex)
     {

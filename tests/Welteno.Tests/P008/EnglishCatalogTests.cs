@@ -3,7 +3,7 @@ using Welteno.Protocol;
 namespace Welteno.Tests.P008;
 
 /// <summary>
-/// Issue 18, point 1: the English catalog embedded in 008 (Welteno.Protocol.Langues.en.*) loads
+/// The English catalog embedded in 008 (Welteno.Protocol.Langues.en.*) loads
 /// through Lang.Use and translates the French source text, "##" codes and interpolated orders included.
 /// </summary>
 public sealed class EnglishCatalogTests

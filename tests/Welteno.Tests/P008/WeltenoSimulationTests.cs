@@ -8,7 +8,7 @@ using SysInfraType = Renlarex.RequestLogin.Types.SysInfraType;
 namespace Welteno.Tests.P008;
 
 /// <summary>
-/// The broker jobs of issue 3, through the real WeltenoClient/WeltenoConnection and the in-process
+/// The broker jobs, through the real WeltenoClient/WeltenoConnection and the in-process
 /// simulated gateway (SimulatedWeltenoServer.CreateTransport).
 /// </summary>
 public sealed class WeltenoSimulationTests
