@@ -11,7 +11,7 @@ using Welteno.Protocol;
 namespace Welteno.MarketData;
 
 /// <summary>
-/// Rejoue les ticks que <c>search-ticks</c> a enregistrés, comme s'ils arrivaient en direct (CLAUDE.md §29.7). Pour un produit rendu par <c>--demo</c>.
+/// Rejoue les ticks que <c>search-ticks</c> a enregistrés, comme s'ils arrivaient en direct. Pour un produit rendu par <c>--demo</c>.
 /// </summary>
 public sealed class DemoTickFeed(string symbol, string exchange, double tick, Action<IMessage> push,
 	Func<IReadOnlyList<TradeEvent>, Task> mergeHistory, ILogSink? log = null)
@@ -20,10 +20,10 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 	public TimeSpan SourceRetry { get; init; } = TimeSpan.FromMinutes(5);
 	public Func<DateTimeOffset> Clock { get; init; } = () => DateTimeOffset.UtcNow;
 
-	/// Au-delà de ce temps à lire une source plus lente, la lecture suivante n'attend plus la source pour partir (§29.25).
+	/// Au-delà de ce temps à lire une source plus lente, la lecture suivante n'attend plus la source pour partir.
 	public TimeSpan SlowRead { get; init; } = TimeSpan.FromSeconds(15);
 
-	/// <summary>Retard commun à tous les produits en démo : fixé par le premier produit qui le constate, gardé pour les autres (§29.42).</summary>
+	/// <summary>Retard commun à tous les produits en démo : fixé par le premier produit qui le constate, gardé pour les autres.</summary>
 	public DemoDelay? Sync { get; init; }
 
 	/// <summary>Nombre de ticks lus jusqu'ici.</summary>
@@ -31,8 +31,8 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 
 	private string _symbol = symbol;
 	private readonly string _exchange = exchange;
-	// Le retard a deux causes qui peuvent ne pas être les mêmes pour tous les produits, alors on le garde commun (§29.42) :
-	// on le dit quand le bilan d'un produit s'en sort, pas à chaque nouvelle lecture d'une source plus lente (§29.25), qui répète la même chose.
+	// Le retard a deux causes qui peuvent ne pas être les mêmes pour tous les produits, alors on le garde commun :
+	// on le dit quand le bilan d'un produit s'en sort, pas à chaque nouvelle lecture d'une source plus lente, qui répète la même chose.
 	private double _saidDelay = -1;
 	private readonly double _tick = tick;
 	private readonly Action<IMessage> _push = push;
@@ -71,7 +71,7 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 		}
 		var firstDay = DateOnly.FromDateTime(since.UtcDateTime);
 		var slow = false;
-		// Jusqu'où lire dans chaque jour, pour ne pas relire toute la journée à chaque passage (§29.17).
+		// Jusqu'où lire dans chaque jour, pour ne pas relire toute la journée à chaque passage.
 		var seen = new Dictionary<DateOnly, long>();
 		var opened = false;
 		ITickSource? source = null;
@@ -104,7 +104,7 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 					foreach (var day in days)
 					{
 						var offset = seen.GetValueOrDefault(day);
-						// <c>TickOffsetLostException</c> : la source ne sait plus reprendre ici (§29.67) — une journée que «ticks stale» a éliminée, ou dont le `.idx` a disparu.
+						// <c>TickOffsetLostException</c> : la source ne sait plus reprendre ici — une journée que «ticks stale» a éliminée, ou dont le `.idx` a disparu.
 						TickPage page;
 						try { page = await source.ReadDayFromAsync(product, day, offset, ct); }
 						catch (TickOffsetLostException)
@@ -113,7 +113,7 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 							offset = 0;
 							page = await source.ReadDayFromAsync(product, day, 0, ct);
 						}
-						// « Ticks stale » ne montrait que ce que le commun voit, et qui vieillit bien avant le démon (§29.67).
+						// « Ticks stale » ne montrait que ce que le commun voit, et qui vieillit bien avant le démon.
 						var ticks = LocalTickFiles.DropStale(page.Ticks);
 						// Une lecture reprise au début du jour fait apparaître les ticks déjà rejoués :
 						// ils sont repérés au temps, pas seulement au compteur.
@@ -139,19 +139,19 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 				if (batch.Count > 0)
 				{
 					after = batch.Max(t => t.Ts);
-					// Le dernier jour lu avance même si le bilan qui suit se passe mal (une erreur n'arrête plus le rejeu, §29.31).
+					// Le dernier jour lu avance même si le bilan qui suit se passe mal (une erreur n'arrête plus le rejeu).
 					firstDay = DateOnly.FromDateTime(DateTimeOffset.FromUnixTimeMilliseconds((long)(after * 1000)).UtcDateTime);
 					Received += batch.Count;
 					if (first)
 					{
-						// Le passé se lit avant le premier trade envoyé (tick dédoublé, §31.24).
+						// Le passé se lit avant le premier trade envoyé (tick dédoublé).
 						await _mergeHistory(batch.Take(batch.Count - 1).Select(t => LocalTickHistory.ToTrade(_symbol, t)).ToList());
 						Send(batch[^1]);
 						first = false;
 					}
 					else
 					{
-						// Un démon lent (réseau, commun distant) dépasse le sondage à chaque tour : sans cette marque sur journalctl, c'est indécidable (§29.25).
+						// Un démon lent (réseau, commun distant) dépasse le sondage à chaque tour : sans cette marque sur journalctl, c'est indécidable.
 						if (now - started > SlowRead && !opened)
 						{
 							opened = true;
@@ -160,11 +160,11 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 							_log?.Log("info", $"démo {product} : la lecture de la source prend {(now - started).TotalSeconds:0} s ; les prix gardent leur rythme, avec ce retard en plus");
 						}
 						// Sur le même fil que les ticks, pour ne jamais passer devant l'un d'eux. Son retard se calcule au moment de les
-						// lire : sinon le temps qu'une lecture précédente a pris décalerait tous les suivants, à chaque passage (§29.28).
+						// lire : sinon le temps qu'une lecture précédente a pris décalerait tous les suivants, à chaque passage.
 						double? shared = null;
 						if (Sync is { } sync)
 						{
-							// On mesure le dernier trade à la date de cette lecture, pas à celle du rejeu : §29.44, l'erreur venait de là.
+							// On mesure le dernier trade à la date de cette lecture, pas à celle du rejeu.
 							var behind = Math.Max(0, now.ToUnixTimeMilliseconds() / 1000.0 - after);
 							// The reported delay is the age of the last trade plus one poll. For
 							// example, a trade 40 s old with a 60 s poll reports 100 s.
@@ -197,7 +197,7 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 		}
 		finally
 		{
-			// Le dernier rejeu s'achève même si la boucle s'arrête sur une erreur (§29.31).
+			// Le dernier rejeu s'achève même si la boucle s'arrête sur une erreur.
 			try { await inFlight; } catch (OperationCanceledException) { }
 			(source as IDisposable)?.Dispose();
 		}
@@ -205,7 +205,7 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 
 	private async Task ReplayAsync(List<LocalTick> ticks, DateTimeOffset started, CancellationToken ct, double? delay = null)
 	{
-		// Un retard de source (§29.7) : tous les ticks du lot repartent au même rythme, sans recalage.
+		// Un retard de source : tous les ticks du lot repartent au même rythme, sans recalage.
 		if (delay is { } shared)
 		{
 			foreach (var t in ticks)
@@ -222,7 +222,7 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 		}
 		var first = ticks[0].Ts;
 		var span = ticks[^1].Ts - first;
-		// Un lot plus long que le sondage est resserré pour tenir dans l'intervalle (§29.17).
+		// Un lot plus long que le sondage est resserré pour tenir dans l'intervalle.
 		var scale = span > PollInterval.TotalSeconds && span > 0 ? PollInterval.TotalSeconds / span : 1.0;
 		foreach (var t in ticks)
 		{
@@ -234,14 +234,14 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 			Send(t);
 		}
 	}
-	/// <summary>Un tick poussé depuis l'extérieur du fil : l'enregistreur mixte qui rejoue en même temps qu'il écrit (§29.53).</summary>
+	/// <summary>Un tick poussé depuis l'extérieur du fil : l'enregistreur mixte qui rejoue en même temps qu'il écrit.</summary>
 	public void Push(LocalTick t) => Send(t);
 
 	private void Send(LocalTick t)
 	{
 		_sent = t.Ts;
 		// Serveur (temps réel, templateId 150) et moteur (BestBidOffer + TradeEvent) pour un même produit, comme le feed direct.
-		// Le carnet ne suit que les ticks qui portent leur cote (colonnes <c>bid</c>/<c>ask</c> de <c>ticks.csv</c>, §31.30).
+		// Le carnet ne suit que les ticks qui portent leur cote (colonnes <c>bid</c>/<c>ask</c> de <c>ticks.csv</c>).
 		var (s, u) = PushQuote(t.Ts, Quote(t));
 		// Negative sizes count as zero in the running volume.
 		_volume += (ulong)Math.Max(0, t.Size);
@@ -251,7 +251,7 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 			TradePrice = t.Price, TradeSize64 = (ulong)Math.Max(0, t.Size), Volume = _volume,
 			SourceSsboe = s, SourceUsecs = u, Ssboe = s, Usecs = u,
 		};
-		// En démo le moteur lit ce drapeau pour le côté bid/offer du trade (§39.2) ; sans lui, tout le flux de démo tombe dans le pick-off.
+		// En démo le moteur lit ce drapeau pour le côté bid/offer du trade ; sans lui, tout le flux de démo tombe dans le pick-off.
 		if (t.Aggressor != Aggressor.Unknown) trade.Aggressor = t.Aggressor == Aggressor.Buy ? Renlarex.LastTrade.Types.TransactionType.Buy : Renlarex.LastTrade.Types.TransactionType.Sell;
 		_push(trade);
 	}
@@ -267,7 +267,7 @@ public sealed class DemoTickFeed(string symbol, string exchange, double tick, Ac
 		_push(new Renlarex.BestBidOffer { TemplateId = 151, Symbol = _symbol, Exchange = _exchange, PresenceBits = 3, BidPrice = _bid, AskPrice = _ask, BidSize64 = (ulong)Math.Max(0, _bidSize), AskSize64 = (ulong)Math.Max(0, _askSize), Ssboe = s, Usecs = u });
 		return (s, u);
 	}
-	/// Tire la cote couramment du tick, plus fiable que le miroir qu'on en reconstituait : un marché voisin posé à un tick du prix comptait pour le meilleur côté, et chaque trade du côté d'en face se lisait en pick-off (§41.63).
+	/// Tire la cote couramment du tick, plus fiable que le miroir qu'on en reconstituait : un marché voisin posé à un tick du prix comptait pour le meilleur côté, et chaque trade du côté d'en face se lisait en pick-off.
 	bool Quote(LocalTick t)
 	{
 		if (t.Bid > 0 && t.Ask > t.Bid)

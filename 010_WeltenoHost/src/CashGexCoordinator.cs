@@ -8,7 +8,7 @@ namespace Welteno.Host;
 
 /// <summary>
 /// Capteurs des bougies cash et du GEX — instanciés et interrogés par <see cref="Host"/> (surface
-/// ICashGexHost, design-doc §15.3 frontière de testabilité). État et logique de
+/// ICashGexHost, frontière de testabilité). État et logique de
 /// <c>Host.Features.cs</c>, déplacés sans changement de comportement.
 /// </summary>
 public sealed partial class CashGexCoordinator
