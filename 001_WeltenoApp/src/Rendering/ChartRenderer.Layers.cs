@@ -382,7 +382,7 @@ public sealed partial class ChartRenderer
         if ((max - min) / step > 60) return;
         c.Save(); c.ClipRect(new SKRect(0, 0, g.PlotWidth, g.Main.Bottom));
         bool labels = s.Study.Input("labels") == 1;
-        var at = new sk { c = c, f = f, g = g };
+        var at = new LevelLines { c = c, f = f, g = g };
         for (double v = Math.Ceiling(min / step) * step; v <= max; v += step)
             DrawLevelLine(v, s.Study.Plots["line"], labels, ref at);
         if (s.Study.Input("half") == 1)

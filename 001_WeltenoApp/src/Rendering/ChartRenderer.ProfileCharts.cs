@@ -211,7 +211,7 @@ public sealed partial class ChartRenderer
         var options = new ProfileOptions(1, Welteno.Host.VpChart.Mode(f.Look.VpRight), f.Look.VpValueArea, f.Look.VpLabels, vaColor, f.Look.VpPocLine ? pocColor : null, Palette.Parse(f.Look.VpBarColor).WithAlpha(200), f.Look.VpRows, 100, Palette.Parse(f.Look.VpBuyColor), Palette.Parse(f.Look.VpSellColor), f.Look.VpFade, false) with { Gap = 1, LabelSize = Math.Clamp(f.Look.FontSize - 1, 6, 18) };
         var profiles = f.ChartProfiles;
         var levels = new (double? Poc, double? Vah, double? Val)[profiles.Count];
-        var vp = new td { c = c, f = f, g = g, look = f.Look, hasRight = hasRight, profiles = profiles, levels = levels };
+        var vp = new ProfileSet { c = c, f = f, g = g, look = f.Look, hasRight = hasRight, profiles = profiles, levels = levels };
         for (int k = 0; k < profiles.Count; k++)
         {
             var (start, end, profile) = profiles[k];
@@ -245,8 +245,8 @@ public sealed partial class ChartRenderer
             // With both sides, the left bars fill from x0 + 2 to the split. Otherwise they take
             // VpWidth % of the area, ending at the split.
             var leftRect = new SKRect(left && hasRight ? (float)x0 + 2 : split - areaW * f.Look.VpWidth / 100, 0, split, g.Main.Bottom);
-            var at = new te { k = k };
-            var bars = new tg { profile = profile, rows = rows, own = own, tone = tone };
+            var at = new ProfileIndex { k = k };
+            var bars = new ProfileBars { profile = profile, rows = rows, own = own, tone = tone };
             if (left)
             {
                 DrawProfileContent(f.Look.VpLeft, leftRect, true, ref vp, ref at, ref bars);

@@ -101,7 +101,7 @@ public sealed partial class ChartRenderer
     {
         var g = f.Geometry;
         if (g.Count == 0) return;
-        var at = new se { anchor = (int)s.Study.Input("anchor"), g = g, paris = ParisZone };
+        var at = new AnchorCandles { anchor = (int)s.Study.Input("anchor"), g = g, paris = ParisZone };
         // The last anchor candle in view (anchor 3: the whole display).
         var from = g.From;
         if (at.anchor != 3)
@@ -153,10 +153,10 @@ public sealed partial class ChartRenderer
     private void DrawShape(SKCanvas c, ChartFrame f, ShapeDrawing shape, float x1, float x2, SKColor color)
     {
         var g = f.Geometry;
-        var a = new sb { c = c, f = f, g = g, s = shape };
+        var a = new DrawingPaint { c = c, f = f, g = g, s = shape };
         color = DrawingColor("line", color, ref a);
         float y1 = (float)g.PriceY(shape.A.Price), y2 = (float)g.PriceY(shape.B.Price);
-        var box = new sc { box = new SKRect(Math.Min(x1, x2), Math.Min(y1, y2), Math.Max(x1, x2), Math.Max(y1, y2)) };
+        var box = new DrawingBox { box = new SKRect(Math.Min(x1, x2), Math.Min(y1, y2), Math.Max(x1, x2), Math.Max(y1, y2)) };
         _kit.Smooth.Color = color;
         _kit.Smooth.StrokeWidth = (float)shape.Option("width", 1);
         var dx = x2 - x1; var dy = y2 - y1;
@@ -253,7 +253,7 @@ public sealed partial class ChartRenderer
                 var good = Palette.Parse("#26a69a"); var bad = Palette.Parse("#ef5350");
                 _kit.Rect(c, box.box.Left, Math.Min(y1, y2), box.box.Width, Math.Abs(y2 - y1), good.WithAlpha(50));
                 _kit.Rect(c, box.box.Left, Math.Min(y1, ys), box.box.Width, Math.Abs(ys - y1), bad.WithAlpha(50));
-                var qty = new sd { qty = shape.Option("qty", 1) };
+                var qty = new PositionQuantity { qty = shape.Option("qty", 1) };
                 var target = Math.Abs(shape.B.Price - shape.A.Price);
                 var risk = Math.Abs(shape.A.Price - stop);
                 _kit.Text(c, Format.Price(target, f.Tick) + MoneyText(target, ref a, ref qty), box.box.Left + 4, y2 + (y2 < y1 ? -4 : 13), SKTextAlign.Left, _kit.SansFont, good);
@@ -265,7 +265,7 @@ public sealed partial class ChartRenderer
             {
                 _kit.Rect(c, box.box.Left, box.box.Top, box.box.Width, box.box.Height, color.WithAlpha(30));
                 var move = shape.B.Price - shape.A.Price;
-                var one = new sd { qty = 1 };
+                var one = new PositionQuantity { qty = 1 };
                 var ticks = f.Tick > 0 ? move / f.Tick : 0;
                 var text = $"{Format.Price(move, f.Tick)} ({ticks:0} ticks, {(shape.A.Price != 0 ? move / shape.A.Price * 100 : 0):0.00} %)"
                     + MoneyText(Math.Abs(move), ref a, ref one);

@@ -58,12 +58,12 @@ public sealed partial class ChartRenderer
     }
 
     private float MeasureSans(string l) => _kit.SansFont.MeasureText(l, null);
-    private SKColor DrawingColor(string key, SKColor fallback, ref ChartRenderer.sb a)
+    private SKColor DrawingColor(string key, SKColor fallback, ref DrawingPaint a)
     {
         var opt = Drawings.OptionColor(a.s, key, "");
         return string.IsNullOrEmpty(opt) ? fallback : Palette.Parse(opt);
     }
-    private void DrawBoxLevel(double? price, string name, SKColor line, ref ChartRenderer.sb a, ref ChartRenderer.sc b)
+    private void DrawBoxLevel(double? price, string name, SKColor line, ref DrawingPaint a, ref DrawingBox b)
     {
         if (price is not { } p) return;
         var y = (float)a.g.PriceY(p);
@@ -76,9 +76,9 @@ public sealed partial class ChartRenderer
     /// With no point value the money suffix is empty. Otherwise, 2 points × 3 contracts × 50 gives
     /// " · 300 $".
     /// </summary>
-    private string MoneyText(double points, ref ChartRenderer.sb a, ref ChartRenderer.sd b)
+    private string MoneyText(double points, ref DrawingPaint a, ref PositionQuantity b)
         => a.f.PointValue > 0 ? " · " + (points * b.qty * a.f.PointValue).ToString("#,##0", System.Globalization.CultureInfo.InvariantCulture) + " $" : "";
-    private static bool IsAnchorCandle(UiCandle k, ref ChartRenderer.se a)
+    private static bool IsAnchorCandle(UiCandle k, ref AnchorCandles a)
     {
         // The candle time is converted to Paris time first, so the anchor hours follow that zone's
         // daylight-saving changes.
@@ -91,7 +91,7 @@ public sealed partial class ChartRenderer
             _ => false,
         };
     }
-    private void FlushRun(int last, ref ChartRenderer.sh a, ref ChartRenderer.si b, ref ChartRenderer.sj c)
+    private void FlushRun(int last, ref ShadedRun a, ref RunLabel b, ref RunState c)
     {
         if (c.runStart is not { } x0) return;
         var x = (float)a.g.CandleX(x0) - a.half;
@@ -110,7 +110,7 @@ public sealed partial class ChartRenderer
         // candle's values through plain max and min updates.
         c.runStart = null; c.high = double.MinValue; c.low = double.MaxValue;
     }
-    private void DrawLevelLine(double price, PlotStyle style, bool label, ref ChartRenderer.sk a)
+    private void DrawLevelLine(double price, PlotStyle style, bool label, ref LevelLines a)
     {
         if (!style.Visible) return;
         var y = (float)a.g.PriceY(price);
@@ -120,7 +120,7 @@ public sealed partial class ChartRenderer
         a.c.DrawLine(0, y, a.g.PlotWidth, y, _kit.Dashed);
         if (label) _kit.Text(a.c, Format.Price(price, a.f.Tick), 4, y - 3, SKTextAlign.Left, _kit.SansFont, Palette.Parse(style.Color));
     }
-    private void DrawProfileLine(double? price, SKColor color, float from, float to, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(false)] bool dashed, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue((byte)230)] byte alpha, ref ChartRenderer.td a)
+    private void DrawProfileLine(double? price, SKColor color, float from, float to, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(false)] bool dashed, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue((byte)230)] byte alpha, ref ProfileSet a)
     {
         // An empty or reversed horizontal span draws nothing.
         if (price is not { } p || to <= from) return;
@@ -131,14 +131,14 @@ public sealed partial class ChartRenderer
         _kit.Dashed.StrokeWidth = 1;
         a.c.DrawLine(from, y, to, y, _kit.Dashed);
     }
-    private void DrawProfileTag(double? price, string name, SKColor color, ref ChartRenderer.td a)
+    private void DrawProfileTag(double? price, string name, SKColor color, ref ProfileSet a)
     {
         if (price is not { } p) return;
         var y = (float)a.g.PriceY(p);
         if (y < 0 || y > a.g.Main.Bottom) return;
         _kit.Text(a.c, name + " " + Format.Price(p, a.f.Tick), a.g.PlotWidth - 4, y - 3, SKTextAlign.Right, _kit.SansFont, color);
     }
-    private void DrawProfileContent(string content, SKRect area, bool leftward, ref ChartRenderer.td a, ref ChartRenderer.te b, ref ChartRenderer.tg c)
+    private void DrawProfileContent(string content, SKRect area, bool leftward, ref ProfileSet a, ref ProfileIndex b, ref ProfileBars c)
     {
         // contours seuls a la place du remplissage
         if (content == "volume" && a.look.VpOutline)
@@ -154,7 +154,7 @@ public sealed partial class ChartRenderer
             Poc = leftward && a.hasRight ? null : c.own.Poc,
         });
     }
-    private void DrawVpLabel(double? price, string name, SKColor color, ref ChartRenderer.td a, ref ChartRenderer.tg b)
+    private void DrawVpLabel(double? price, string name, SKColor color, ref ProfileSet a, ref ProfileBars b)
     {
         if (price is not { } q) return;
         var y = (float)a.g.PriceY(q) - 4;
@@ -162,7 +162,7 @@ public sealed partial class ChartRenderer
         _kit.Text(a.c, name, b.lineTo - 3, y, SKTextAlign.Right, _kit.SansFont, color);
         VpLabelsDrawn++;
     }
-    private void DrawNakedLevel(int k, double? level, string tag, SKColor color, ref ChartRenderer.td a)
+    private void DrawNakedLevel(int k, double? level, string tag, SKColor color, ref ProfileSet a)
     {
         if (level is not { } q) return;
         // The line starts at the source session's end, clamped to 0 when that end is off-screen to
@@ -185,7 +185,7 @@ public sealed partial class ChartRenderer
         var softEnd = (float)(Span(a.g, a.profiles[touch].Item1, a.profiles[touch].Item2, a.look.SessionColumns())?.Item2 ?? a.g.X(a.profiles[touch].Item2) ?? a.g.PlotWidth);
         DrawProfileLine(q, color, start, Math.Min(softEnd, a.g.PlotWidth), true, 120, ref a);
     }
-    private void DrawSessionLevel(double? price, string key, int mode, ref ChartRenderer.tj a)
+    private void DrawSessionLevel(double? price, string key, int mode, ref StudyLevels a)
     {
         if (mode == 0 || price is not { } p || !a.s.Study.Plots[key].Visible) return;
         var s = a.s.Study.Plots[key];
@@ -201,7 +201,7 @@ public sealed partial class ChartRenderer
         _kit.Dashed.StrokeWidth = (float)s.Width;
         a.c.DrawLine(from, y, a.x1, y, _kit.Dashed);
     }
-    private void DrawPastLevel(double price, string key, string name, long from, long to, int index, ref ChartRenderer.tr a)
+    private void DrawPastLevel(double price, string key, string name, long from, long to, int index, ref PastSessionLevels a)
     {
         var s = a.s.Study.Plots[key];
         if (!s.Visible) return;
@@ -225,9 +225,9 @@ public sealed partial class ChartRenderer
         var label = $"{name} {date:dd/MM}";
         _pastLabels.Add((price, y, label, c, start));
     }
-    private SKColor ToneFor(SKColor normal, ref ChartRenderer.tt a, ref ChartRenderer.tv b) => ProfileTone(normal, b.inVa, b.isPoc, a.o);
+    private SKColor ToneFor(SKColor normal, ref ProfileLabels a, ref RowPlace b) => ProfileTone(normal, b.inVa, b.isPoc, a.o);
 
-    private void DrawProfileLabel(double? price, string name, SKColor? color, ref ChartRenderer.tt a)
+    private void DrawProfileLabel(double? price, string name, SKColor? color, ref ProfileLabels a)
     {
         if (price is not { } pr) return;
         var by = (float)a.g.PriceY(pr) - 2;
