@@ -337,7 +337,7 @@ public static class CashBarRules
             return 0;
         // Only whole elapsed minutes count, capped at 390. For example, now = open+125 s expects 2
         // bars.
-        var expected = (int)Math.Min(SessionMinutes, (Math.Min(now, close) - open) / 60);
+        var expected = (int)Math.Min(SessionMinutes, (Math.Min(now, close) - open) / Minute);
         var lo = LowerBound(bars, open);
         var hi = LowerBound(bars, close);
         // Every bar in [open, close) is counted, including those after now. The count can then

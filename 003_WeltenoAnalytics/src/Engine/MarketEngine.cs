@@ -623,7 +623,7 @@ public sealed class MarketEngine
         public int ShownAt = -1;
     }
 
-    public UiSnapshot BuildSnapshot(string product, int timeframe = 60, int maxCandles = 5_000)
+    public UiSnapshot BuildSnapshot(string product, int timeframe = DefaultTimeframe, int maxCandles = 5_000)
     {
         CheckTimeframe(timeframe);
 
