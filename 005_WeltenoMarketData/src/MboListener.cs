@@ -173,7 +173,7 @@ public static class MboListener
                 new Renlarex.RequestFrontMonthContract
                 {
                     // Request front month contract info
-                    TemplateId = (int)TemplateIds.RequestFrontMonthContract,
+                    TemplateId = TemplateIds.RequestFrontMonthContract,
                     Symbol = spec.Product,
                     Exchange = spec.Exchange,
                     NeedUpdates = false
@@ -198,7 +198,7 @@ public static class MboListener
             // Request market data update
             await conn.SendAsync(new Renlarex.RequestMarketDataUpdate
             {
-                TemplateId = (int)TemplateIds.RequestMarketDataUpdate,
+                TemplateId = TemplateIds.RequestMarketDataUpdate,
                 Symbol = symbol,
                 Exchange = exchange,
                 Request = Renlarex.RequestMarketDataUpdate.Types.Request.Subscribe,
@@ -208,7 +208,7 @@ public static class MboListener
             // Request depth by order update
             await conn.SendAsync(new Renlarex.RequestDepthByOrderUpdates
             {
-                TemplateId = (int)TemplateIds.RequestDepthByOrderUpdates,
+                TemplateId = TemplateIds.RequestDepthByOrderUpdates,
                 Symbol = symbol,
                 Exchange = exchange,
                 Request = Renlarex.RequestDepthByOrderUpdates.Types.Request.Subscribe
@@ -217,7 +217,7 @@ public static class MboListener
             // Request snapshot order book depth
             await conn.SendAsync(new Renlarex.RequestDepthByOrderSnapshot
             {
-                TemplateId = (int)TemplateIds.RequestDepthByOrderSnapshot,
+                TemplateId = TemplateIds.RequestDepthByOrderSnapshot,
                 Symbol = symbol,
                 Exchange = exchange
             }).ConfigureAwait(false);

@@ -89,7 +89,7 @@ public static partial class SoundLibrary
             var tag = System.Text.Encoding.ASCII.GetString(wav, at, 4);
             // The declared chunk size is capped at the bytes left, so a truncated or lying header
             // cannot read past the end of the array.
-            var size = (int)Math.Min((uint)BitConverter.ToUInt32(wav, at + 4), (uint)(wav.Length - at - 8));
+            var size = (int)Math.Min(BitConverter.ToUInt32(wav, at + 4), (uint)(wav.Length - at - 8));
             var data = at + 8;
             if (tag == "fmt " && size >= 16)
             {
@@ -123,7 +123,7 @@ public static partial class SoundLibrary
                     // For example, a sample of 200 at volume 50 gives 128 + 72 × 0.5 = 164.
                     case (1, 8):    // non signé, centré à 128
                         for (var i = 0; i < samples.Length; i++)
-                            samples[i] = (byte)Math.Clamp(128 + ((int)samples[i] - 128) * gain, 0, 255);
+                            samples[i] = (byte)Math.Clamp(128 + (samples[i] - 128) * gain, 0, 255);
                         break;
                     case (1, 16):
                         // A trailing odd byte is dropped from the cast and left as is. For
@@ -184,7 +184,7 @@ public static partial class SoundLibrary
         while (at + 8 <= wav.Length)
         {
             var tag = System.Text.Encoding.ASCII.GetString(wav, at, 4);
-            var size = (int)Math.Min((uint)BitConverter.ToUInt32(wav, at + 4), (uint)(wav.Length - at - 8));
+            var size = (int)Math.Min(BitConverter.ToUInt32(wav, at + 4), (uint)(wav.Length - at - 8));
             var data = at + 8;
             if (tag == "fmt " && size >= 20)
             {
