@@ -44,9 +44,8 @@ public sealed partial class HeatBackdrop : Control
 
             // A bell-shaped pressure curve: activity centred vertically and drifting
             // sideways with a gentle sine.
-            double dcol = col;
             // The band's centre row swings between 6 and 16 of the 22 rows.
-            double mid = 11d + 5d * System.Math.Sin(dcol / 5d);
+            double mid = 11d + 5d * System.Math.Sin(col / 5d);
             // 1.0 on the centre row, about 0.37 at 3.2 rows away, and near zero beyond about 8
             // rows.
             double u = System.Math.Exp(-System.Math.Pow((row - mid) / 3.2, 2));
