@@ -112,8 +112,7 @@ public sealed class HistoryCoverage
         if (ranges.Count == 0) return batch;
         // Both bounds are inclusive, so a trade stamped exactly at a recorded start or end counts
         // as already supplied and is dropped.
-        var fresh = batch.Where(t => !ranges.Any(r => t.Time >= r.From && t.Time <= r.To)).ToList();
-        return fresh;
+        return batch.Where(t => !ranges.Any(r => t.Time >= r.From && t.Time <= r.To)).ToList();
     }
 
     private static void Record(List<TimeRange> ranges, IReadOnlyList<TradeEvent> batch)

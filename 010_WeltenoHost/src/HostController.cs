@@ -284,8 +284,7 @@ public sealed partial class HostController
 		{
 			return d;
 		}
-		var copy = d with { Color = color, Width = width, Line = style };
-		return copy;
+		return d with { Color = color, Width = width, Line = style };
 	}
 
 	// ---- Archive

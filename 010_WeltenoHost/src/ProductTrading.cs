@@ -35,8 +35,7 @@ public sealed record ProductTrading(string Account, bool IsDemo, string Symbol, 
         // OpenPnl gains (old AvgPrice − FlatPrice) × Net × PointValue: long 2 at 100 re-anchored
         // on 98 with PointValue 50 adds 400. A null OpenPnl stays null; PointValue 0 moves the
         // price but not the cash.
-        var moved = this with { AvgPrice = p, OpenPnl = OpenPnl + (AvgPrice - p) * Net * PointValue, FromFlat = true };
-        return moved;
+        return this with { AvgPrice = p, OpenPnl = OpenPnl + (AvgPrice - p) * Net * PointValue, FromFlat = true };
     }
 
     /// <summary>
