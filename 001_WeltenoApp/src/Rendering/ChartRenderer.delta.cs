@@ -167,7 +167,7 @@ public sealed partial class ChartRenderer
         if (level is not { } q) return;
         // The line starts at the source session's end, clamped to 0 when that end is off-screen to
         // the left or has no x position.
-        var start = Math.Max(0, (float)(a.g.X(a.profiles[k].Item2) ?? 0));
+        var start = Math.Max(0, (float)(a.g.X(a.profiles[k].To) ?? 0));
         // The search starts at session k + 1, so the session that produced the level can never
         // count as its own touch. A negative result means no later session touched it, and the
         // line runs to the plot edge with a price tag.
@@ -182,7 +182,7 @@ public sealed partial class ChartRenderer
         // A touched level stops at the right edge of the touching session's column when Span gives
         // one, else at that session's end time, else at the plot edge. It is then drawn fainter
         // (alpha 120) than an untouched level (alpha 230).
-        var softEnd = (float)(Span(a.g, a.profiles[touch].Item1, a.profiles[touch].Item2, a.look.SessionColumns())?.Item2 ?? a.g.X(a.profiles[touch].Item2) ?? a.g.PlotWidth);
+        var softEnd = (float)(Span(a.g, a.profiles[touch].From, a.profiles[touch].To, a.look.SessionColumns())?.R ?? a.g.X(a.profiles[touch].To) ?? a.g.PlotWidth);
         DrawProfileLine(q, color, start, Math.Min(softEnd, a.g.PlotWidth), true, 120, ref a);
     }
     private void DrawSessionLevel(double? price, string key, int mode, ref StudyLevels a)
@@ -210,7 +210,7 @@ public sealed partial class ChartRenderer
         // In mode 2 a past level is hidden once any later watched session or any candle from its
         // end time onward spans the price. Both checks are inclusive, so a wick that only reaches
         // the price exactly still counts as a touch.
-        if (a.mode == 2 && (SessionProfileRules.Touched(price, a.watched.Skip(index + 1).Select(x => x.Item3))
+        if (a.mode == 2 && (SessionProfileRules.Touched(price, a.watched.Skip(index + 1).Select(x => x.Profile))
             || Array.Exists(a.f.Candles, k => k.Time >= to && k.Low <= price && k.High >= price))) return;
         var start = Math.Max(0, (float)(a.g.X(to) ?? 0));
         var c = Palette.Parse(s.Color);
