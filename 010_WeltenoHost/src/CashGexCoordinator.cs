@@ -8,8 +8,7 @@ namespace Welteno.Host;
 
 /// <summary>
 /// Capteurs des bougies cash et du GEX — instanciés et interrogés par <see cref="Host"/> (surface
-/// ICashGexHost, frontière de testabilité). État et logique de
-/// <c>Host.Features.cs</c>, déplacés sans changement de comportement.
+/// ICashGexHost, frontière de testabilité).
 /// </summary>
 public sealed partial class CashGexCoordinator
 {
