@@ -4,7 +4,7 @@ using Welteno.Analytics.Engine;
 namespace Welteno.Host;
 
 /// <summary>
-/// Drawing model (#33) — pure time/price anchors + styling.
+/// Drawing model — pure time/price anchors + styling.
 /// </summary>
 public static class Drawings
 {
@@ -285,7 +285,7 @@ public static class Drawings
         };
     }
 
-    /// <summary>Copie à dt secondes (Option Z, #63.3), nouvel id.</summary>
+    /// <summary>Copie à dt secondes, nouvel id.</summary>
     public static Drawing Duplicate(Drawing d, double dt)
         => MoveBy(d, dt, 0) switch
         {
