@@ -398,9 +398,9 @@ public sealed class EquityCurveView : Control
             }
             else
             {
-                kit.Text(c, DateTimeutcOf(points[0].At).ToString("dd/MM/yy", CultureInfo.InvariantCulture),
+                kit.Text(c, CaptionTimeOf(points[0].At).ToString("dd/MM/yy", CultureInfo.InvariantCulture),
                          Left, h - 10, SKTextAlign.Left, kit.SansFont, Palette.Dim);
-                kit.Text(c, DateTimeutcOf(points[^1].At).ToString("dd/MM/yy", CultureInfo.InvariantCulture),
+                kit.Text(c, CaptionTimeOf(points[^1].At).ToString("dd/MM/yy", CultureInfo.InvariantCulture),
                          w - Right, h - 10, SKTextAlign.Right, kit.SansFont, Palette.Dim);
             }
 
@@ -423,6 +423,6 @@ public sealed class EquityCurveView : Control
 
     /// <summary>A fill's instant for the date captions: UTC for the cash curve, whose row times
     /// are UTC, and local time otherwise.</summary>
-    private DateTimeOffset DateTimeutcOf(DateTimeOffset at)
+    private DateTimeOffset CaptionTimeOf(DateTimeOffset at)
         => Cash ? at.ToUniversalTime() : at.ToLocalTime();
 }
