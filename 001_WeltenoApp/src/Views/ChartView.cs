@@ -654,12 +654,12 @@ public sealed partial class ChartView : Avalonia.Controls.Control
                 {
                     // Volume : hors d'un tracé, le menu vise le profil sous le curseur.
                     var area = Look.Shows("vp")
-                        ? _renderer.ProfileAreas.FirstOrDefault(a => a.Item3.Contains((float)p0.X, (float)p0.Y))
+                        ? _renderer.ProfileAreas.FirstOrDefault(a => a.Area.Contains((float)p0.X, (float)p0.Y))
                         : default;
-                    // An empty default area has Item2 == 0, which is how "no profile under the
+                    // An empty default area has To == 0, which is how "no profile under the
                     // cursor" is detected.
-                    if (area.Item2 > 0)
-                        ProfileRightClicked?.Invoke(area.Item1, g.YPrice(p0.Y));
+                    if (area.To > 0)
+                        ProfileRightClicked?.Invoke(area.From, g.YPrice(p0.Y));
                     else
                         PriceRightClicked?.Invoke(g.YPrice(p0.Y));
                 }
