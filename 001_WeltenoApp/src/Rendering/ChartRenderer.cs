@@ -114,7 +114,7 @@ public sealed partial class ChartRenderer
 
         var color = Palette.Parse(look.GridColor);
         _gridPaint.Color = color.WithAlpha((byte)(color.Alpha * look.GridOpacity / 100));
-        _gridPaint.StrokeWidth = (float)look.GridWidth;
+        _gridPaint.StrokeWidth = look.GridWidth;
         _gridPaint.PathEffect = look.GridStyle switch { "dashed" => GridDashes, "dotted" => GridDots, _ => null };
 
         if (look.GridVertical)

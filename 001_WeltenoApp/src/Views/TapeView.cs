@@ -105,7 +105,7 @@ public sealed class TapeView : Avalonia.Controls.Control
         {
             var kit = _kit;
             canvas.Clear(Palette.Panel);
-            kit.MonoFont.Size = (float)look.FontSize;
+            kit.MonoFont.Size = look.FontSize;
             kit.SansFont.Size = 10;
 
             // The time column fits its longest content ("13:05" or "13:05:07.123").
