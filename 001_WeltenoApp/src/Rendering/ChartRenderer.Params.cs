@@ -7,7 +7,7 @@ using SkiaSharp;
 
 namespace Welteno.App.Rendering;
 
-// The values the drawing steps of ChartRenderer.delta.cs read, handed over by reference.
+// The values the drawing steps of ChartRenderer.Levels.cs read, handed over by reference.
 public sealed partial class ChartRenderer
 {
     /// <summary>A drawing being painted: canvas, frame, geometry and the drawing itself.</summary>
