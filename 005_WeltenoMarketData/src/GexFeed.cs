@@ -180,7 +180,7 @@ public sealed class GexFeed : IAsyncDisposable
             // Le poste qui ferme : retourner nettement, sans laisser l'annulation fuir dans le fil d'arrière-plan.
             catch (OperationCanceledException) when (ct.IsCancellationRequested) { return; }
             // Déconnexion : rattraper et relancer.
-            catch (Exception) { SetState(GexFeedState.Reconnecting); refusal = null; asked = null; received = false; }
+            catch (Exception) { refusal = null; asked = null; received = false; }
             SetState(GexFeedState.Reconnecting);
 
             // Jeton manquant : reboucler à un rythme de tentative humain, pas toutes les secondes.
