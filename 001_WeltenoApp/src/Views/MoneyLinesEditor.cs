@@ -93,6 +93,6 @@ public sealed class MoneyLinesEditor : StackPanel
     private void TakeKey(object? sender, KeyEventArgs e)
     {
         // Enter is only handled on the amount box, since the handler is attached there alone.
-        try { if (e.Key == Key.Enter && TakeTyped()) Rebuild(); } catch (FormatException) { }
+        if (e.Key == Key.Enter) TakeButton();
     }
 }
