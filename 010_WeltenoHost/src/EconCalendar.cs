@@ -257,13 +257,14 @@ public static class EconCalendar
             int i = all.FindIndex(e => e.Id == update.Id);
             if (i < 0) continue;        // an update for an event that is not in the agenda
             var was = all[i];
-            // Cells present in the update override the Whole event too, so a null cell keeps the
-            // old value even when Whole is given.
-            var now = (update.Whole ?? was) with
+            // Cells present in the update override the Whole event too; a null cell keeps the
+            // value of the Whole event when one is given, else the stored one.
+            var basis = update.Whole ?? was;
+            var now = basis with
             {
-                Forecast = update.Forecast ?? was.Forecast,
-                Previous = update.Previous ?? was.Previous,
-                Actual = update.Actual ?? was.Actual
+                Forecast = update.Forecast ?? basis.Forecast,
+                Previous = update.Previous ?? basis.Previous,
+                Actual = update.Actual ?? basis.Actual
             };
             // Record equality compares every field, so rewritten but identical rows are not
             // reported as changed.

@@ -90,4 +90,13 @@ public class EconStandInTests
             await host.DisposeAsync();
         }
     }
+
+    [Test]
+    public void AWholeEventPushedWithoutItsOwnCellsKeepsItsNewFigures()
+    {
+        var stored = new EconEvent("e1", new DateOnly(2026, 12, 4), null, "CPI", "US", 2, "0.2%", "0.1%");
+        var whole = stored with { Forecast = "0.3%", Actual = "0.4%" };
+        var (events, changed) = EconCalendar.Apply([stored], [new EconUpdate("e1", Whole: whole)]);
+        Assert.That((events.Single(), changed.Single()), Is.EqualTo((whole, whole)));
+    }
 }
