@@ -136,9 +136,9 @@ public sealed class DrawingSettingsWindow : Window
         if (_drawing is HLineDrawing or HRayDrawing)
         {
             OptionCheck("axis", Lang.T("Prix sur l'axe"), "drawing-axis", 1);
-            double price = _drawing is HLineDrawing l ? l.Price : ((HRayDrawing)_drawing).At.Price;
+            double price() => _drawing is HLineDrawing l ? l.Price : ((HRayDrawing)_drawing).At.Price;
             _panel.Children.Add(Row(Lang.T("Alerte quand le prix touche la ligne"),
-                Ui.Btn(Lang.T("Poser une alerte"), Lang.T("Une alerte de prix à ce niveau (son et message)"), () => AlertAt?.Invoke(price))));
+                Ui.Btn(Lang.T("Poser une alerte"), Lang.T("Une alerte de prix à ce niveau (son et message)"), () => AlertAt?.Invoke(price()))));
         }
         else if (_drawing is TrendDrawing)
         {
