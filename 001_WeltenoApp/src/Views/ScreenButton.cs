@@ -17,6 +17,7 @@ namespace Welteno.App.Views
 		private readonly HostController _host;
 		private readonly System.Func<string> _name;
 		private ScreenRecorder _recorder;
+		private ScreenRecorder _last;
 
 		public ScreenButton(HostController host, string tip, System.Func<string> name)
 		{
@@ -31,7 +32,7 @@ namespace Welteno.App.Views
 		protected override System.Type StyleKeyOverride => typeof(ToggleButton);
 
 		/// <summary>Les fichiers du dernier enregistrement : vide tant qu'il n'y en a pas eu.</summary>
-		public IReadOnlyList<string> Files => _recorder?.Files ?? System.Array.Empty<string>();
+		public IReadOnlyList<string> Files => _last?.Files ?? System.Array.Empty<string>();
 
 		private void ToggleRecording()
 		{
@@ -44,7 +45,7 @@ namespace Welteno.App.Views
 			{
 				try
 				{
-					_recorder = new ScreenRecorder(window, _host.ScreenFolder, _host.DiskProblem, message =>
+					_recorder = _last = new ScreenRecorder(window, _host.ScreenFolder, _host.DiskProblem, message =>
 					{
 						_recorder = null;           // on n'enregistre plus
 						IsChecked = false;

@@ -220,4 +220,35 @@ public sealed partial class StartupTests
         var shown = Main.GetVisualDescendants().OfType<PanelView>().Where(v => v.Model.Id == tape.Id).Select(v => v.Kind);
         Assert.That(shown, Is.EqualTo(new[] { PanelKind.Gauges }));
     }
+
+    [Test, Order(11)]
+    public void TheLineAlertTakesThePriceEditedInTheCoordinatesTab()
+    {
+        double? alert = null;
+        var window = new DrawingSettingsWindow(new HLineDrawing("h", 21000, "#e0b341"), 0.25, _ => { }) { AlertAt = p => alert = p };
+        window.Show();
+        var tabs = window.GetVisualDescendants().OfType<TabControl>().Single();
+        tabs.SelectedIndex = 1;
+        Dispatcher.UIThread.RunJobs();
+        window.GetVisualDescendants().OfType<DecimalBox>().Single(b => b.Name == "drawing-price").Text = "21050.25";
+        tabs.SelectedIndex = 0;
+        Dispatcher.UIThread.RunJobs();
+        window.GetVisualDescendants().OfType<Button>().Single(b => Equals(b.Content, Lang.T("Poser une alerte")))
+            .RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+        window.Close();
+        Assert.That(alert, Is.EqualTo(21050.25));
+    }
+
+    [Test, Order(12)]
+    public void AStoppedScreenRecordingStillListsItsFiles()
+    {
+        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var button = new ScreenButton(host, "", () => "test");
+        var window = new Window { Width = 200, Height = 100, Content = button };
+        window.Show();
+        button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+        button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
+        window.Close();
+        Assert.That(button.Files, Has.Count.EqualTo(1).And.All.Exist);
+    }
 }
