@@ -21,7 +21,7 @@ public sealed partial class StartupTests
     [Test, Order(7)]
     public void ARightClickOnAVolumeProfileSessionMergesItWithAnotherAndSplitsThemAgain()
     {
-        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var host = Host;
         Main.GetVisualDescendants().OfType<HomeView>().Single().IsVisible = false;
         var panel = Main.GetVisualDescendants().OfType<ChartPanelView>().First();
         var chart = panel.GetVisualDescendants().OfType<ChartView>().Single();

@@ -42,6 +42,7 @@ public sealed partial class StartupTests
     }
 
     private MainWindow Main => (MainWindow)_desktop.MainWindow!;
+    private HostController Host => (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
 
     [Test, Order(1)]
     public void TheProgramOpensItsMainWindowOnTheHomePage()
@@ -55,7 +56,7 @@ public sealed partial class StartupTests
     [Test, Order(2)]
     public void EveryKindOfPanelOpensInTheWorkspace()
     {
-        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var host = Host;
         var workspace = host.Workspace;
         foreach (var kind in Enum.GetValues<PanelKind>()) workspace = workspace.AddPanel(kind);
         host.ChangeWorkspace(workspace);
@@ -70,7 +71,7 @@ public sealed partial class StartupTests
     [Test, Order(3)]
     public void EachEditInAPanelsSettingsWindowKeepsTheEarlierOnes()
     {
-        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var host = Host;
         var tape = Main.GetVisualDescendants().OfType<TapePanelView>().First();
         tape.GetVisualDescendants().OfType<Button>().First(b => b.Content as string == "⚙").RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
         var settings = _desktop.Windows.OfType<PanelSettingsWindow>().Single();
@@ -92,7 +93,7 @@ public sealed partial class StartupTests
     [Test, Order(4)]
     public void AShortcutKeyActsOnTheFocusedPanelOnlyWhenOnAndNeverWhileTyping()
     {
-        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var host = Host;
         var view = Main.GetVisualDescendants().OfType<ChartPanelView>().First();
         var timeframes = host.AllTimeframes.ToList();
         int Timeframe() => ((ChartPanel)host.Workspace.Find(view.Model.Id)!).Timeframe;
@@ -127,7 +128,7 @@ public sealed partial class StartupTests
     [Test, Order(5)]
     public void TheCrossOfAnAlertLineOnTheChartRemovesTheAlert()
     {
-        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var host = Host;
         Main.GetVisualDescendants().OfType<HomeView>().Single().IsVisible = false;
         var panel = Main.GetVisualDescendants().OfType<ChartPanelView>().First();
         var chart = panel.GetVisualDescendants().OfType<ChartView>().First();
@@ -161,7 +162,7 @@ public sealed partial class StartupTests
     [Test, Order(6)]
     public void WithNoSavedLoginTheLoginWindowStartsOnTheConfiguredGatewayAndSystem()
     {
-        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var host = Host;
         host.ConnectLive();
         Dispatcher.UIThread.RunJobs();
         var login = _desktop.Windows.OfType<LoginWindow>().Single();
@@ -211,7 +212,7 @@ public sealed partial class StartupTests
     [Test, Order(10)]
     public void APanelThatKeepsItsIdButChangesKindShowsItsNewView()
     {
-        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var host = Host;
         Main.GetVisualDescendants().OfType<HomeView>().Single().IsVisible = false;
         var tape = Main.GetVisualDescendants().OfType<TapePanelView>().First().Model;
         host.ChangeWorkspace(host.Workspace.UpdatePanel(new GaugePanel(tape.Id, tape.Product, tape.Window, new GaugeLook())));
@@ -242,7 +243,7 @@ public sealed partial class StartupTests
     [Test, Order(12)]
     public void AStoppedScreenRecordingStillListsItsFiles()
     {
-        var host = (HostController)typeof(MainWindow).GetField("_host", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(Main)!;
+        var host = Host;
         var button = new ScreenButton(host, "", () => "test");
         var window = new Window { Width = 200, Height = 100, Content = button };
         window.Show();
